@@ -170,5 +170,7 @@ namespace iTunesLib
     [DispId(1610743871)]
     [return: MarshalAs(UnmanagedType.Interface)]
     public virtual extern iTunesConvertOperationStatus ConvertTracks2([In] [MarshalAs(UnmanagedType.Struct)] ref object iTracksToConvert);
+
+    public virtual extern ITPlayerState PlayerState { [MethodImpl(MethodImplOptions.InternalCall)] get; }
   }
 }

@@ -20,6 +20,9 @@ namespace CYVOTRA4COMLib
 		[System.Runtime.InteropServices.DispId(4)]
 		void RemoveAll();
 
+		[System.Runtime.InteropServices.DispId(1)]
+		int Count { [System.Runtime.InteropServices.DispId(1)] get; }
+
 		/// <summary>
 		/// DispId -4 is the standard COM new-enum identifier that foreach depends on.
 		/// </summary>

@@ -44,5 +44,8 @@ namespace CYVOTRA4COMLib
 
 		[System.Runtime.InteropServices.DispId(15)]
 		void ResetIdleTimer();
+
+		[System.Runtime.InteropServices.DispId(1)]
+		string AudioOut { [System.Runtime.InteropServices.DispId(1)] [return: System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] get; [System.Runtime.InteropServices.DispId(1)] [param: System.Runtime.InteropServices.In(), System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.BStr)] set; }
 	}
 }

@@ -110,6 +110,8 @@ namespace CYVOTRA4COMLib
         /// </summary>
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(3)]
         public virtual extern void Remove([In] int Index);
+        [DispId(1)]
+        public virtual extern int Count { [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] get; }
     }
 
     [ComImport, Guid("9D073235-D787-497D-8D1F-929559F1C621"), TypeLibType(TypeLibTypeFlags.FCanCreate), ClassInterface(ClassInterfaceType.None)]
@@ -166,5 +168,7 @@ namespace CYVOTRA4COMLib
         public virtual extern void LoadAvatarFromFile([MarshalAs(UnmanagedType.BStr), In] string Filename, [Optional, DefaultParameterValue("1"), In, MarshalAs(UnmanagedType.BStr)] string AvatarId);
         [DispId(15), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
         public virtual extern void ResetIdleTimer();
+        [DispId(1)]
+        public virtual extern string AudioOut { [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [return: MarshalAs(UnmanagedType.BStr)] get; [DispId(1), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)] [param: In, MarshalAs(UnmanagedType.BStr)] set; }
     }
 }

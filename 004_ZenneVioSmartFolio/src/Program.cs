@@ -67,7 +67,7 @@ namespace ZenneVio.SmartFolio
                 // args[1] is used as a folder name unchanged, so it must match the stored folder
                 // exactly, braces included.
                 Uninstaller = Path.Combine(Uninstaller, args[1]);
-                Uninstaller = Path.Combine(Uninstaller, "setup.exe");
+                Uninstaller = Path.GetFullPath(Path.Combine(Uninstaller, "setup.exe"));
 
                 // If no setup program was stored for this product, nothing is started and the tool
                 // exits silently.

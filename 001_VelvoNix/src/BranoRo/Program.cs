@@ -11,6 +11,7 @@ using Microsoft.Lync.Model.Conversation;
 using Microsoft.Lync.Model;
 using CYVOTRA4COMLib;
 using iTunesLib;
+using Application = System.Windows.Forms.Application;
 
 namespace BranoRo
 {

@@ -152,8 +152,8 @@ namespace BranoRo
                 }
                 else
                 {
-                    originalData = new byte[args.data.Length - 1];
-                    Array.Copy(args.data,1,originalData,0, originalData.Length);
+                    originalData = new byte[args.data.Length - 2];
+                    Array.Copy(args.data,2,originalData,0, originalData.Length);
                 }
 
                 // The closing report is added as well, so the joined buffer always holds every

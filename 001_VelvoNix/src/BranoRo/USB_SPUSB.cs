@@ -16,7 +16,7 @@ namespace BranoRo
     /// Values are implicit from ACK = 1 and follow declaration order, so inserting or removing a
     /// member renumbers every code after it.
     /// </summary>
-    public enum MESSAGE_ID : int
+    public enum PC_MESSAGE_ID : int
     {
         ACK = 1,
         NAK,

@@ -185,6 +185,58 @@ namespace VelvoNix
         }
 
         /// <summary>
+        /// Attaches to Cyvotra once and reports the result; when the client cannot be reached (not
+        /// running, or no COM on this host) the control shows logged out.
+        /// </summary>
+        private void m_initCyvotra_Tick(object sender, EventArgs e)
+        {
+            m_initCyvotra.Enabled = false;
+            if (!IsCyvotraInstalled())
+            {
+                RefreshVisualAlert();
+                return;
+            }
+
+            try
+            {
+                cyvotra = new Cyvotra();
+                cyvotra.CallStatus += cyvotra_CallStatus;
+                cyvotra.OnlineStatus += cyvotra_OnlineStatus;
+                ((_ICyvotraEvents_Event)cyvotra).AttachmentStatus += OnCyvotraAttachmentStatus;
+                cyvotra.Attach();
+                OnCyvotraAttachmentStatus(cyvotra.AttachmentStatus);
+                SynchronizeCallStatus();
+            }
+            catch (Exception)
+            {
+                UpdateMessage(BranoRo.Properties.Resources.SoftPhoneLoggedOut);
+                if (OnLogout != null)
+                {
+                    OnLogout(this);
+                }
+            }
+        }
+
+        private void CyvotraIMControl_EnabledChanged(object sender, EventArgs e)
+        {
+            if (Enabled)
+            {
+                LoadCyvotra();
+            }
+            else
+            {
+                m_initCyvotra.Enabled = false;
+                if (cyvotra != null)
+                {
+                    cyvotra.CallStatus -= cyvotra_CallStatus;
+                    cyvotra.OnlineStatus -= cyvotra_OnlineStatus;
+                    ((_ICyvotraEvents_Event)cyvotra).AttachmentStatus -= OnCyvotraAttachmentStatus;
+                }
+                UpdateMessage(string.Empty);
+            }
+        }
+
+        /// <summary>
         /// Every message change goes through here so listeners see it. The text is not only for
         /// display, because getControlStatus derives the reported state from it.
         /// </summary>

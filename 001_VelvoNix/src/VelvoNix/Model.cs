@@ -3,7 +3,6 @@ using System.IO.Ports;
 using UsbLibrary;
 using System.Net.Sockets;
 using System.Security.Cryptography;
-using IWshRuntimeLibrary;
 using VelvoNix.VRControl;
 
 namespace VelvoNix
