@@ -93,6 +93,9 @@ namespace BranoRo
                 m_imControl = new CyvotraIMControl();
             m_imControl.Dock = DockStyle.Fill;
             m_softphonePanel.Controls.Add(m_imControl);
+            // Lync attaches in its own Load handler; the Cyvotra control waits to be told.
+            if (m_imControl is CyvotraIMControl)
+                ((CyvotraIMControl)m_imControl).LoadCyvotra();
 
             m_usbHidPort = new UsbHidPort();
             m_quadarix = new QuadarixController(m_usbHidPort);
