@@ -2,7 +2,7 @@
 # Builds every part and runs all the tests under Mono inside Xvfb; ends with "N passed, N failed".
 set -uo pipefail
 cd "$(dirname "$0")"
-export MONO_IOMAP=all
+export MONO_IOMAP=all MONO_REGISTRY_PATH="$(mktemp -d)"
 dotnet build TaldeRia.sln -nologo -v q || exit 1
 runner="${NUGET_PACKAGES:-$HOME/.nuget/packages}/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 out=$(mktemp)

@@ -1,17 +1,21 @@
 // Stands in for the speech recognizer's grammar builder (BuildList_vc9): turns the phone-book text
 // (command header with lines ending in ",", a blank line, one line per contact) into the dictionary
-// RecogPipe_vc9 reads: one phrase per line.
+// RecogPipe_vc9 reads: one phrase per line, followed by the grammar's own commands (cancel, the
+// none-of-these phrase, redial last number, landline mode) that the header does not hold.
 // Usage: BuildList_vc9 "<dictionary>" "<phone-book text>"
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 
 class BuildList
 {
+    static readonly string[] Commands = { "Cancel", "Nota", "Redial last number", "Landline mode" };
+
     static int Main(string[] args)
     {
         List<string> phrases = new List<string>();
-        foreach (string line in File.ReadAllLines(args[1]))
+        foreach (string line in File.ReadAllLines(args[1]).Concat(Commands))
         {
             string phrase = line.Trim().TrimEnd(',').Trim();
             // "[number]", "[contact name]" are placeholders of the header, not phrases.

@@ -11,6 +11,8 @@ namespace System.Data.OleDb
         private static readonly Regex Marker = new Regex(@"'[^']*'|@\w+|\?");
         private static readonly Regex DeleteStar = new Regex(@"\bdelete\s+\*\s+from\b", RegexOptions.IgnoreCase);
         private static readonly Regex SelectTop = new Regex(@"\bselect\s+top\s+(\d+)\s+", RegexOptions.IgnoreCase);
+        private static readonly Regex OrderBy = new Regex(@"\border\s+by\s+[\w.]+(\s+(asc|desc))?(\s*,\s*[\w.]+(\s+(asc|desc))?)*", RegexOptions.IgnoreCase);
+        private static readonly Regex OrderTerm = new Regex(@"(\bby\s+|,\s*)([\w.]+)", RegexOptions.IgnoreCase);
 
         private readonly OleDbConnection m_connection;
         private readonly OleDbParameterCollection m_parameters = new OleDbParameterCollection();
@@ -69,6 +71,8 @@ namespace System.Data.OleDb
                 command.Parameters.Add(new SqliteParameter("@j" + i, m_parameters.Items[i].Value));
 
             sql = DeleteStar.Replace(sql, "delete from");
+            // Jet sorts text without regard to case; SQLite compares bytes unless told a collation.
+            sql = OrderBy.Replace(sql, m => OrderTerm.Replace(m.Value, "$1$2 collate JET"));
 
             // "select top N ..." becomes "select ... limit N", the limit placed at the end of that
             // select: before the bracket closing it when it is a sub-select.
@@ -88,6 +92,18 @@ namespace System.Data.OleDb
 
             command.CommandText = sql;
             return command;
+        }
+    }
+
+    /// <summary>
+    /// The text order of Jet: case is ignored and accented letters sort with their base letter.
+    /// </summary>
+    [SqliteFunction(Name = "JET", FuncType = FunctionType.Collation)]
+    internal sealed class JetCollation : SqliteFunction
+    {
+        public override int Compare(string param1, string param2)
+        {
+            return string.Compare(param1, param2, StringComparison.InvariantCultureIgnoreCase);
         }
     }
 }

@@ -9,6 +9,11 @@ namespace System.Data.OleDb
     {
         internal readonly SqliteConnection Inner;
 
+        static OleDbConnection()
+        {
+            SqliteFunction.RegisterFunction(typeof(JetCollation));
+        }
+
         public OleDbConnection(string connectionString)
         {
             // Only the Data Source (the file) carries over; Provider and other Jet keys are dropped.

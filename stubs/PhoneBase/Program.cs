@@ -29,6 +29,7 @@ namespace PhoneBase
         static byte s_spkVol = 5, s_micVol = 5;
         static SP_TYPE s_spType = SP_TYPE.CYVOTRA;
         static SP_AVAIL s_spAvail = SP_AVAIL.SP_NOT_AVAILABLE;
+        static BASE_STATUS s_baseStatus = BASE_STATUS.BS_IDLE;
         static object s_settings = Build(PC_MESSAGE_ID.PC_BS_SETTINGS_REQ, "pstn1_no_rings", (byte)4, "pstn2_no_rings", (byte)4);
 
         static void Main(string[] args)
@@ -133,6 +134,7 @@ namespace PhoneBase
                     Send(PC_MESSAGE_ID.PC_VERSION_CFM, "model", "PhoneBase", "sw_ver", typeof(Program).Assembly.GetName().Version.ToString(), "patch_ver", "0");
                     break;
                 case PC_MESSAGE_ID.PC_BASE_STATUS_REQ:
+                    s_baseStatus = (BASE_STATUS)BaseStatus()[1];
                     Send(PC_MESSAGE_ID.PC_BASE_STATUS_CFM, BaseStatus());
                     break;
                 case PC_MESSAGE_ID.PC_GET_BS_SETTINGS_REQ:
@@ -165,7 +167,7 @@ namespace PhoneBase
                 case PC_MESSAGE_ID.PC_REJECT_CALL_REQ:
                     ok = s_status[line] == CALL_STATUS.LINE_RINGING || s_waiting[line] != null;
                     if (s_status[line] == CALL_STATUS.LINE_RINGING)
-                        Set(line, CALL_STATUS.LINE_FREE, 0);
+                        Hangup(line, true);
                     s_waiting[line] = null;
                     Send(PC_MESSAGE_ID.PC_REJECT_CALL_CFM, "result", Bool(ok));
                     SendCallStatus();
@@ -187,13 +189,18 @@ namespace PhoneBase
                     SendCallStatus();
                     break;
                 case PC_MESSAGE_ID.PC_SWAP_CALL_REQ:
-                    // Swaps the two calls of the line (an answered waiting call), or this line with
-                    // another one that is held or active.
+                    // Takes the waiting call of the line, swaps its two calls (an answered waiting
+                    // call), or swaps this line with another one that is held or active.
                     int other = Array.FindIndex(s_status, 0, 4, s => s == CALL_STATUS.LINE_CONNECTED || s == CALL_STATUS.LINE_HELD);
                     if (other == line)
                         other = Array.FindIndex(s_status, line + 1, 3 - line, s => s == CALL_STATUS.LINE_CONNECTED || s == CALL_STATUS.LINE_HELD);
-                    ok = s_parties[line] == 2 || (line < 4 && other >= 0 && s_status[line] != s_status[other] && s_status[line] != CALL_STATUS.LINE_FREE);
-                    if (ok && s_parties[line] != 2)
+                    ok = s_waiting[line] != null || s_parties[line] == 2 || (line < 4 && other >= 0 && s_status[line] != s_status[other] && s_status[line] != CALL_STATUS.LINE_FREE);
+                    if (s_waiting[line] != null)
+                    {
+                        Set(line, s_status[line], 2);
+                        s_waiting[line] = null;
+                    }
+                    else if (ok && s_parties[line] != 2)
                     {
                         CALL_STATUS mine = s_status[line];
                         Set(line, s_status[other], s_parties[line]);
@@ -270,11 +277,13 @@ namespace PhoneBase
                     Set(line, CALL_STATUS.LINE_RINGING, 1);
                     Send(PC_MESSAGE_ID.PC_RING_IND, "line_id", line, "status", RING_STATUS.RING_ON, "ringer_mute_available", BOOL.CMW_TRUE);
                     Send(PC_MESSAGE_ID.PC_CALLER_ID_IND, "line_id", line, "name", name, "number", a[2]);
+                    SendCallStatus();
                     break;
                 case "stopring":
                     if (s_status[line] == CALL_STATUS.LINE_RINGING)
                         Set(line, CALL_STATUS.LINE_FREE, 0);
-                    Send(PC_MESSAGE_ID.PC_RING_IND, "line_id", line, "status", RING_STATUS.RING_OFF, "ringer_mute_available", BOOL.CMW_FALSE);
+                    RingOff(line);
+                    SendCallStatus();
                     break;
                 case "waiting":
                     s_waiting[line] = a[2];
@@ -320,9 +329,12 @@ namespace PhoneBase
         }
 
         // A call ends: the waiting one is dropped (PC's end) or the line keeps its other party
-        // (remote hang-up). A conference left with one line turns back into a plain call.
+        // (remote hang-up); a line that was still ringing stops ringing. A conference left with
+        // one line turns back into a plain call.
         static void Hangup(byte line, bool all)
         {
+            if (s_status[line] == CALL_STATUS.LINE_RINGING)
+                RingOff(line);
             if (!all && s_parties[line] > 1)
                 Set(line, s_status[line], (byte)(s_parties[line] - 1));
             else
@@ -338,9 +350,21 @@ namespace PhoneBase
             return ok ? BOOL.CMW_TRUE : BOOL.CMW_FALSE;
         }
 
+        static void RingOff(byte line)
+        {
+            Send(PC_MESSAGE_ID.PC_RING_IND, "line_id", line, "status", RING_STATUS.RING_OFF, "ringer_mute_available", BOOL.CMW_FALSE);
+        }
+
+        // The line states, and the base status when it has changed since it was last told.
         static void SendCallStatus()
         {
             Send(PC_MESSAGE_ID.PC_CALL_STATUS_IND, Join(Lines(), Audio()));
+            object[] status = BaseStatus();
+            if ((BASE_STATUS)status[1] != s_baseStatus)
+            {
+                s_baseStatus = (BASE_STATUS)status[1];
+                Send(PC_MESSAGE_ID.PC_BASE_STATUS_IND, status);
+            }
         }
 
         static readonly string[] LineNames = { "pstn1", "pstn2", "cella", "cellb", "softphone", "vr" };

@@ -3,7 +3,8 @@
 // TALDERIA_VR_HEARD_FILE (the line is removed, so utterances can be queued one per line).
 // It ranks the dictionary's phrases (one per line) by edit-distance similarity to that text and
 // writes the best three as "phrase[!*@]score" lines, best first; score = 3 * similarity, so an
-// exact match scores 3.0. Nothing heard: empty result file.
+// exact match scores 3.0. Nothing heard: empty result file. Like a listener waiting for the
+// silence that ends speech, a run takes at least a second.
 // Usage: RecogPipe_vc9 "<result file>" "<dictionary>"
 using System;
 using System.Collections.Generic;
@@ -11,11 +12,13 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading;
 
 class RecogPipe
 {
     static int Main(string[] args)
     {
+        Thread.Sleep(1000);
         string heard = Heard();
         List<string> lines = new List<string>();
         if (heard.Length > 0)

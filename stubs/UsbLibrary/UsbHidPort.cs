@@ -83,6 +83,9 @@ namespace UsbLibrary
         public event DataRecievedEventHandler OnDataRecieved;
 
         private SpecifiedDevice m_device;
+        private Thread m_watcher;
+        // Read once, so a port keeps watching for its own base.
+        private int m_port = Port;
 
         public SpecifiedDevice SpecifiedDevice
         {
@@ -99,15 +102,34 @@ namespace UsbLibrary
         }
 
         // Connects to the base when none is attached; raises OnSpecifiedDeviceArrived on success.
-        // No base listening leaves SpecifiedDevice null without an exception.
+        // No base listening leaves SpecifiedDevice null without an exception. From then on the
+        // port watches for the base as the system tells of a device plugged in later: a base that
+        // starts (or comes back) later is connected within a second.
         public void CheckDevicePresent()
+        {
+            Connect();
+            if (m_watcher != null)
+                return;
+            m_watcher = new Thread(delegate ()
+            {
+                while (true)
+                {
+                    Thread.Sleep(1000);
+                    Connect();
+                }
+            });
+            m_watcher.IsBackground = true;
+            m_watcher.Start();
+        }
+
+        private void Connect()
         {
             if (m_device != null)
                 return;
             TcpClient client = new TcpClient();
             try
             {
-                client.Connect(IPAddress.Loopback, Port);
+                client.Connect(IPAddress.Loopback, m_port);
             }
             catch (SocketException)
             {

@@ -628,7 +628,7 @@ namespace BranoRo
 
         public void ContactAddedEvent(TreeNode node)
         {
-
+            if (GlobalMethodOfAddContact != null) GlobalMethodOfAddContact(node);
         }
 
         /// <summary>
@@ -705,6 +705,11 @@ namespace BranoRo
         public int GetMissedUnviewedCallNumber(byte lineId)
         {
             return m_historyLogView.GetMissedUnviewedCallNumber(lineId);
+        }
+
+        public string[] GetRecentLog(int count)
+        {
+            return m_historyLogView.GetRecentLog(count);
         }
 
         public void UpdateCallLogInfoBy(string name, string mobile, string office, string home, string other, bool isContactDeleted)
@@ -881,6 +886,8 @@ namespace BranoRo
         private void m_yesBtn_Click(object sender, EventArgs e)
         {
             m_historyLogView.ClearAllLogHistory();
+            m_missedBadge.Visible = false;
+            if (OnMissedCallViewed != null) OnMissedCallViewed(this);
         }
 
         private void GrayAllBtn()

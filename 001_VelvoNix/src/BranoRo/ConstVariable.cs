@@ -81,8 +81,12 @@ namespace BranoRo
         public static string ConstructStringForVR(string name)
         {
             string vrName = ToVRName(name);
-            VRNameList.Add(vrName);
-            PhoneBookList.Add(name);
+            // The rebuild thread and a reload on the UI thread may both be adding: the pair goes in together.
+            lock (VRNameList)
+            {
+                VRNameList.Add(vrName);
+                PhoneBookList.Add(name);
+            }
             return vrName + ",";
         }
     }

@@ -15,7 +15,14 @@ namespace BranoRo
         private System.Windows.Forms.Button m_holdBtn;
         private System.Windows.Forms.Button m_phoneBookBtn;
         private System.Windows.Forms.Button m_callLogBtn;
+        private System.Windows.Forms.Button m_voiceBtn;
         private System.Windows.Forms.Panel m_softphonePanel;
+        private System.Windows.Forms.Button m_spAnswerBtn;
+        private System.Windows.Forms.Button m_spHoldBtn;
+        private System.Windows.Forms.Button m_spResumeBtn;
+        private System.Windows.Forms.Button m_spCallBtn;
+        private System.Windows.Forms.Button m_spDeclineBtn;
+        private System.Windows.Forms.Button m_spEndBtn;
 
         /// <summary>
         /// Clean up any resources being used.
@@ -47,7 +54,14 @@ namespace BranoRo
             this.m_holdBtn = new System.Windows.Forms.Button();
             this.m_phoneBookBtn = new System.Windows.Forms.Button();
             this.m_callLogBtn = new System.Windows.Forms.Button();
+            this.m_voiceBtn = new System.Windows.Forms.Button();
             this.m_softphonePanel = new System.Windows.Forms.Panel();
+            this.m_spAnswerBtn = new System.Windows.Forms.Button();
+            this.m_spHoldBtn = new System.Windows.Forms.Button();
+            this.m_spResumeBtn = new System.Windows.Forms.Button();
+            this.m_spCallBtn = new System.Windows.Forms.Button();
+            this.m_spDeclineBtn = new System.Windows.Forms.Button();
+            this.m_spEndBtn = new System.Windows.Forms.Button();
             this.SuspendLayout();
             // 
             // m_statusLabel
@@ -117,17 +131,73 @@ namespace BranoRo
             this.m_callLogBtn.Text = "JOURNAL";
             this.m_callLogBtn.Click += new System.EventHandler(this.m_callLogBtn_Click);
             // 
+            // m_voiceBtn
+            // 
+            this.m_voiceBtn.Location = new System.Drawing.Point(10, 352);
+            this.m_voiceBtn.Name = "m_voiceBtn";
+            this.m_voiceBtn.Size = new System.Drawing.Size(395, 28);
+            this.m_voiceBtn.Text = "COMMANDE VOCALE";
+            this.m_voiceBtn.Click += new System.EventHandler(this.m_voiceBtn_Click);
+            // 
             // m_softphonePanel
             // 
             this.m_softphonePanel.Location = new System.Drawing.Point(10, 222);
             this.m_softphonePanel.Name = "m_softphonePanel";
-            this.m_softphonePanel.Size = new System.Drawing.Size(395, 200);
+            this.m_softphonePanel.Size = new System.Drawing.Size(395, 90);
+            // 
+            // m_spAnswerBtn
+            // 
+            this.m_spAnswerBtn.Location = new System.Drawing.Point(10, 318);
+            this.m_spAnswerBtn.Name = "m_spAnswerBtn";
+            this.m_spAnswerBtn.Size = new System.Drawing.Size(195, 28);
+            this.m_spAnswerBtn.Visible = false;
+            this.m_spAnswerBtn.Click += new System.EventHandler(this.m_spAnswerBtn_Click);
+            // 
+            // m_spHoldBtn
+            // 
+            this.m_spHoldBtn.Location = new System.Drawing.Point(10, 318);
+            this.m_spHoldBtn.Name = "m_spHoldBtn";
+            this.m_spHoldBtn.Size = new System.Drawing.Size(195, 28);
+            this.m_spHoldBtn.Visible = false;
+            this.m_spHoldBtn.Click += new System.EventHandler(this.m_spHoldBtn_Click);
+            // 
+            // m_spResumeBtn
+            // 
+            this.m_spResumeBtn.Location = new System.Drawing.Point(10, 318);
+            this.m_spResumeBtn.Name = "m_spResumeBtn";
+            this.m_spResumeBtn.Size = new System.Drawing.Size(195, 28);
+            this.m_spResumeBtn.Visible = false;
+            this.m_spResumeBtn.Click += new System.EventHandler(this.m_spResumeBtn_Click);
+            // 
+            // m_spCallBtn
+            // 
+            this.m_spCallBtn.Location = new System.Drawing.Point(10, 318);
+            this.m_spCallBtn.Name = "m_spCallBtn";
+            this.m_spCallBtn.Size = new System.Drawing.Size(195, 28);
+            this.m_spCallBtn.Visible = false;
+            this.m_spCallBtn.Click += new System.EventHandler(this.m_spCallBtn_Click);
+            // 
+            // m_spDeclineBtn
+            // 
+            this.m_spDeclineBtn.Location = new System.Drawing.Point(210, 318);
+            this.m_spDeclineBtn.Name = "m_spDeclineBtn";
+            this.m_spDeclineBtn.Size = new System.Drawing.Size(195, 28);
+            this.m_spDeclineBtn.Visible = false;
+            this.m_spDeclineBtn.Click += new System.EventHandler(this.m_spDropBtn_Click);
+            // 
+            // m_spEndBtn
+            // 
+            this.m_spEndBtn.Location = new System.Drawing.Point(210, 318);
+            this.m_spEndBtn.Name = "m_spEndBtn";
+            this.m_spEndBtn.Size = new System.Drawing.Size(195, 28);
+            this.m_spEndBtn.Visible = false;
+            this.m_spEndBtn.Click += new System.EventHandler(this.m_spDropBtn_Click);
             // 
             // MainForm
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.ClientSize = new System.Drawing.Size(415, 432);
+            this.ClientSize = new System.Drawing.Size(415, 386);
             this.Controls.Add(this.m_statusLabel);
             this.Controls.Add(this.m_lineCombo);
             this.Controls.Add(this.m_numberBox);
@@ -137,7 +207,14 @@ namespace BranoRo
             this.Controls.Add(this.m_holdBtn);
             this.Controls.Add(this.m_phoneBookBtn);
             this.Controls.Add(this.m_callLogBtn);
+            this.Controls.Add(this.m_voiceBtn);
             this.Controls.Add(this.m_softphonePanel);
+            this.Controls.Add(this.m_spAnswerBtn);
+            this.Controls.Add(this.m_spHoldBtn);
+            this.Controls.Add(this.m_spResumeBtn);
+            this.Controls.Add(this.m_spCallBtn);
+            this.Controls.Add(this.m_spDeclineBtn);
+            this.Controls.Add(this.m_spEndBtn);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
             this.MaximizeBox = false;
             this.Name = "MainForm";

@@ -86,6 +86,7 @@ namespace BranoRo
             m_vrForm.Visible = false;
             Controls.Add(m_vrForm);
             m_vrMessageForm = new VRMessageForm();
+            JoinVoice();
 
             if (ReadSoftphoneProgramItem() == 1)
                 m_imControl = new LyncIMControl();
@@ -94,6 +95,7 @@ namespace BranoRo
             m_imControl.Dock = DockStyle.Fill;
             m_softphonePanel.Controls.Add(m_imControl);
             // Lync attaches in its own Load handler; the Cyvotra control waits to be told.
+            JoinSoftphone();
             if (m_imControl is CyvotraIMControl)
                 ((CyvotraIMControl)m_imControl).LoadCyvotra();
 
@@ -172,7 +174,10 @@ namespace BranoRo
 
         private void HandleBaseMessage(byte[] data)
         {
-            switch ((PC_MESSAGE_ID)m_quadarix.CurrentMessageId)
+            // The id is read from the message itself (bytes 4-5, as the controller reads it): by
+            // the time this runs on the UI thread, CurrentMessageId may already be the next one's.
+            PC_MESSAGE_ID id = (PC_MESSAGE_ID)BitConverter.ToUInt16(data, 4);
+            switch (id)
             {
                 case PC_MESSAGE_ID.PC_BASE_STATUS_CFM:
                     PC_BASE_STATUS_CFM_T cfm = (PC_BASE_STATUS_CFM_T)QuadarixController.ArryToStruct(typeof(PC_BASE_STATUS_CFM_T), data);
@@ -217,6 +222,16 @@ namespace BranoRo
                     PC_OUTCALL_DIALINFO_IND_T dial = (PC_OUTCALL_DIALINFO_IND_T)QuadarixController.ArryToStruct(typeof(PC_OUTCALL_DIALINFO_IND_T), data);
                     string dialNumber = QuadarixController.ConvertByteAryToString(dial.number);
                     m_callLogForm.AddOutgoingLog(dialNumber, ContactName(dialNumber), dial.line_id);
+                    break;
+                case PC_MESSAGE_ID.PC_VOICE_RECOG_SESSION_START_REQ:
+                    StartVoiceDial(true);
+                    break;
+                case PC_MESSAGE_ID.PC_SOFTPHONE_CALL_REQ:
+                case PC_MESSAGE_ID.PC_SOFTPHONE_ANSWER_CALL_REQ:
+                case PC_MESSAGE_ID.PC_SOFTPHONE_REJECT_CALL_REQ:
+                case PC_MESSAGE_ID.PC_SOFTPHONE_END_CALL_REQ:
+                case PC_MESSAGE_ID.PC_SOFTPHONE_DTMF_REQ:
+                    HandleSoftphoneRequest(id, data);
                     break;
             }
         }
@@ -271,13 +286,12 @@ namespace BranoRo
             LandlinePopupForm popup = m_popups[line];
             if (status == RING_STATUS.RING_ON)
             {
-                if (!m_ringing[line])
+                bool first = !m_ringing[line];
+                if (first)
                 {
                     m_ringing[line] = true;
                     m_callerName[line] = Resources.UnknownUserName;
                     m_callerNumber[line] = string.Empty;
-                    IMControl.StopWindowMediaPlayer();
-                    IMControl.StopiTune();
                 }
                 if (muteAvailable)
                     popup.EnableIncomingRingerBtn();
@@ -285,6 +299,12 @@ namespace BranoRo
                     popup.DisableIncomingRinger();
                 Rectangle area = Screen.PrimaryScreen.WorkingArea;
                 popup.ShowMySelf(Resources.LINE_MSG_INCOMING_CALL, area.Bottom, area.Right - popup.Width);
+                // Last, as the popup must show even where pausing a player throws (no COM under Mono).
+                if (first)
+                {
+                    IMControl.StopWindowMediaPlayer();
+                    IMControl.StopiTune();
+                }
             }
             else if (m_ringing[line])
             {
@@ -302,6 +322,7 @@ namespace BranoRo
             m_callerNumber[line] = number;
             m_callerName[line] = CallerName(name, number);
             m_popups[line].UpdateMySelf(m_callerName[line] + "\n" + number);
+            VoiceRing(line);
         }
 
         /// <summary>
@@ -353,10 +374,329 @@ namespace BranoRo
 
         private void m_missedLabel_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            m_callLogForm.ChooseLine((byte)((Control)sender).Tag);
+            // Shown first: the first Load opens the All tab and would undo the chosen line.
             m_callLogForm.Show();
+            m_callLogForm.ChooseLine((byte)((Control)sender).Tag);
         }
         #endregion phone book and call log
+
+        #region voice
+        private bool m_vrFromHandset;
+        private bool m_vrPcMode;
+        private byte m_vrRingLine;
+        // The voice-dialled call waits out the 3-second cancel of VRMessageForm.
+        private Timer m_vrCallTimer = new Timer { Interval = 3000 };
+        private string m_vrName, m_vrNumber, m_vrType;
+        private VR_RESULT m_vrResult;
+
+        private void JoinVoice()
+        {
+            // Mono runs Invoke on the calling thread for a control without a handle, and a hidden
+            // child gets none: made here, recognition results come back on the UI thread.
+            IntPtr vrHandle = m_vrForm.Handle;
+            m_vrForm.OnPlaySound = delegate(string text) { m_vaController.PlayVoice(text); };
+            m_vrForm.GetTypesFromContactName = m_phoneBookForm.GetTypeListFromContactName;
+            m_vrForm.OnNamesReturnFromVREngine = delegate(string[] names) { m_vrMessageForm.SetPhoneContact(names); m_vrMessageForm.Show(); };
+            m_vrForm.OnAnswer = delegate { m_quadarix.SEND_PC_ANSWER_CALL_REQ(m_vrRingLine); };
+            m_vrForm.OnMute = delegate { m_quadarix.SEND_PC_RINGER_MUTE_REQ(); };
+            m_vrForm.OnReject = delegate { m_quadarix.SEND_PC_REJECT_CALL_REQ(m_vrRingLine); };
+            m_vrForm.OnSayCallerName = delegate { SayCallerName(m_vrRingLine); };
+            m_vrForm.OnCancelIncoming = delegate { m_vrForm.Stop(); };
+            m_vrForm.OnCancelOutgoing = CancelVoiceDial;
+            m_vrForm.OnCancelNotRecognized = CancelVoiceDial;
+            m_vrForm.NoPhoneRecord = delegate(string name)
+            {
+                m_vaController.PlayVoice(ConstVariable.ToVRName(name) + "\n" + Voice.CancelVoiceCommand);
+                EndVoiceDial(VR_RESULT.FAIL, string.Empty);
+            };
+            m_vrForm.OnPhoneCall = delegate(string name, string type) { VoiceCall(name, m_phoneBookForm.GetPhoneContactNumber(name, type), type, VR_RESULT.DIAL); };
+            m_vrForm.OnRedial = VoiceRedial;
+            m_vrForm.OnPcMode = delegate { SwitchVoiceMode(true, Voice.PcMode, Voice.ChangeToPcMode); };
+            m_vrForm.OnPhoneMode = delegate { SwitchVoiceMode(false, Voice.PhoneMode, Voice.ChangeToPhoneMode); };
+            m_vrMessageForm.GetPhoneNumber += delegate(string number, string name)
+            {
+                m_vrForm.Stop();
+                VoiceCall(name, number, m_phoneBookForm.GetContactTypeName(number, name), VR_RESULT.DIAL);
+            };
+            m_vrMessageForm.CancelVR = delegate
+            {
+                m_vrCallTimer.Stop();
+                m_vrForm.Stop();
+                EndVoiceDial(VR_RESULT.FAIL, string.Empty);
+            };
+            m_vrCallTimer.Tick += delegate { m_vrCallTimer.Stop(); DialVoiceCall(); };
+        }
+
+        /// <summary>
+        /// A ringing line with a caller ID: says who calls, then listens for a command.
+        /// </summary>
+        private void VoiceRing(byte line)
+        {
+            m_vrRingLine = line;
+            SayCallerName(line);
+            m_vrForm.StartVoiceRecord(VR_TYPE.IncomingCommand);
+        }
+
+        private void SayCallerName(byte line)
+        {
+            m_vaController.PlayCallFrom(m_callerName[line], m_phoneBookForm.GetContactTypeName(m_callerNumber[line], m_callerName[line]));
+        }
+
+        /// <summary>
+        /// Voice dialling, from the voice button or from the handset (its session request).
+        /// </summary>
+        private void StartVoiceDial(bool fromHandset)
+        {
+            if (fromHandset)
+                m_quadarix.SEND_PC_VOICE_RECOG_SESSION_START_CFM(BOOL.CMW_TRUE);
+            m_vrFromHandset = fromHandset;
+            m_vrMessageForm.ChangeToInstructionMode();
+            m_vrMessageForm.Show();
+            m_vaController.PlaySayCommand();
+            // PlaySayCommand clears the playback flag at once: the recognizer waits out the prompt.
+            m_vrForm.DelayStartTime = Voice.GetPlayDuration(Voice.SayCommand + "\n" + Voice.VRNotify);
+            m_vrForm.StartVoiceRecord(VR_TYPE.PhoneBook);
+        }
+
+        private void m_voiceBtn_Click(object sender, EventArgs e)
+        {
+            StartVoiceDial(false);
+        }
+
+        private void VoiceCall(string name, string number, string type, VR_RESULT result)
+        {
+            m_vrName = name;
+            m_vrNumber = number;
+            m_vrType = type;
+            m_vrResult = result;
+            m_vrMessageForm.CallingIdentify(Resources.LINE_MSG_CALLING + "\n" + name + "\n" + number);
+            m_vrMessageForm.Show();
+            m_vrCallTimer.Start();
+        }
+
+        /// <summary>
+        /// PC mode sends the call to the softphone; otherwise the base dials it on the chosen line,
+        /// told by the handset's session end or by a call request.
+        /// </summary>
+        private void DialVoiceCall()
+        {
+            bool baseDials = m_vrFromHandset && !m_vrPcMode;
+            EndVoiceDial(baseDials ? m_vrResult : VR_RESULT.FAIL, baseDials ? m_vrNumber : string.Empty);
+            if (m_vrPcMode)
+                m_imControl.Call(m_vrNumber, m_vrName, m_vrType);
+            else if (!baseDials)
+                PlaceCall(SelectedLine, m_vrNumber);
+        }
+
+        private void EndVoiceDial(VR_RESULT result, string number)
+        {
+            m_vrMessageForm.Hide();
+            if (m_vrFromHandset)
+                m_quadarix.SEND_PC_VOICE_RECOG_STOP_IND(result, (ushort)(result == VR_RESULT.FAIL ? 0 : 1), SelectedLine, number);
+            m_vrFromHandset = false;
+        }
+
+        private void CancelVoiceDial()
+        {
+            m_vaController.PlayVoice(Voice.CancelVoiceCommand);
+            EndVoiceDial(VR_RESULT.FAIL, string.Empty);
+        }
+
+        private void VoiceRedial()
+        {
+            string[] recent = m_callLogForm.GetRecentLog(1);
+            if (recent.Length == 0)
+            {
+                m_vaController.PlayVoice(Voice.RedialEmpty);
+                EndVoiceDial(VR_RESULT.FAIL, string.Empty);
+                return;
+            }
+            string name = ContactName(recent[0]);
+            VoiceCall(name, recent[0], m_phoneBookForm.GetContactTypeName(recent[0], name), VR_RESULT.REDIAL);
+        }
+
+        private void SwitchVoiceMode(bool pcMode, string samePrompt, string changePrompt)
+        {
+            m_vaController.PlayVoice(m_vrPcMode == pcMode ? samePrompt : changePrompt);
+            m_vrPcMode = pcMode;
+            EndVoiceDial(VR_RESULT.FAIL, string.Empty);
+        }
+        #endregion voice
+
+        #region softphone
+        private void JoinSoftphone()
+        {
+            m_spAnswerBtn.Text = Resources.SoftPhoneButtonAnswer;
+            m_spDeclineBtn.Text = Resources.SoftPhoneButtonDecline;
+            m_spEndBtn.Text = Resources.SoftPhoneButtonEnd;
+            m_spHoldBtn.Text = Resources.SoftPhoneButtonHold;
+            m_spResumeBtn.Text = Resources.SoftPhoneButtonResume;
+            m_spCallBtn.Text = Resources.SoftPhoneCall;
+            // A missing client shows "Not Installed" rather than nothing.
+            m_imControl.CanVisualAlert = true;
+            m_imControl.OnMessageUpdate = delegate { AfterSoftphoneEvent(ShowSoftphone); };
+            // A hold changes the state without a message update; the control only repaints.
+            m_imControl.Invalidated += delegate { AfterSoftphoneEvent(ShowSoftphoneButtons); };
+            m_imControl.OnImControlAvailable = delegate { AfterSoftphoneEvent(delegate { m_quadarix.SEND_PC_SOFTPHONE_STATUS_IND(SoftphoneType, SP_AVAIL.SP_AVAILABLE); }); };
+            m_imControl.OnLogout = delegate { AfterSoftphoneEvent(delegate { m_quadarix.SEND_PC_SOFTPHONE_STATUS_IND(SoftphoneType, SP_AVAIL.SP_NOT_AVAILABLE); }); };
+            m_imControl.OnIncomingCallRinging = delegate { AfterSoftphoneEvent(SoftphoneRinging); };
+            m_imControl.OnIncomingCallRefused = delegate { AfterSoftphoneEvent(delegate { m_quadarix.SEND_PC_SOFTPHONE_RING_IND(SoftphoneType, RING_STATUS.RING_OFF); }); };
+            m_imControl.OnIncomingCallExpired = delegate { AfterSoftphoneEvent(delegate { m_quadarix.SEND_PC_SOFTPHONE_RING_IND(SoftphoneType, RING_STATUS.RING_EXPIRE); }); };
+            m_imControl.OnOutgoingCallRouting = delegate { AfterSoftphoneEvent(delegate { m_quadarix.SEND_PC_SOFTPHONE_CALL_STATUS_IND(SoftphoneType, CALL_STATUS.LINE_CALLSETUP); }); };
+            m_imControl.OnCallStarted = delegate { AfterSoftphoneEvent(delegate { m_quadarix.SEND_PC_SOFTPHONE_CALL_STATUS_IND(SoftphoneType, CALL_STATUS.LINE_CONNECTED); }); };
+            m_imControl.OnCallEnded = delegate { AfterSoftphoneEvent(delegate { m_quadarix.SEND_PC_SOFTPHONE_CALL_STATUS_IND(SoftphoneType, CALL_STATUS.LINE_FREE); }); };
+        }
+
+        private SP_TYPE SoftphoneType
+        {
+            get { return m_imControl is LyncIMControl ? SP_TYPE.LYNC : SP_TYPE.CYVOTRA; }
+        }
+
+        /// <summary>
+        /// Runs work on the UI thread once the control has finished with its event: Lync raises some
+        /// notifications on its own threads, and Cyvotra takes the ringing call as its current call
+        /// only after raising the notification. Before the window exists, work runs at once.
+        /// </summary>
+        private void AfterSoftphoneEvent(MethodInvoker work)
+        {
+            if (IsHandleCreated)
+                BeginInvoke(work);
+            else
+                work();
+        }
+
+        private void ShowSoftphone()
+        {
+            m_imControl.MessageBoard = m_imControl.PendingMessage;
+            ShowSoftphoneButtons();
+        }
+
+        private void ShowSoftphoneButtons()
+        {
+            IMControl.ControlStatus status = m_imControl.IMControlStatus;
+            m_spCallBtn.Visible = status == IMControl.ControlStatus.IDLE;
+            m_spAnswerBtn.Visible = status == IMControl.ControlStatus.RINGING;
+            m_spDeclineBtn.Visible = status == IMControl.ControlStatus.RINGING;
+            m_spHoldBtn.Visible = status == IMControl.ControlStatus.ONCALL;
+            m_spResumeBtn.Visible = status == IMControl.ControlStatus.ONHOLD;
+            m_spEndBtn.Visible = status == IMControl.ControlStatus.CALING || status == IMControl.ControlStatus.ONCALL || status == IMControl.ControlStatus.ONHOLD;
+        }
+
+        /// <summary>
+        /// The far end of the softphone's current call: its display name, and its number (for Lync
+        /// the URI without its scheme, "tel:+331..." giving "+331...").
+        /// </summary>
+        private void SoftphoneCaller(out string displayName, out string number)
+        {
+            if (m_imControl is LyncIMControl)
+            {
+                Microsoft.Lync.Model.Conversation.Conversation conversation = (Microsoft.Lync.Model.Conversation.Conversation)((LyncIMControl)m_imControl).CurrentObject;
+                Microsoft.Lync.Model.Contact contact = conversation.Participants[1].Contact;
+                displayName = contact.GetContactInformation(Microsoft.Lync.Model.ContactInformationType.DisplayName).ToString();
+                number = contact.Uri.Substring(contact.Uri.IndexOf(':') + 1);
+            }
+            else
+            {
+                CYVOTRA4COMLib.Call call = (CYVOTRA4COMLib.Call)((CyvotraIMControl)m_imControl).CurrentObject;
+                displayName = call.PartnerDisplayName;
+                number = call.PartnerHandle;
+            }
+        }
+
+        private void SoftphoneRinging()
+        {
+            string displayName, number;
+            SoftphoneCaller(out displayName, out number);
+            string name = CallerName(displayName, number);
+            m_quadarix.SEND_PC_SOFTPHONE_RING_IND(SoftphoneType, RING_STATUS.RING_ON);
+            m_quadarix.SEND_PC_SOFTPHONE_CALLER_ID_IND(SoftphoneType, name, number);
+            IMControl.StopWindowMediaPlayer();
+            IMControl.StopiTune();
+            m_vaController.PlayCallFrom(name, m_phoneBookForm.GetContactTypeName(number, name));
+        }
+
+        private void CallSoftphone(string number)
+        {
+            string name = ContactName(number);
+            m_imControl.Call(number, name, m_phoneBookForm.GetContactTypeName(number, name));
+        }
+
+        /// <summary>
+        /// The handset's softphone requests. Each is carried out only in the state it needs, and its
+        /// confirmation says whether it was.
+        /// </summary>
+        private void HandleSoftphoneRequest(PC_MESSAGE_ID id, byte[] data)
+        {
+            IMControl.ControlStatus status = m_imControl.IMControlStatus;
+            bool ok;
+            switch (id)
+            {
+                case PC_MESSAGE_ID.PC_SOFTPHONE_CALL_REQ:
+                    ok = status == IMControl.ControlStatus.IDLE;
+                    if (ok)
+                    {
+                        PC_SOFTPHONE_CALL_REQ_T call = (PC_SOFTPHONE_CALL_REQ_T)QuadarixController.ArryToStruct(typeof(PC_SOFTPHONE_CALL_REQ_T), data);
+                        CallSoftphone(QuadarixController.ConvertByteAryToString(call.number));
+                    }
+                    m_quadarix.SEND_PC_SOFTPHONE_CALL_CFM(ok ? BOOL.CMW_TRUE : BOOL.CMW_FALSE);
+                    break;
+                case PC_MESSAGE_ID.PC_SOFTPHONE_ANSWER_CALL_REQ:
+                    ok = status == IMControl.ControlStatus.RINGING;
+                    if (ok)
+                        m_imControl.Take();
+                    m_quadarix.SEND_PC_SOFTPHONE_ANSWER_CALL_CFM(ok ? BOOL.CMW_TRUE : BOOL.CMW_FALSE);
+                    break;
+                case PC_MESSAGE_ID.PC_SOFTPHONE_REJECT_CALL_REQ:
+                    ok = status == IMControl.ControlStatus.RINGING;
+                    if (ok)
+                        m_imControl.Drop();
+                    m_quadarix.SEND_PC_SOFTPHONE_REJECT_CALL_CFM(ok ? BOOL.CMW_TRUE : BOOL.CMW_FALSE);
+                    break;
+                case PC_MESSAGE_ID.PC_SOFTPHONE_END_CALL_REQ:
+                    ok = status == IMControl.ControlStatus.CALING || status == IMControl.ControlStatus.ONCALL || status == IMControl.ControlStatus.ONHOLD;
+                    if (ok)
+                        m_imControl.Drop();
+                    m_quadarix.SEND_PC_SOFTPHONE_END_CALL_CFM(ok ? BOOL.CMW_TRUE : BOOL.CMW_FALSE);
+                    break;
+                case PC_MESSAGE_ID.PC_SOFTPHONE_DTMF_REQ:
+                    ok = status == IMControl.ControlStatus.ONCALL;
+                    if (ok)
+                    {
+                        PC_SOFTPHONE_DTMF_REQ_T dtmf = (PC_SOFTPHONE_DTMF_REQ_T)QuadarixController.ArryToStruct(typeof(PC_SOFTPHONE_DTMF_REQ_T), data);
+                        m_imControl.SendDTMF(QuadarixController.ConvertByteAryToString(dtmf.digit));
+                    }
+                    m_quadarix.SEND_PC_SOFTPHONE_DTMF_CFM(ok ? BOOL.CMW_TRUE : BOOL.CMW_FALSE);
+                    break;
+            }
+        }
+
+        private void m_spAnswerBtn_Click(object sender, EventArgs e)
+        {
+            m_imControl.Take();
+        }
+
+        private void m_spDropBtn_Click(object sender, EventArgs e)
+        {
+            m_imControl.Drop();
+        }
+
+        private void m_spHoldBtn_Click(object sender, EventArgs e)
+        {
+            m_imControl.Hold();
+        }
+
+        private void m_spResumeBtn_Click(object sender, EventArgs e)
+        {
+            m_imControl.ResumeCall();
+        }
+
+        private void m_spCallBtn_Click(object sender, EventArgs e)
+        {
+            string number = m_numberBox.Text.Trim();
+            if (number.Length > 0)
+                CallSoftphone(number);
+        }
+        #endregion softphone
 
         #region buttons
         private void m_callBtn_Click(object sender, EventArgs e)

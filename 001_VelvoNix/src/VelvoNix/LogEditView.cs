@@ -1,10 +1,12 @@
 using System;
 using System.Windows.Forms;
+using BranoRo.Properties;
 
 namespace VelvoNix
 {
     /// <summary>
-    /// Edit view of one call log entry, placed over the list by PhoneLogView.
+    /// Edit view of one call log entry, placed over the list by PhoneLogView. It shows the entry
+    /// and the phone book's add panel filled with the caller, and deletes the entry on request.
     /// </summary>
     public partial class LogEditView : UserControl
     {
@@ -18,7 +20,42 @@ namespace VelvoNix
 
         public LogEditView(string name, string number, string dateTime, PhoneLogData data)
         {
+            InitializeComponent();
             m_data = data;
+            m_nameLabel.Text = name;
+            m_numberLabel.Text = number;
+            m_dateLabel.Text = dateTime + "    " + data.LineIdName;
+            m_newFlagLabel.Visible = data.IsNewContact;
+            m_bookPanel.AddContact += new PhoneBookPanel.AddContactEventHandler(m_bookPanel_AddContact);
+            m_bookPanel.CancelContact += new PhoneBookPanel.CancelContactEventHandler(CloseView);
+            // An unknown caller's name is left for the user to type.
+            m_bookPanel.ShowCallLogAddContact(name.Equals(Resources.UnknownUserName) ? string.Empty : name, number);
+        }
+
+        /// <summary>
+        /// The panel has saved the contact; the log entries take its name, and the log view that
+        /// opened this one, beside it, hands the node on to the phone book.
+        /// </summary>
+        private void m_bookPanel_AddContact(TreeNode node)
+        {
+            if (OnUpdate != null) OnUpdate(node);
+            foreach (Control c in Parent.Controls)
+            {
+                if (c is PhoneLogView) ((PhoneLogView)c).AddContactEventHandler(node);
+            }
+            CloseView();
+        }
+
+        private void m_deleteBtn_Click(object sender, EventArgs e)
+        {
+            if (RemoveLogEvent != null) RemoveLogEvent(m_data);
+            CloseView();
+        }
+
+        private void CloseView()
+        {
+            Parent.Controls.Remove(this);
+            Dispose();
         }
     }
 }

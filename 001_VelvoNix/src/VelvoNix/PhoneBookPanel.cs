@@ -1030,8 +1030,11 @@ namespace VelvoNix
             }
 
             // These shared lists are cleared from the worker thread, not the UI thread.
-            ConstVariable.VRNameList.Clear();
-            ConstVariable.PhoneBookList.Clear();
+            lock (ConstVariable.VRNameList)
+            {
+                ConstVariable.VRNameList.Clear();
+                ConstVariable.PhoneBookList.Clear();
+            }
             using (StreamWriter outputFile = new StreamWriter(ConstVariable.GetPhoneBookTxt()))
             {
                 // File layout is a header line from resources, one blank line, then one line per
