@@ -17,6 +17,8 @@ using UsbLibrary;
 using VelvoNix;
 using Xunit;
 
+using static TaldeRia.Tests.TestEnv;
+
 namespace TaldeRia.Tests
 {
     /// <summary>
@@ -85,25 +87,6 @@ namespace TaldeRia.Tests
             return port;
         }
 
-        static void Until(Func<bool> done)
-        {
-            for (int i = 0; i < 500 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
-
-        static void Pump(int ms)
-        {
-            for (int i = 0; i < ms / 20; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-        }
-
         /// <summary>The main window on this test's port, with one contact in its phone book.</summary>
         void OpenWindow()
         {
@@ -148,36 +131,24 @@ namespace TaldeRia.Tests
             // A ring has the caller's name spoken, then listens for a command: both end here, so
             // that nothing of this window runs on into the next test's work folder.
             Until(() => !Voice.IsSoundPlayBackRunning);
-            Field<VelvoNix.VRControl.VR_Form>("m_vrForm").Stop();
-            Pump(400);
-            foreach (LandlinePopupForm popup in Field<LandlinePopupForm[]>("m_popups"))
-                popup.Dispose();
-            m_form.Dispose();
+            Field<VelvoNix.VRControl.VR_Form>(m_form, "m_vrForm").Stop();
+            DisposeMainForm(m_form);
         }
 
-        T Field<T>(string name)
-        {
-            return (T)typeof(MainForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(m_form);
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
 
         string Status
         {
-            get { return Field<Label>("m_statusLabel").Text; }
+            get { return Field<Label>(m_form, "m_statusLabel").Text; }
         }
 
         string Line(int line)
         {
-            return Field<Label[]>("m_lineLabels")[line].Text;
+            return Field<Label[]>(m_form, "m_lineLabels")[line].Text;
         }
 
         LandlinePopupForm Popup(int line)
         {
-            return Field<LandlinePopupForm[]>("m_popups")[line];
+            return Field<LandlinePopupForm[]>(m_form, "m_popups")[line];
         }
 
         static void Click(Form form, string button)
@@ -220,8 +191,8 @@ namespace TaldeRia.Tests
         public void OutgoingCallsFromNumberBoxPhoneBookAndHandsetAreSentAndLogged()
         {
             Open();
-            Field<ComboBox>("m_lineCombo").SelectedIndex = 1;
-            Field<TextBox>("m_numberBox").Text = "0655443322";
+            Field<ComboBox>(m_form, "m_lineCombo").SelectedIndex = 1;
+            Field<TextBox>(m_form, "m_numberBox").Text = "0655443322";
             Click(m_form, "m_callBtn");
             Until(() => Line(1) == "LIGNE 2: " + Resources.LINE_MSG_ON_CALL && Status == "Phone Line Active");
             Assert.True(m_base.Got("PC_CALL_REQ line_id=1 number=0655443322"));
@@ -231,8 +202,8 @@ namespace TaldeRia.Tests
             Until(() => Status == Resources.LINE_MSG_FAIL_MAKE_CALL);
 
             // A number picked in the phone book goes out on the chosen line the same way.
-            Field<ComboBox>("m_lineCombo").SelectedIndex = 0;
-            PhoneBookForm phoneBook = Field<PhoneBookForm>("m_phoneBookForm");
+            Field<ComboBox>(m_form, "m_lineCombo").SelectedIndex = 0;
+            PhoneBookForm phoneBook = Field<PhoneBookForm>(m_form, "m_phoneBookForm");
             phoneBook.GetType().GetMethod("m_phoneBook_GetPhoneNumber", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(phoneBook, new object[] { "0145678901", "Marie Curie" });
             Until(() => m_base.Got("PC_CALL_REQ line_id=0 number=0145678901"));
 
@@ -273,9 +244,9 @@ namespace TaldeRia.Tests
             m_base.Say("ring 1 0700000000");
             Until(() => Popup(1).Visible && Field<Label>(Popup(1), "m_messageBoard").Text == Resources.UnknownUserName + "\n0700000000");
             Click(Popup(1), "m_dropBtn");
-            Until(() => !Popup(1).Visible && Field<LinkLabel[]>("m_missedLabels")[1].Visible);
+            Until(() => !Popup(1).Visible && Field<LinkLabel[]>(m_form, "m_missedLabels")[1].Visible);
             Assert.True(m_base.Got("PC_REJECT_CALL_REQ line_id=1"));
-            Assert.Equal(Resources.OneMissedCalls, Field<LinkLabel[]>("m_missedLabels")[1].Text);
+            Assert.Equal(Resources.OneMissedCalls, Field<LinkLabel[]>(m_form, "m_missedLabels")[1].Text);
             Assert.Equal(new[] { "Marie Curie|0655443322|0|0|0", "Unknown|0700000000|0|1|1" }, Log());
 
             m_base.Say("waiting 0 0688888888 Bob Martin");
@@ -290,8 +261,8 @@ namespace TaldeRia.Tests
             Open();
             m_base.Say("dial 3 0612345678");
             Until(() => Line(3) == "CELL B: " + Resources.LINE_MSG_ON_CALL);
-            Field<ComboBox>("m_lineCombo").SelectedIndex = 3;
-            Button hold = Field<Button>("m_holdBtn");
+            Field<ComboBox>(m_form, "m_lineCombo").SelectedIndex = 3;
+            Button hold = Field<Button>(m_form, "m_holdBtn");
             hold.PerformClick();
             Until(() => hold.Text == Resources.ResumeBtn && Line(3) == "CELL B: " + Resources.LINE_MSG_ON_HOLD);
             Assert.True(m_base.Got("PC_HOLD_LINE_REQ line_id=3"));
@@ -300,7 +271,7 @@ namespace TaldeRia.Tests
 
             MethodInfo keyPress = typeof(MainForm).GetMethod("m_numberBox_KeyPress", BindingFlags.NonPublic | BindingFlags.Instance);
             foreach (char key in "a7#")
-                keyPress.Invoke(m_form, new object[] { Field<TextBox>("m_numberBox"), new KeyPressEventArgs(key) });
+                keyPress.Invoke(m_form, new object[] { Field<TextBox>(m_form, "m_numberBox"), new KeyPressEventArgs(key) });
             Until(() => m_base.Got("PC_DTMF_REQ line_id=3 digit=#"));
             Assert.True(m_base.Got("PC_DTMF_REQ line_id=3 digit=7"));
             Assert.False(m_base.Got("PC_DTMF_REQ line_id=3 digit=a"));

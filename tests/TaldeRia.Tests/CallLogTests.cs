@@ -11,6 +11,8 @@ using Mono.Data.Sqlite;
 using VelvoNix;
 using Xunit;
 
+using static TaldeRia.Tests.TestEnv;
+
 namespace TaldeRia.Tests
 {
     public class CallLogTests : IDisposable
@@ -28,9 +30,7 @@ namespace TaldeRia.Tests
         {
             if (m_main != null)
             {
-                foreach (Form popup in Get<LandlinePopupForm[]>(m_main, "m_popups"))
-                    popup.Dispose();
-                m_main.Dispose();
+                DisposeMainForm(m_main);
             }
             if (m_log != null)
                 m_log.Dispose();
@@ -53,23 +53,8 @@ namespace TaldeRia.Tests
                 Sql("insert into Contact(ContactName,HomeNumber,OfficeNumber,MobileNumber,OtherNumber,Other1) values('" + contacts[i] + "','','','" + contacts[i + 1] + "','','1')");
             m_main = new MainForm();
             m_main.Show();
-            m_log = Get<CallLogForm>(m_main, "m_callLogForm");
+            m_log = Field<CallLogForm>(m_main, "m_callLogForm");
             return m_main;
-        }
-
-        static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
-        static void Click(object o, string handler)
-        {
-            Call(o, handler, null, EventArgs.Empty);
         }
 
         /// <summary>A tab of the window: all, in, out or missed.</summary>
@@ -80,7 +65,7 @@ namespace TaldeRia.Tests
 
         static PhoneLogView View(CallLogForm log)
         {
-            return Get<PhoneLogView>(log, "m_historyLogView");
+            return Field<PhoneLogView>(log, "m_historyLogView");
         }
 
         /// <summary>The rows as drawn: name|number or its type in the contact|line, top first.</summary>
@@ -96,7 +81,7 @@ namespace TaldeRia.Tests
 
         static Label Badge(CallLogForm log)
         {
-            return Get<Label>(log, "m_missedBadge");
+            return Field<Label>(log, "m_missedBadge");
         }
 
         static string[] Sql(string sql)
@@ -110,15 +95,6 @@ namespace TaldeRia.Tests
                         rows.Add(string.Join("|", Enumerable.Range(0, r.FieldCount).Select(i => r[i].ToString())));
             }
             return rows.ToArray();
-        }
-
-        static void Pump(int ms)
-        {
-            for (int i = 0; i < ms / 20; i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
         }
 
         [Fact]
@@ -141,18 +117,18 @@ namespace TaldeRia.Tests
             Assert.Equal("1", Badge(log).Text);
 
             // Clearing asks first: cancelling keeps everything, yes empties the log.
-            Panel question = Get<Panel>(log, "m_emptyLogPanel");
-            Get<Button>(log, "m_BtnImport").PerformClick();
+            Panel question = Field<Panel>(log, "m_emptyLogPanel");
+            Field<Button>(log, "m_BtnImport").PerformClick();
             Assert.True(question.Visible);
-            Assert.Equal(Resources.ClearHistoryComfirmMessage, Get<Label>(log, "m_emptyLogLabel").Text);
-            Get<Button>(log, "m_cancelBtn").PerformClick();
+            Assert.Equal(Resources.ClearHistoryComfirmMessage, Field<Label>(log, "m_emptyLogLabel").Text);
+            Field<Button>(log, "m_cancelBtn").PerformClick();
             Assert.False(question.Visible);
             Assert.Equal(3, Sql("select ID from InOutLog").Length);
-            Get<Button>(log, "m_BtnImport").PerformClick();
-            Get<Button>(log, "m_yesBtn").PerformClick();
+            Field<Button>(log, "m_BtnImport").PerformClick();
+            Field<Button>(log, "m_yesBtn").PerformClick();
             Assert.Empty(Sql("select ID from InOutLog"));
             Assert.Empty(View(log).Items);
-            Assert.Equal(Resources.CallLogEmpty, Get<Label>(log, "m_emptyLogLabel").Text);
+            Assert.Equal(Resources.CallLogEmpty, Field<Label>(log, "m_emptyLogLabel").Text);
             Assert.False(Badge(log).Visible);
         }
 
@@ -165,7 +141,7 @@ namespace TaldeRia.Tests
             View(m_log).SelectedIndex = 0;
             Call(View(m_log), "OnDoubleClick", EventArgs.Empty);
 
-            Assert.Equal("0699", Get<TextBox>(main, "m_numberBox").Text);
+            Assert.Equal("0699", Field<TextBox>(main, "m_numberBox").Text);
             // The main window calls it on its chosen line, and the call joins the log.
             Assert.Equal("Anne|" + Resources.PhoneNodeMobile + "|LIGNE 1", Shown(m_log)[0]);
         }
@@ -179,7 +155,7 @@ namespace TaldeRia.Tests
             m_log.AddIncomingLog("Paul", "0622", 2, true);
             m_log.AddIncomingLog("Anne", "0633", 2, false);
             Call(main, "UpdateMissedCalls");
-            LinkLabel[] missed = Get<LinkLabel[]>(main, "m_missedLabels");
+            LinkLabel[] missed = Field<LinkLabel[]>(main, "m_missedLabels");
             Assert.Equal(new[] { true, false, true, false }, missed.Select(l => l.Visible));
             Assert.Equal(string.Format(Resources.NumberOfMissedCalls, 2), missed[0].Text);
             Assert.Equal(Resources.OneMissedCalls, missed[2].Text);
@@ -209,28 +185,28 @@ namespace TaldeRia.Tests
             view.SelectedIndex = 1;
             Click(view, "m_editBtn_Click");
             LogEditView edit = view.Parent.Controls.OfType<LogEditView>().Single();
-            Assert.Equal(Resources.UnknownUserName, Get<Label>(edit, "m_nameLabel").Text);
-            Assert.True(Get<Label>(edit, "m_newFlagLabel").Visible);
+            Assert.Equal(Resources.UnknownUserName, Field<Label>(edit, "m_nameLabel").Text);
+            Assert.True(Field<Label>(edit, "m_newFlagLabel").Visible);
 
             // The phone book's add panel, filled with the number; the phone book's rules hold.
-            PhoneBookPanel panel = Get<PhoneBookPanel>(edit, "m_bookPanel");
-            Assert.Equal("0611", Get<TextBox>(panel, "textBox_TelMobile").Text);
-            Get<Button>(panel, "button_Save").PerformClick();
+            PhoneBookPanel panel = Field<PhoneBookPanel>(edit, "m_bookPanel");
+            Assert.Equal("0611", Field<TextBox>(panel, "textBox_TelMobile").Text);
+            Field<Button>(panel, "button_Save").PerformClick();
             Assert.Empty(Sql("select ID from Contact where OfficeNumber='0611' or MobileNumber='0611'"));
-            Get<TextBox>(panel, "textBox_Name").Text = "Luc";
-            Get<TextBox>(panel, "textBox_TelMobile").Text = string.Empty;
-            Get<TextBox>(panel, "textBox_TelWork").Text = "0611";
-            Get<Button>(panel, "button_Save").PerformClick();
+            Field<TextBox>(panel, "textBox_Name").Text = "Luc";
+            Field<TextBox>(panel, "textBox_TelMobile").Text = string.Empty;
+            Field<TextBox>(panel, "textBox_TelWork").Text = "0611";
+            Field<Button>(panel, "button_Save").PerformClick();
 
             Assert.Equal(new[] { "Luc||0611||" }, Sql("select ContactName,HomeNumber,OfficeNumber,MobileNumber,OtherNumber from Contact where ContactName='Luc'"));
             Assert.Equal(new[] { "Luc|" + Resources.PhoneNodeOffice + "|LIGNE 2", "Luc|" + Resources.PhoneNodeOffice + "|LIGNE 1" }, Shown(m_log));
             Assert.Equal(new[] { "Luc|0", "Luc|0" }, Sql("select CallerName||'|'||IsNewContact from InOutLog"));
-            Assert.Equal("Luc", Get<PhoneBookForm>(main, "m_phoneBookForm").GetContactName("0611"));
+            Assert.Equal("Luc", Field<PhoneBookForm>(main, "m_phoneBookForm").GetContactName("0611"));
             Assert.Empty(view.Parent.Controls.OfType<LogEditView>());
 
             view.SelectedIndex = 0;
             Click(view, "m_editBtn_Click");
-            Get<Button>(view.Parent.Controls.OfType<LogEditView>().Single(), "m_deleteBtn").PerformClick();
+            Field<Button>(view.Parent.Controls.OfType<LogEditView>().Single(), "m_deleteBtn").PerformClick();
             Assert.Equal(new[] { "Luc|" + Resources.PhoneNodeOffice + "|LIGNE 1" }, Shown(m_log));
             Assert.Single(Sql("select ID from InOutLog"));
             Assert.Empty(view.Parent.Controls.OfType<LogEditView>());
@@ -306,12 +282,12 @@ namespace TaldeRia.Tests
             log.AddOutgoingLog("0622", "Paul", 1);
             log.AddIncomingLog("Anne", "0633", 3, false);
             Click(log, "m_cellBCheckBox_Click");
-            Get<TextBox>(log, "m_SearchTB").Text = key;
+            Field<TextBox>(log, "m_SearchTB").Text = key;
             Pump(600);
 
             string[] names = found.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
             Assert.Equal(names, Names(log));
-            Assert.Equal(names.Length == 0, Get<Panel>(log, "m_emptyLogPanel").Visible);
+            Assert.Equal(names.Length == 0, Field<Panel>(log, "m_emptyLogPanel").Visible);
             // Another tab searches again at once.
             Tab(log, "missed");
             Assert.Equal(names.Where(n => n == "Jean Dupont"), Names(log));
@@ -339,7 +315,7 @@ namespace TaldeRia.Tests
             Assert.Equal("1", Badge(log).Text);
             Assert.True(Badge(log).Visible);
             Tab(log, "missed");
-            Get<Button>(log, "m_closeBtn").PerformClick();
+            Field<Button>(log, "m_closeBtn").PerformClick();
             Assert.Equal(2, viewed);
             Assert.False(log.Visible);
             Assert.Equal(0, log.GetMissedUnviewedCallNumber(2));

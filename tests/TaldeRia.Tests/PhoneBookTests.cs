@@ -12,6 +12,8 @@ using VelvoNix;
 using VelvoNix.VRControl;
 using Xunit;
 
+using static TaldeRia.Tests.TestEnv;
+
 namespace TaldeRia.Tests
 {
     public class PhoneBookTests : IDisposable
@@ -52,42 +54,27 @@ namespace TaldeRia.Tests
         {
             m_form = form ?? new PhoneBookForm();
             m_form.Show();
-            m_book = Get<PhoneBook>(m_form, "m_phoneBook");
-            m_panel = Get<PhoneBookPanel>(m_book, "m_PhoneBookPanel");
-            m_tree = Get<TreeView>(m_book, "treeView_PhoneBook");
+            m_book = Field<PhoneBook>(m_form, "m_phoneBook");
+            m_panel = Field<PhoneBookPanel>(m_book, "m_PhoneBookPanel");
+            m_tree = Field<TreeView>(m_book, "treeView_PhoneBook");
             // The first load builds the missing dictionary; a second rebuild at the same time would
             // collide with it on the phone-book text.
             Until(() => File.Exists(ConstVariable.GetPhoneBookDictionary()));
         }
 
-        static T Get<T>(object o, string field)
-        {
-            return (T)o.GetType().GetField(field, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
-        }
-
-        static void Call(object o, string method, params object[] args)
-        {
-            o.GetType().GetMethod(method, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
-        }
-
-        static void Click(object o, string handler)
-        {
-            Call(o, handler, null, EventArgs.Empty);
-        }
-
         void Type(string box, string text)
         {
-            Get<TextBox>(m_panel, box).Text = text;
+            Field<TextBox>(m_panel, box).Text = text;
         }
 
         string Message
         {
-            get { return Get<Label>(m_panel, "label_Message").Text; }
+            get { return Field<Label>(m_panel, "label_Message").Text; }
         }
 
         string ToolTipShown
         {
-            get { return Get<Control>(Get<ToolTip>(m_panel, "m_FormatToolTip"), "tooltip_window").Text; }
+            get { return Field<Control>(Field<ToolTip>(m_panel, "m_FormatToolTip"), "tooltip_window").Text; }
         }
 
         string[] Names
@@ -102,23 +89,13 @@ namespace TaldeRia.Tests
                 .Select(r => string.Join("|", r.ItemArray.Skip(1))).ToArray();
         }
 
-        static void Until(Func<bool> done)
-        {
-            for (int i = 0; i < 500 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
-        }
-
         /// <summary>What the panel does once a file is chosen (the CSV button) or Outlook's question is answered yes.</summary>
         void Import(string csvPath)
         {
             m_panel.Import_CSV_Path = csvPath;
             m_panel.ShowMessagePanel(PanelState.AskIfImportFromOutlook, Resources.MsgImportFromOutlook);
             Click(m_panel, "button_YES_Click");
-            BackgroundWorker worker = Get<BackgroundWorker>(m_book, "m_ImportBackgroundWorker");
+            BackgroundWorker worker = Field<BackgroundWorker>(m_book, "m_ImportBackgroundWorker");
             Until(() => !worker.IsBusy && m_panel.PanelState == PanelState.MessagePanelOKButton);
         }
 
@@ -168,7 +145,7 @@ namespace TaldeRia.Tests
             Open();
             Assert.Equal(new[] { "Alice Roy", "bob Martin", "Émile Zola", "zoé Petit" }, Names);
 
-            TextBox search = Get<TextBox>(m_form, "m_SearchTB");
+            TextBox search = Field<TextBox>(m_form, "m_SearchTB");
             Call(m_form, "m_SearchTB_Enter", search, EventArgs.Empty);
             search.Text = "Z";
             Click(m_form, "m_searchTimer_Tick");
@@ -232,7 +209,7 @@ namespace TaldeRia.Tests
             m_tree.SelectedNode = m_tree.Nodes[0];
             Click(m_tree, "editButton_Click");
             Assert.Equal(PanelState.ShowUpdatePanel, m_panel.PanelState);
-            Assert.Equal("0699887766", Get<TextBox>(m_panel, "textBox_TelMobile").Text);
+            Assert.Equal("0699887766", Field<TextBox>(m_panel, "textBox_TelMobile").Text);
             Type("textBox_Name", "Anne Roux-Petit");
             Type("textBox_TelHome", "0144");
             Click(m_panel, "button_Save_Click");
@@ -322,14 +299,14 @@ namespace TaldeRia.Tests
             NewBook(new[] { "Anne Roux", "", "", "0699887766", "", "1" });
             m_main = new MainForm();
             m_main.Show();
-            Open(Get<PhoneBookForm>(m_main, "m_phoneBookForm"));
-            CallLogForm log = Get<CallLogForm>(m_main, "m_callLogForm");
+            Open(Field<PhoneBookForm>(m_main, "m_phoneBookForm"));
+            CallLogForm log = Field<CallLogForm>(m_main, "m_callLogForm");
             log.AddIncomingLog("0699887766", "0699887766", 0, false);
-            PhoneLogView logView = Get<PhoneLogView>(log, "m_historyLogView");
+            PhoneLogView logView = Field<PhoneLogView>(log, "m_historyLogView");
 
             TreeNode number = m_tree.Nodes[0].Nodes[0];
             Call(m_book, "treeView_PhoneBook_NodeMouseDoubleClick", m_tree, new TreeNodeMouseClickEventArgs(number, MouseButtons.Left, 2, 0, 0));
-            Assert.Equal("0699887766", Get<TextBox>(m_main, "m_numberBox").Text);
+            Assert.Equal("0699887766", Field<TextBox>(m_main, "m_numberBox").Text);
 
             // The call log reaches the phone book's contacts through its delegates.
             Assert.Same(m_tree.Nodes[0], log.GlobalMethodOfGetContactTreeNode("anne roux", "699887766"));
@@ -345,7 +322,7 @@ namespace TaldeRia.Tests
             Assert.Equal("0612", m_form.GetPhoneContactNumber("Lucas Bernard", Resources.PhoneNodeMobile));
 
             // A change in the phone book renames the calls of its numbers; a delete leaves the number alone.
-            PhoneLogData[] calls = Get<System.Collections.Generic.List<PhoneLogData>>(logView, "m_allList").Where(d => d.PhoneNumber == "0699887766").ToArray();
+            PhoneLogData[] calls = Field<System.Collections.Generic.List<PhoneLogData>>(logView, "m_allList").Where(d => d.PhoneNumber == "0699887766").ToArray();
             Assert.Equal(2, calls.Length);
             m_tree.SelectedNode = m_tree.Nodes[0];
             Click(m_tree, "editButton_Click");

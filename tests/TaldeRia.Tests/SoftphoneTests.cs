@@ -13,6 +13,8 @@ using UsbLibrary;
 using VelvoNix;
 using Xunit;
 
+using static TaldeRia.Tests.TestEnv;
+
 namespace TaldeRia.Tests
 {
     public class SoftphoneTests
@@ -48,7 +50,7 @@ namespace TaldeRia.Tests
         {
             // The stand-in client outlives the window: its control lets go of it first.
             im.Enabled = false;
-            m_form.Dispose();
+            DisposeMainForm(m_form);
         }
 
         T Field<T>(string name)
@@ -71,16 +73,6 @@ namespace TaldeRia.Tests
             // The number follows softphone_line_id in CALL_REQ; the digits follow len in DTMF_REQ.
             Encoding.ASCII.GetBytes(text).CopyTo(report, id == PC_MESSAGE_ID.PC_SOFTPHONE_CALL_REQ ? 9 : 8);
             m_quadarix.HandleReceivedData(new DataRecievedEventArgs(report));
-        }
-
-        static void Until(Func<bool> done)
-        {
-            for (int i = 0; i < 300 && !done(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(20);
-            }
-            Assert.True(done());
         }
 
         [Fact]

@@ -57,8 +57,9 @@ namespace TaldeRia.Tests
         public void Dispose()
         {
             Trace.Listeners.Remove(m_clips);
-            if (m_form != null)
-                m_form.Dispose();
+            if (m_form == null)
+                return;
+            TestEnv.DisposeMainForm(m_form);
         }
 
         /// <summary>

@@ -394,6 +394,8 @@ namespace BranoRo
             // Mono runs Invoke on the calling thread for a control without a handle, and a hidden
             // child gets none: made here, recognition results come back on the UI thread.
             IntPtr vrHandle = m_vrForm.Handle;
+            // The prompt and recognizer threads wait on this window (Invoke): they go with it.
+            Disposed += delegate { m_vrForm.Stop(); m_vaController.StopPlaySound(); };
             m_vrForm.OnPlaySound = delegate(string text) { m_vaController.PlayVoice(text); };
             m_vrForm.GetTypesFromContactName = m_phoneBookForm.GetTypeListFromContactName;
             m_vrForm.OnNamesReturnFromVREngine = delegate(string[] names) { m_vrMessageForm.SetPhoneContact(names); m_vrMessageForm.Show(); };
