@@ -15,6 +15,8 @@ using VelvoNix;
 using VelvoNix.VRControl;
 using Xunit;
 
+using static TaldeRia.Tests.TestEnv;
+
 namespace TaldeRia.Tests
 {
     /// <summary>
@@ -87,11 +89,6 @@ namespace TaldeRia.Tests
             m_quadarix.Logger = delegate(string line) { lock (m_sent) m_sent.Add(line); };
             m_form.Show();
             Until(() => File.Exists(ConstVariable.GetPhoneBookDictionary()) && File.ReadAllText(ConstVariable.GetPhoneBookDictionary()).Contains("Jean Dupont"));
-        }
-
-        static T Field<T>(object o, string name)
-        {
-            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
         }
 
         static void Until(Func<bool> done)
