@@ -1,6 +1,6 @@
 // Stands in for the USB phone base, the device behind UsbLibrary. It listens on 127.0.0.1 (port from
 // --port, else TALDERIA_BASE_PORT, default 47001), reads the PC's 64-byte reports, answers them as a
-// base would and takes commands on stdin (ring, stopring, waiting, end, dial, vr, sp ..., quit).
+// base would and takes commands on stdin (ring, stopring, waiting, end, dial, vr, vrstop, sp ..., quit).
 // Each message received or sent is printed on one line: "<- NAME field=value ..." or "-> ...".
 using System;
 using System.Collections.Generic;
@@ -299,7 +299,8 @@ namespace PhoneBase
                     SendCallStatus();
                     break;
                 case "vr":
-                    Send(PC_MESSAGE_ID.PC_VOICE_RECOG_SESSION_START_REQ, "call_parties", (byte)s_parties.Take(5).Sum(p => (int)p));
+                case "vrstop":
+                    Send(a[0] == "vr" ? PC_MESSAGE_ID.PC_VOICE_RECOG_SESSION_START_REQ : PC_MESSAGE_ID.PC_VOICE_RECOG_SESSION_STOP_REQ, "call_parties", (byte)s_parties.Take(5).Sum(p => (int)p));
                     break;
                 case "sp call":
                     Send(PC_MESSAGE_ID.PC_SOFTPHONE_CALL_REQ, "softphone_line_id", s_spType, "number", a[2]);
@@ -317,7 +318,7 @@ namespace PhoneBase
                     Send(PC_MESSAGE_ID.PC_SOFTPHONE_DTMF_REQ, "digit", a[2]);
                     break;
                 default:
-                    Say("? commands: ring <line> <number> [name] | stopring <line> | waiting <line> <number> [name] | end <line> | dial <line> <number> | vr | sp call <number> | sp answer | sp reject | sp end | sp dtmf <digits> | quit");
+                    Say("? commands: ring <line> <number> [name] | stopring <line> | waiting <line> <number> [name] | end <line> | dial <line> <number> | vr | vrstop | sp call <number> | sp answer | sp reject | sp end | sp dtmf <digits> | quit");
                     break;
             }
         }

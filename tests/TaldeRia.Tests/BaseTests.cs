@@ -188,6 +188,18 @@ namespace TaldeRia.Tests
         }
 
         [Fact]
+        public void BaseConnectingAgainTellsItsLinesAndLearnsTheSoftphone()
+        {
+            Open();
+            m_base.Say("dial 1 0140000000");
+            Until(() => Line(1) == "LIGNE 2: " + Resources.LINE_MSG_ON_CALL);
+            m_base.Dispose();
+            Until(() => Status == Resources.BaseNotConnected);
+            StartBase();
+            Until(() => Line(1) == "LIGNE 2: Phone Line Idle" && m_base.Got("PC_SOFTPHONE_STATUS_IND softphone_line_id=CYVOTRA softphone_status=SP_NOT_AVAILABLE"));
+        }
+
+        [Fact]
         public void OutgoingCallsFromNumberBoxPhoneBookAndHandsetAreSentAndLogged()
         {
             Open();

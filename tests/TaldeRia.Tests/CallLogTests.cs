@@ -212,6 +212,25 @@ namespace TaldeRia.Tests
             Assert.Empty(view.Parent.Controls.OfType<LogEditView>());
         }
 
+        [Fact]
+        public void CallerSavedFromTheMissedTabIsNamedInEveryEntryOfTheNumber()
+        {
+            MainForm main = OpenMain();
+            m_log.AddIncomingLog("", "0622", 0, false);
+            m_log.AddIncomingLog("", "0622", 0, true);
+            Click(main, "m_callLogBtn_Click");
+            Tab(m_log, "missed");
+            PhoneLogView view = View(m_log);
+            view.SelectedIndex = 0;
+            Click(view, "m_editBtn_Click");
+            PhoneBookPanel panel = Field<PhoneBookPanel>(view.Parent.Controls.OfType<LogEditView>().Single(), "m_bookPanel");
+            Field<TextBox>(panel, "textBox_Name").Text = "Luc";
+            Field<Button>(panel, "button_Save").PerformClick();
+            Tab(m_log, "all");
+            string named = "Luc|" + Resources.PhoneNodeMobile + "|LIGNE 1";
+            Assert.Equal(new[] { named, named }, Shown(m_log));
+        }
+
         static string[][] Tabs(CallLogForm log)
         {
             return new[] { "all", "in", "out", "missed" }.Select(t => { Tab(log, t); return Shown(log); }).ToArray();

@@ -180,6 +180,64 @@ namespace TaldeRia.Tests
         }
 
         [Fact]
+        public void SecondLineRingingWhileTheFirstCallerIsSpokenShowsItsCallerAndTakesCommands()
+        {
+            Open();
+            Ring(0, "0611111111");
+            Until(() => Played().Length >= 1);
+            Ring(3, "0633333333");
+            LandlinePopupForm popup = Field<LandlinePopupForm[]>(m_form, "m_popups")[3];
+            Until(() => popup.Visible && Field<Label>(popup, "m_messageBoard").Text == "Marie Curie\n0633333333");
+            File.WriteAllText(m_heard, "answer\n");
+            Until(() => Sent("Send PC_ANSWER_CALL_REQ, line_id=CELLB_LINE"));
+            // The first announcement ends as it began; the second is not spoken over it.
+            Until(() => !Field<VAController>(m_form, "m_vaController").IsPlaying());
+            Assert.Equal(new[] { "F_m12_call from.wav", "tts.wav", "F_mobile.wav" }, Played());
+        }
+
+        [Fact]
+        public void VoiceWindowNamesTheHelpAndCancelPhrases()
+        {
+            Open();
+            Field<Button>(m_form, "m_voiceBtn").PerformClick();
+            VRMessageForm message = Field<VRMessageForm>(m_form, "m_vrMessageForm");
+            Assert.Equal("Try saying ... (GUI Help) Display Help.  Say (Cancel) to Exit without saying anything.", Field<Label>(message, "m_initialMessage").Text);
+        }
+
+        [Fact]
+        public void VoiceDialInPcModeCallsNothingWhenTheSoftphoneIsNotSignedIn()
+        {
+            Open();
+            File.WriteAllText(m_heard, "cell pc mode\n");
+            Field<Button>(m_form, "m_voiceBtn").PerformClick();
+            Until(() => Played().Contains("F_a24_change to pc mode.wav") && !Field<VAController>(m_form, "m_vaController").IsPlaying());
+            File.WriteAllText(m_heard, "jean dupont\n");
+            Field<Button>(m_form, "m_voiceBtn").PerformClick();
+            System.Windows.Forms.Timer call = Field<System.Windows.Forms.Timer>(m_form, "m_vrCallTimer");
+            Until(() => call.Enabled);
+            Until(() => !call.Enabled);
+            Assert.False(Field<VRMessageForm>(m_form, "m_vrMessageForm").Visible);
+            lock (m_sent) Assert.DoesNotContain(m_sent, l => l.StartsWith("Send PC_CALL_REQ"));
+        }
+
+        [Fact]
+        public void HandsetEndingItsSessionDropsTheWaitingCall()
+        {
+            Open();
+            File.WriteAllText(m_heard, "jean dupont\n");
+            FromBase(new PC_VOICE_RECOG_SESSION_START_REQ_T { msg_id = (ushort)PC_MESSAGE_ID.PC_VOICE_RECOG_SESSION_START_REQ }.ToBytes);
+            System.Windows.Forms.Timer call = Field<System.Windows.Forms.Timer>(m_form, "m_vrCallTimer");
+            Until(() => call.Enabled);
+            FromBase(new PC_VOICE_RECOG_SESSION_STOP_REQ_T { msg_id = (ushort)PC_MESSAGE_ID.PC_VOICE_RECOG_SESSION_STOP_REQ }.ToBytes);
+            Until(() => Sent("Send PC_VOICE_RECOG_SESSION_STOP_CFM, result=CMW_TRUE"));
+            Assert.False(call.Enabled);
+            Assert.False(Field<VRMessageForm>(m_form, "m_vrMessageForm").Visible);
+            Thread.Sleep(3500);
+            Application.DoEvents();
+            lock (m_sent) Assert.DoesNotContain(m_sent, l => l.StartsWith("Send PC_VOICE_RECOG_STOP_IND") || l.StartsWith("Send PC_CALL_REQ"));
+        }
+
+        [Fact]
         public void ScoreFileIsWrittenWithTheDefaultsAndReadWhenPresent()
         {
             TestEnv.NewWorkFolder();

@@ -165,6 +165,12 @@ namespace BranoRo
         {
             m_statusLabel.Text = string.Empty;
             m_quadarix.SEND_PC_BASE_STATUS_REQ();
+            // A base that was away tells the state of each line, and learns the softphone's.
+            for (byte i = 0; i < 4; i++)
+                m_quadarix.SEND_PC_CALL_STATUS_REQ(i);
+            IMControl.ControlStatus status = m_imControl.IMControlStatus;
+            bool available = status != IMControl.ControlStatus.LOGOUT && status != IMControl.ControlStatus.NOT_INSTALL && status != IMControl.ControlStatus.INVALID;
+            m_quadarix.SEND_PC_SOFTPHONE_STATUS_IND(SoftphoneType, available ? SP_AVAIL.SP_AVAILABLE : SP_AVAIL.SP_NOT_AVAILABLE);
         }
 
         private void DeviceRemoved()
@@ -225,6 +231,9 @@ namespace BranoRo
                     break;
                 case PC_MESSAGE_ID.PC_VOICE_RECOG_SESSION_START_REQ:
                     StartVoiceDial(true);
+                    break;
+                case PC_MESSAGE_ID.PC_VOICE_RECOG_SESSION_STOP_REQ:
+                    StopVoiceDial();
                     break;
                 case PC_MESSAGE_ID.PC_SOFTPHONE_CALL_REQ:
                 case PC_MESSAGE_ID.PC_SOFTPHONE_ANSWER_CALL_REQ:
@@ -460,6 +469,18 @@ namespace BranoRo
             m_vrForm.StartVoiceRecord(VR_TYPE.PhoneBook);
         }
 
+        /// <summary>
+        /// The handset ends its session: nothing more is heard or dialled, and the base is told so.
+        /// </summary>
+        private void StopVoiceDial()
+        {
+            m_vrCallTimer.Stop();
+            m_vrForm.Stop();
+            m_vrMessageForm.Hide();
+            m_vrFromHandset = false;
+            m_quadarix.SEND_PC_VOICE_RECOG_SESSION_STOP_CFM(BOOL.CMW_TRUE);
+        }
+
         private void m_voiceBtn_Click(object sender, EventArgs e)
         {
             StartVoiceDial(false);
@@ -477,15 +498,18 @@ namespace BranoRo
         }
 
         /// <summary>
-        /// PC mode sends the call to the softphone; otherwise the base dials it on the chosen line,
-        /// told by the handset's session end or by a call request.
+        /// PC mode sends the call to the softphone when it is idle; otherwise the base dials it on the
+        /// chosen line, told by the handset's session end or by a call request.
         /// </summary>
         private void DialVoiceCall()
         {
             bool baseDials = m_vrFromHandset && !m_vrPcMode;
             EndVoiceDial(baseDials ? m_vrResult : VR_RESULT.FAIL, baseDials ? m_vrNumber : string.Empty);
             if (m_vrPcMode)
-                m_imControl.Call(m_vrNumber, m_vrName, m_vrType);
+            {
+                if (m_imControl.IMControlStatus == IMControl.ControlStatus.IDLE)
+                    m_imControl.Call(m_vrNumber, m_vrName, m_vrType);
+            }
             else if (!baseDials)
                 PlaceCall(SelectedLine, m_vrNumber);
         }

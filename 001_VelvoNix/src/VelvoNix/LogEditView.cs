@@ -15,6 +15,7 @@ namespace VelvoNix
 
         public Update OnUpdate;
         public RemoveLog RemoveLogEvent;
+        public PhoneBookPanel.OnContactChangedMethod OnContactChanged;
 
         private PhoneLogData m_data;
 
@@ -28,6 +29,7 @@ namespace VelvoNix
             m_newFlagLabel.Visible = data.IsNewContact;
             m_bookPanel.AddContact += new PhoneBookPanel.AddContactEventHandler(m_bookPanel_AddContact);
             m_bookPanel.CancelContact += new PhoneBookPanel.CancelContactEventHandler(CloseView);
+            m_bookPanel.OnContactChanged += new PhoneBookPanel.OnContactChangedMethod(m_bookPanel_OnContactChanged);
             // An unknown caller's name is left for the user to type.
             m_bookPanel.ShowCallLogAddContact(name.Equals(Resources.UnknownUserName) ? string.Empty : name, number);
         }
@@ -44,6 +46,15 @@ namespace VelvoNix
                 if (c is PhoneLogView) ((PhoneLogView)c).AddContactEventHandler(node);
             }
             CloseView();
+        }
+
+        /// <summary>
+        /// Raised by the panel after the contact is saved (this view is closed by then): handed on so
+        /// that every entry of the number takes the name, not only those on screen.
+        /// </summary>
+        private void m_bookPanel_OnContactChanged(string old_name, string old_mobile, string old_office, string old_home, string old_other, string name, string mobile, string office, string home, string other)
+        {
+            if (OnContactChanged != null) OnContactChanged(old_name, old_mobile, old_office, old_home, old_other, name, mobile, office, home, other);
         }
 
         private void m_deleteBtn_Click(object sender, EventArgs e)

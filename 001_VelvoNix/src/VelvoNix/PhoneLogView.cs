@@ -884,6 +884,10 @@ namespace VelvoNix
                 LogEditView control = new LogEditView(data.Name, data.PhoneNumber, data.DateTime, data);
                 control.OnUpdate += new LogEditView.Update(this.UpdateUnknowLogItems);                
                 control.RemoveLogEvent += new LogEditView.RemoveLog(RemoveLog);
+                control.OnContactChanged += delegate(string old_name, string old_mobile, string old_office, string old_home, string old_other, string name, string mobile, string office, string home, string other)
+                {
+                    this.UpdateCallLogInfoBy(name, mobile, office, home, other, string.IsNullOrEmpty(old_name));
+                };
                 control.Top = 0x28;
                 control.Left = 2;
                 this.Parent.Controls.Add(control);

@@ -333,6 +333,9 @@ namespace VelvoNix
 
         public void PlayCallFrom(string value, string type)
         {
+            // Ignored while a playback thread is still alive.
+            if (IsPlaying())
+                return;
             List<string> list = new List<string>();
             list.Add(Voice.CallFromVoice);
             list.Add(value);

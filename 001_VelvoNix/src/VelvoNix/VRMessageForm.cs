@@ -38,7 +38,7 @@ namespace VelvoNix
             m_cancelDialing.Visible = false;
             m_helpInfoLabel.Visible = false;
             m_phoneCallingMessage.Visible = false;
-            m_initialMessage.Text =Resources.VR_Message_Form_Initial_Message;
+            m_initialMessage.Text = string.Format(Resources.VR_Message_Form_Initial_Message, Resources.VRStrWhatCanISay, Resources.VRStrCancel);
             m_initialMessage.Visible = true;
         }
         public void SetPhoneContact(string[] names)
