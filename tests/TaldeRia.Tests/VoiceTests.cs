@@ -318,21 +318,6 @@ namespace TaldeRia.Tests
             Assert.Equal(rank, data.VoiceRank);
         }
 
-        [Theory]
-        [InlineData(VR_TYPE.IncomingCommand, "Answer[!*@]1.49", "cancel in")]
-        [InlineData(VR_TYPE.IncomingCommand, "Answer[!*@]1.5", "answer")]
-        [InlineData(VR_TYPE.PhoneBook, "Jean Dupont[!*@]0.99", "sound F_3_02_i didnt catch that, please try again.wav|F_VRNotify.wav")]
-        [InlineData(VR_TYPE.PhoneBook, "Jean Dupont[!*@]1", "names Jean Dupont; call Jean Dupont Mobile")]
-        public void TopScoreMustReachTheThresholdOfTheMode(VR_TYPE type, string line, string expected)
-        {
-            TestEnv.NewWorkFolder();
-            List<string> events = new List<string>();
-            VR_Form vr = NewVr(events);
-            Recognized(vr, type, line);
-            vr.Stop();
-            Assert.Equal(expected, string.Join("; ", events));
-        }
-
         [Fact]
         public void ThirdFailureInARowCancelsAndAnyOtherPromptResetsTheCount()
         {
@@ -351,6 +336,11 @@ namespace TaldeRia.Tests
         }
 
         [Theory]
+        // The top score must reach the threshold of the mode.
+        [InlineData(VR_TYPE.IncomingCommand, "Answer[!*@]1.49", "cancel in")]
+        [InlineData(VR_TYPE.IncomingCommand, "Answer[!*@]1.5", "answer")]
+        [InlineData(VR_TYPE.PhoneBook, "Jean Dupont[!*@]0.99", "sound F_3_02_i didnt catch that, please try again.wav|F_VRNotify.wav")]
+        [InlineData(VR_TYPE.PhoneBook, "Jean Dupont[!*@]1", "names Jean Dupont; call Jean Dupont Mobile")]
         [InlineData(VR_TYPE.IncomingCommand, "Nota[!*@]3", "cancel in")]
         [InlineData(VR_TYPE.IncomingCommand, "Who is calling[!*@]3", "caller")]
         [InlineData(VR_TYPE.IncomingCommand, "", "cancel in")]
