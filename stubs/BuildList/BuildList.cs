@@ -1,7 +1,7 @@
 // Stands in for the speech recognizer's grammar builder (BuildList_vc9): turns the phone-book text
 // (command header with lines ending in ",", a blank line, one line per contact) into the dictionary
 // RecogPipe_vc9 reads: one phrase per line, followed by the grammar's own commands (cancel, the
-// none-of-these phrase, redial last number, landline mode) that the header does not hold.
+// none-of-these phrase, redial_last_number, landline mode) that the header does not hold.
 // Usage: BuildList_vc9 "<dictionary>" "<phone-book text>"
 using System;
 using System.Collections.Generic;
@@ -10,7 +10,7 @@ using System.Linq;
 
 class BuildList
 {
-    static readonly string[] Commands = { "Cancel", "Nota", "Redial last number", "Landline mode" };
+    static readonly string[] Commands = { "Cancel", "Nota", "redial_last_number", "Landline mode" };
 
     static int Main(string[] args)
     {
