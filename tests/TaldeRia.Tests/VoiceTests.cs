@@ -59,9 +59,8 @@ namespace TaldeRia.Tests
         public void Dispose()
         {
             Trace.Listeners.Remove(m_clips);
-            if (m_form == null)
-                return;
-            TestEnv.DisposeMainForm(m_form);
+            if (m_form != null)
+                TestEnv.DisposeMainForm(m_form);
         }
 
         /// <summary>
