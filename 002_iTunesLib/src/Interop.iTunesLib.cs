@@ -197,8 +197,9 @@ namespace iTunesLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Captured before RemoveAt, so count == 1 below means the list held only this
-                // helper, of any event kind.
-                int count = this.m_aEventSinkHelpers.Count;
+                // helper, of any event kind. Before the first add_ and after the last remove_
+                // there is no list, and nothing to remove.
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int index = 0;
                 if ((0 < count)) {
                     do  {
@@ -260,7 +261,7 @@ namespace iTunesLib {
         public void remove_OnCOMCallsEnabledEvent(_IiTunesEvents_OnCOMCallsEnabledEventEventHandler eventDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int index = 0;
                 if ((0 < count)) {
                     do  {
@@ -313,7 +314,7 @@ namespace iTunesLib {
         public void remove_OnCOMCallsDisabledEvent(_IiTunesEvents_OnCOMCallsDisabledEventEventHandler eventDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int index = 0;
                 if ((0 < count)) {
                     do  {
@@ -367,7 +368,7 @@ namespace iTunesLib {
         public void remove_OnUserInterfaceEnabledEvent(_IiTunesEvents_OnUserInterfaceEnabledEventEventHandler eventDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int index = 0;
                 if ((0 < count)) {
                     do  {
@@ -420,7 +421,7 @@ namespace iTunesLib {
         public void remove_OnPlayerPlayingTrackChangedEvent(_IiTunesEvents_OnPlayerPlayingTrackChangedEventEventHandler eventDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int index = 0;
                 if ((0 < count)) {
                     do  {
@@ -473,7 +474,7 @@ namespace iTunesLib {
         public void remove_OnPlayerStopEvent(_IiTunesEvents_OnPlayerStopEventEventHandler eventDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int index = 0;
                 if ((0 < count)) {
                     do  {
@@ -526,7 +527,7 @@ namespace iTunesLib {
         public void remove_OnPlayerPlayEvent(_IiTunesEvents_OnPlayerPlayEventEventHandler eventDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int index = 0;
                 if ((0 < count)) {
                     do  {
@@ -579,7 +580,7 @@ namespace iTunesLib {
         public void remove_OnDatabaseChangedEvent(_IiTunesEvents_OnDatabaseChangedEventEventHandler eventDelegate) {
             System.Threading.Monitor.Enter(this);
             try {
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int index = 0;
                 if ((0 < count)) {
                     do  {
@@ -728,7 +729,7 @@ namespace iTunesLib {
             System.Threading.Monitor.Enter(this);
             try {
                 // Captured before RemoveAt, so count == 1 means this was the last helper.
-                int count = this.m_aEventSinkHelpers.Count;
+                int count = ((this.m_aEventSinkHelpers == null) ? 0 : this.m_aEventSinkHelpers.Count);
                 int index = 0;
                 if ((0 < count)) {
                     do  {
