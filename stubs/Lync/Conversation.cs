@@ -307,6 +307,11 @@ namespace Microsoft.Lync.Model.Conversation
             AsyncOperation.End(asyncResult);
         }
 
+        public void EndDisconnect(IAsyncResult asyncResult)
+        {
+            AsyncOperation.End(asyncResult);
+        }
+
         /// <summary>
         /// The call is over: the modality disconnects and the conversation goes.
         /// </summary>

@@ -263,6 +263,12 @@ namespace TaldeRia.Tests
 
             m_base.Say("waiting 0 0688888888 Bob Martin");
             Until(() => Field<Label>(Popup(0), "m_messageBoard").Text == "Bob Martin\n0688888888" && Field<Button>(Popup(0), "m_flashBtn").Visible);
+            // Closed by the user, the call-waiting popup stops its timer, which would hide the next call's popup.
+            Click(Popup(0), "m_closeBtn");
+            Until(() => !Popup(0).Visible);
+            Assert.False(Field<System.Windows.Forms.Timer>(Popup(0), "m_autoCloseTimer").Enabled);
+            m_base.Say("waiting 0 0688888888 Bob Martin");
+            Until(() => Popup(0).Visible && Field<Button>(Popup(0), "m_flashBtn").Visible);
             Click(Popup(0), "m_flashBtn");
             Until(() => m_base.Got("PC_SWAP_CALL_REQ line_id=0"));
         }
@@ -432,6 +438,12 @@ namespace TaldeRia.Tests
             byte[] message = reports[0].Skip(2).Concat(reports[1].Skip(2)).ToArray();
             Assert.Equal(number, Encoding.ASCII.GetString(message, 39, number.Length));
             Assert.All(message.Skip(71), b => Assert.Equal(0, b));
+
+            // 63 bytes leave no room beside the two report bytes either.
+            byte[] long63 = Enumerable.Range(1, 63).Select(b => (byte)b).ToArray();
+            reports = Reports(q => typeof(QuadarixController).GetMethod("SendOutputData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(q, new object[] { long63 }));
+            Assert.Equal(2, reports.Count);
+            Assert.Equal(long63, reports[0].Skip(2).Concat(reports[1].Skip(2)).Take(63));
         }
     }
 }

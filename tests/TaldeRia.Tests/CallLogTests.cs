@@ -368,15 +368,22 @@ namespace TaldeRia.Tests
             log.AddIncomingLog("", "0611", 0, false);
             log.AddOutgoingLog("0622", "", 1);
             log.AddIncomingLog("", "0633", 2, true);
+            // A call without a name from a contact's number takes the contact's name; one without a
+            // number stays unknown, and no contact's empty field claims it.
+            Sql("insert into Contact(ContactName,HomeNumber,OfficeNumber,MobileNumber,OtherNumber) values('Anne','','','0699','')");
+            log.AddIncomingLog("", "0699", 3, false);
+            log.AddIncomingLog("", "", 3, true);
+            string anne = "Anne|" + Resources.PhoneNodeMobile + "|Cell B";
+            Assert.Equal(new[] { "Unknown||Cell B", anne }, Shown(log).Take(2));
 
             log.UpdateCallLogInfoBy("Luc", "0611", "0622", "", "", false);
-            Assert.Equal(new[] { "Unknown|0633|Cell A", "Luc|" + Resources.PhoneNodeOffice + "|LIGNE 2", "Luc|" + Resources.PhoneNodeMobile + "|LIGNE 1" }, Shown(log));
-            Assert.Equal(new[] { "Luc", "Luc", "Unknown" }, Sql("select CallerName from InOutLog order by ID"));
+            Assert.Equal(new[] { "Unknown||Cell B", anne, "Unknown|0633|Cell A", "Luc|" + Resources.PhoneNodeOffice + "|LIGNE 2", "Luc|" + Resources.PhoneNodeMobile + "|LIGNE 1" }, Shown(log));
+            Assert.Equal(new[] { "Luc", "Luc", "Unknown", "Anne", "Unknown" }, Sql("select CallerName from InOutLog order by ID"));
 
             // A deleted contact leaves its calls with the bare number, as stored.
             log.UpdateCallLogInfoBy("Luc", "0611", "0622", "", "", true);
-            Assert.Equal(new[] { "Unknown|0633|Cell A", "Luc|0622|LIGNE 2", "Luc|0611|LIGNE 1" }, Shown(log));
-            Assert.Equal(new[] { "Luc", "Luc", "Unknown" }, Sql("select CallerName from InOutLog order by ID"));
+            Assert.Equal(new[] { "Unknown||Cell B", anne, "Unknown|0633|Cell A", "Luc|0622|LIGNE 2", "Luc|0611|LIGNE 1" }, Shown(log));
+            Assert.Equal(new[] { "Luc", "Luc", "Unknown", "Anne", "Unknown" }, Sql("select CallerName from InOutLog order by ID"));
         }
     }
 }

@@ -8,6 +8,7 @@ using System.Threading;
 using System.Windows.Forms;
 using BranoRo;
 using BranoRo.Properties;
+using Mono.Data.Sqlite;
 using VelvoNix;
 using VelvoNix.VRControl;
 using Xunit;
@@ -247,6 +248,25 @@ namespace TaldeRia.Tests
         }
 
         [Fact]
+        public void TwoRebuildsAtOnceRunOneAfterTheOther()
+        {
+            string[] names = Enumerable.Range(1, 1500).Select(i => "Contact " + i).ToArray();
+            NewBook();
+            using (SqliteConnection conn = new SqliteConnection("Data Source=" + ConstVariable.GetDatabasePath()))
+            {
+                conn.Open();
+                new SqliteCommand("with recursive n(i) as (select 1 union all select i+1 from n where i<1500) insert into Contact(ContactName,HomeNumber,OfficeNumber,MobileNumber,OtherNumber,Other1) select 'Contact '||i,'','','06','','1' from n", conn).ExecuteNonQuery();
+            }
+            Open();
+            AssertVoiceListInStep(names);
+            File.Delete(ConstVariable.GetPhoneBookDictionary());
+            m_panel.UpdatePhoneBookDictionary();
+            m_panel.UpdatePhoneBookDictionary();
+            AssertVoiceListInStep(names);
+            Assert.Equal(1500, ConstVariable.PhoneBookList.Count);
+        }
+
+        [Fact]
         public void CsvImportReplacesEarlierCsvImportsAndTheTemplateGoesToTheDesktop()
         {
             NewBook(new[] { "Anne Roux", "", "", "0699887766", "", "1" });
@@ -317,7 +337,10 @@ namespace TaldeRia.Tests
             Assert.Equal(new[] { "Anne Roux", "Luc Bernard" }, Names);
             TreeNode lucas = new TreeNode("Lucas Bernard");
             lucas.Nodes.Add(Resources.PhoneNodeMobile, "0612");
+            // A number clicked in the list, then replaced by the call log's update, takes no double-click.
+            Call(m_tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(luc.Nodes[0], MouseButtons.Left, 1, 0, 0));
             log.GlobalMethodOfUpdaateContact(lucas, luc);
+            Call(m_tree, "WndProc", System.Windows.Forms.Message.Create(m_tree.Handle, 0x203, IntPtr.Zero, IntPtr.Zero));
             Assert.Equal("Lucas Bernard", luc.Text);
             Assert.Equal("0612", m_form.GetPhoneContactNumber("Lucas Bernard", Resources.PhoneNodeMobile));
 

@@ -147,6 +147,22 @@ namespace TaldeRia.Tests
         }
 
         [Fact]
+        public void LyncNotInstalledIsDisabledWithoutAClient()
+        {
+            IMControl im = Open(1);
+            try
+            {
+                Until(() => im.MessageBoard == "Not Installed");
+                im.Enabled = false;
+                Until(() => im.MessageBoard == string.Empty);
+            }
+            finally
+            {
+                Close(im);
+            }
+        }
+
+        [Fact]
         public void CyvotraShowsNotInstalledOrLoggedOutWithoutCom()
         {
             IMControl im = Open(0);

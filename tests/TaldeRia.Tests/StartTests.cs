@@ -1,10 +1,17 @@
 using System;
 using System.Diagnostics;
 using System.IO;
+using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
 using System.Xml;
+using BranoRo;
 using Mono.Data.Sqlite;
+using VelvoNix;
 using Xunit;
+
+using static TaldeRia.Tests.TestEnv;
 
 namespace TaldeRia.Tests
 {
@@ -77,6 +84,32 @@ namespace TaldeRia.Tests
             {
                 conn.Open();
                 Assert.Equal("Kept", new SqliteCommand("select ContactName from Contact", conn).ExecuteScalar());
+            }
+        }
+
+        static bool CloseCancelled(Form window, CloseReason reason)
+        {
+            FormClosingEventArgs e = new FormClosingEventArgs(reason, false);
+            typeof(Form).GetMethod("OnFormClosing", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(window, new object[] { e });
+            return e.Cancel;
+        }
+
+        [Fact]
+        public void ExitOrShutdownClosesTheWindowsThatTheUserOnlyHides()
+        {
+            Environment.SetEnvironmentVariable("TALDERIA_BASE_PORT", "1");
+            TestEnv.NewWorkFolder();
+            MainForm main = new MainForm();
+            main.Show();
+            try
+            {
+                Form[] windows = { Field<PhoneBookForm>(main, "m_phoneBookForm"), Field<CallLogForm>(main, "m_callLogForm"), Field<VRMessageForm>(main, "m_vrMessageForm"), Field<LandlinePopupForm[]>(main, "m_popups")[0] };
+                foreach (Form window in windows)
+                    Assert.Equal(new[] { true, false, false }, new[] { CloseReason.UserClosing, CloseReason.ApplicationExitCall, CloseReason.WindowsShutDown }.Select(r => CloseCancelled(window, r)));
+            }
+            finally
+            {
+                DisposeMainForm(main);
             }
         }
     }

@@ -195,6 +195,17 @@ namespace TaldeRia.Tests
         }
 
         [Fact]
+        public void NotifyAskedForAgainWhileItPlaysIsNotPlayedOverIt()
+        {
+            Open();
+            VAController va = Field<VAController>(m_form, "m_vaController");
+            va.PlayVRNotify();
+            va.PlayVRNotify();
+            Until(() => !va.IsPlaying());
+            Assert.Equal(new[] { "F_VRNotify.wav" }, Played());
+        }
+
+        [Fact]
         public void VoiceWindowNamesTheHelpAndCancelPhrases()
         {
             Open();

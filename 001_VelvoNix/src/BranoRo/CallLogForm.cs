@@ -747,9 +747,9 @@ namespace BranoRo
 
         private void CallLogForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Cancelling turns every close into a hide, so controls and history stay alive until
-            // the owner disposes the form.
-            e.Cancel = true;
+            // Cancelling turns a close by the user into a hide, so controls and history stay alive
+            // until the owner disposes the form; an application exit or a shutdown closes it.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
             this.Hide();
             if (OnWindowHide != null) OnWindowHide(this);
         }

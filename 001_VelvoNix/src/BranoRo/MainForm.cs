@@ -464,8 +464,6 @@ namespace BranoRo
             m_vrMessageForm.ChangeToInstructionMode();
             m_vrMessageForm.Show();
             m_vaController.PlaySayCommand();
-            // PlaySayCommand clears the playback flag at once: the recognizer waits out the prompt.
-            m_vrForm.DelayStartTime = Voice.GetPlayDuration(Voice.SayCommand + "\n" + Voice.VRNotify);
             m_vrForm.StartVoiceRecord(VR_TYPE.PhoneBook);
         }
 

@@ -85,9 +85,10 @@ namespace BranoRo
         #region form events
         private void PhoneBookForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Cancelling keeps the form and its loaded contacts alive, so every close only hides
-            // it. Listeners learn of it through OnWindowHide.
-            e.Cancel = true;
+            // Cancelling keeps the form and its loaded contacts alive, so a close by the user only
+            // hides it; an application exit or a shutdown closes it. Listeners learn of it through
+            // OnWindowHide.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
             this.Hide();
             if (OnWindowHide != null)
             {
@@ -190,8 +191,9 @@ namespace BranoRo
             m_BtnImport.Tag = "1";
             m_BtnAdd.Tag = "1";
             m_SearchTB.Visible = true;
-            // The clear button shows only when there is text to clear.
-            m_clearSearchBtn.Visible = m_SearchTB.Text.Length > 0;
+            // The clear button shows only when there is typed text to clear (tag "0"), not for
+            // the placeholder.
+            m_clearSearchBtn.Visible = m_SearchTB.Tag.ToString().Equals("0") && m_SearchTB.Text.Length > 0;
         }
 
         #endregion

@@ -128,7 +128,14 @@ namespace BranoRo
             {
                 if (!DeployFile(db_path, BranoRo.Properties.Resources.PhoneBook))
                 {
-                    File.Delete(db_path);
+                    // A folder that is missing or denied fails the delete too; startup goes on.
+                    try
+                    {
+                        File.Delete(db_path);
+                    }
+                    catch
+                    {
+                    }
                 }
             }
             // Each call writes only when the target file is absent. A changed resource in a new

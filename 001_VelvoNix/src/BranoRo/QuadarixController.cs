@@ -194,6 +194,7 @@ namespace BranoRo
             {
                 case (ushort)PC_MESSAGE_ID.PC_PING_REQ:
                     m_logger("Receive [PC_PING_REQ]");
+                    Send_PC_PING_CFM();
                     break;
 
                 case (ushort)PC_MESSAGE_ID.ACK:
@@ -714,8 +715,8 @@ namespace BranoRo
         private List<byte[]> PrepareOutputData(byte[] originalData)
         {
             List<byte[]> result = new List<byte[]>();
-            //the data length is greater than the max output report length
-            if (originalData.Length > m_usbHidePort.SpecifiedDevice.OutputReportLength)
+            //the data length is greater than the payload space of one output report
+            if (originalData.Length > m_usbHidePort.SpecifiedDevice.OutputReportLength - 2)
             {
                 int offset = 0;
                 // A byte, so after 256 fragments it wraps back to 0 without error.

@@ -584,11 +584,12 @@ namespace VelvoNix
                     break;
                 case TCallStatus.clsInProgress:
                     // OnCallStarted fires only when coming from a state that was not already
-                    // on-call or conference, so a resume or a repeat in-progress event does not
-                    // raise it again. The call id is saved first so refusals are matched against
-                    // it.
+                    // on-call, conference or on hold, so a resume or a repeat in-progress event
+                    // does not raise it again. The call id is saved first so refusals are matched
+                    // against it.
                     if (OnCallStarted != null && (!PendingMessage.Contains(BranoRo.Properties.Resources.LINE_MSG_ON_CALL))
-                        && (!PendingMessage.Contains(BranoRo.Properties.Resources.SoftPhoneConferenceCall)))
+                        && (!PendingMessage.Contains(BranoRo.Properties.Resources.SoftPhoneConferenceCall))
+                        && (!PendingMessage.Contains(BranoRo.Properties.Resources.SoftPhoneOnHold)))
                     {
                         m_currentCallId = call.Id;
                         OnCallStarted(this);

@@ -294,6 +294,7 @@ namespace VelvoNix
             if (key != null)
             {
                 String value = key.GetValue("CyvotraPath") as String;
+                key.Close();
                 if (!String.IsNullOrEmpty(value))
                 {
                     cyvotraPath = value;
@@ -307,6 +308,7 @@ namespace VelvoNix
                 if (wow64Key != null)
                 {
                     String wow64Value = wow64Key.GetValue("CyvotraPath") as String;
+                    wow64Key.Close();
                     if (!String.IsNullOrEmpty(wow64Value))
                     {
                         cyvotraPath = wow64Value;
@@ -332,6 +334,7 @@ namespace VelvoNix
             if (key != null)
             {
                 String value = key.GetValue("ProcessName") as String;
+                key.Close();
                 if (!String.IsNullOrEmpty(value))
                 {
                     isLyncInstalled = true;                     
@@ -344,6 +347,7 @@ namespace VelvoNix
                 if (wow64Key != null)
                 {
                     String wow64Value = wow64Key.GetValue("ProcessName") as String;
+                    wow64Key.Close();
                     if (!String.IsNullOrEmpty(wow64Value))
                     {                        
                         isLyncInstalled = true;
@@ -376,6 +380,10 @@ namespace VelvoNix
                             // path is still empty here, so only a Path in this view can set the
                             // flag.
                             regPath = "SOFTWARE\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\App Paths\\Lync.exe";
+                            if (lyncKey != null)
+                            {
+                                lyncKey.Close();
+                            }
                             lyncKey = HKLM.OpenSubKey(regPath, false);
                             if (lyncKey != null)
                             {
@@ -417,6 +425,7 @@ namespace VelvoNix
             if (key != null)
             {
                 String value = key.GetValue("ProcessName") as String;
+                key.Close();
                 if (!String.IsNullOrEmpty(value))
                 {
                     oldVersionIsInstalled = true;                    
@@ -429,6 +438,7 @@ namespace VelvoNix
                 if (wow64Key != null)
                 {
                     String wow64Value = wow64Key.GetValue("ProcessName") as String;
+                    wow64Key.Close();
                     if (!String.IsNullOrEmpty(wow64Value))
                     {
                         oldVersionIsInstalled = true;                        
@@ -457,6 +467,10 @@ namespace VelvoNix
                         if (!lyncIsInstalled)
                         {
                             regPath = "SOFTWARE\\Wow6432Node\\Microsoft\\Windows\\CurrentVersion\\App Paths\\Lync.exe";
+                            if (lyncKey != null)
+                            {
+                                lyncKey.Close();
+                            }
                             lyncKey = HKLM.OpenSubKey(regPath, false);
                             if (lyncKey != null)
                             {

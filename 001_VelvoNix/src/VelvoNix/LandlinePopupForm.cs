@@ -153,13 +153,14 @@ namespace VelvoNix
 
 
         /// <summary>
-        /// Closing is always cancelled and the form only hidden, so Close() from the timer or the
-        /// close button keeps this instance for the next call; Close() never disposes it.
+        /// A close by the user is cancelled and the form only hidden, so Close() from the timer or
+        /// the close button keeps this instance for the next call; an application exit or a
+        /// shutdown closes it.
         /// </summary>
         private void LandlinePopupForm_FormClosing(object sender, FormClosingEventArgs e)
         {
             this.Hide();
-            e.Cancel = true;
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
 
         }
 
@@ -180,6 +181,8 @@ namespace VelvoNix
 
         private void panel1_Click(object sender, EventArgs e)
         {
+            // Closed by the user: the auto-close timer must not hide the next call's popup.
+            m_autoCloseTimer.Enabled = false;
             Close();
         }
 

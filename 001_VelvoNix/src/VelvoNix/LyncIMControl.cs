@@ -218,15 +218,20 @@ namespace VelvoNix
 			else
 			{
                 // Disabling detaches this control's handlers from the client and its conversations
-                // and clears the message. Enabling attaches them again through InitLync.
-                m_LyncClient.ConversationManager.ConversationAdded -= ConversationManager_ConversationAdded;
-                m_LyncClient.ConversationManager.ConversationRemoved -= ConversationManager_ConversationRemoved;
+                // and clears the message. Enabling attaches them again through InitLync. Without a
+                // client (none installed or running) there is nothing to detach.
+                if (m_LyncClient != null)
+                {
+                    m_LyncClient.StateChanged -= m_LyncClient_StateChanged;
+                    m_LyncClient.ConversationManager.ConversationAdded -= ConversationManager_ConversationAdded;
+                    m_LyncClient.ConversationManager.ConversationRemoved -= ConversationManager_ConversationRemoved;
 
-				foreach (Conversation item in m_LyncClient.ConversationManager.Conversations)
-				{
-                    item.Modalities[ModalityTypes.AudioVideo].ModalityStateChanged -= LyncIMControl_ModalityStateChanged;
-					item.ActionAvailabilityChanged -= Conversation_ActionAvailabilityChanged;
-				}
+                    foreach (Conversation item in m_LyncClient.ConversationManager.Conversations)
+                    {
+                        item.Modalities[ModalityTypes.AudioVideo].ModalityStateChanged -= LyncIMControl_ModalityStateChanged;
+                        item.ActionAvailabilityChanged -= Conversation_ActionAvailabilityChanged;
+                    }
+                }
 
 				UpdateMessage(string.Empty);
 			}
@@ -943,6 +948,10 @@ namespace VelvoNix
 					{
 						(array[0] as AVModality).EndForward(ar);
 					}
+					if (array[1].ToString() == "DISCONNECT")
+					{
+						(array[0] as AVModality).EndDisconnect(ar);
+					}
 
 				}
 			}
@@ -1064,16 +1073,22 @@ namespace VelvoNix
 					foreach (var call in callList)
 					{
                         // Every call is ended. Ringing calls are rejected and all others are
-                        // disconnected asynchronously.
-                        if (call.Modalities[ModalityTypes.AudioVideo].State == ModalityState.Notified)
-						{
-                            call.Modalities[ModalityTypes.AudioVideo].Reject(ModalityDisconnectReason.None);
-						}
-						else
-						{
-							object[] OBJ = new object[] { call.Modalities[ModalityTypes.AudioVideo], "DISCONNECT" };
-                            call.Modalities[ModalityTypes.AudioVideo].BeginDisconnect(ModalityDisconnectReason.None, new AsyncCallback(ModalityCallback), OBJ);
-						}
+                        // disconnected asynchronously; one that fails does not keep the rest up.
+                        try
+                        {
+                            if (call.Modalities[ModalityTypes.AudioVideo].State == ModalityState.Notified)
+                            {
+                                call.Modalities[ModalityTypes.AudioVideo].Reject(ModalityDisconnectReason.None);
+                            }
+                            else
+                            {
+                                object[] OBJ = new object[] { call.Modalities[ModalityTypes.AudioVideo], "DISCONNECT" };
+                                call.Modalities[ModalityTypes.AudioVideo].BeginDisconnect(ModalityDisconnectReason.None, new AsyncCallback(ModalityCallback), OBJ);
+                            }
+                        }
+                        catch
+                        {
+                        }
 					}
 
 				}
@@ -1166,8 +1181,15 @@ namespace VelvoNix
 			}
 			catch (Exception)
 			{
+				// This runs on a worker thread: a start that failed or was cancelled is reported
+				// as a failed call, like one whose audio is already disconnected.
+				m_CallPstnStatus = "failure";
+				if (OnCallEnded != null)
+				{
+					OnCallEnded(this);
+				}
 
-				throw;
+				SetControl();
 			}
 		}
 
@@ -1181,30 +1203,34 @@ namespace VelvoNix
 			// DialDTMF holds this lock while it sends a whole sequence. A new SendDTMF therefore
 			// waits until the running sequence has finished. For "123" that is 3 × 200 ms plus 200
 			// ms, about 800 ms.
+			string dtmf;
 			lock (this)
 			{
 				m_dtmf = number.Trim();
+				dtmf = m_dtmf;
 			}
 
 			// Input that is empty or only whitespace after Trim sends nothing. A single digit is
 			// sent at once; longer strings go to a background thread.
-			if (!string.IsNullOrEmpty(m_dtmf))
+			if (!string.IsNullOrEmpty(dtmf))
 			{
 				if (m_CurrentConversation != null)
 				{
-					if (m_dtmf.Length == 1)
+					if (dtmf.Length == 1)
 					{
 						try
 						{
                             AVModality av = m_CurrentConversation.Modalities[ModalityTypes.AudioVideo] as AVModality;
-                            av.AudioChannel.BeginSendDtmf(m_dtmf, null, null);
+                            av.AudioChannel.BeginSendDtmf(dtmf, null, null);
 						}
 						catch
 						{ }
 					}
 					else
 					{
-						ThreadStart callback = new ThreadStart(DialDTMF);
+						// The thread sets its own digits under the lock, so a SendDTMF that comes
+						// before it runs cannot change or clear them.
+						ThreadStart callback = delegate { lock (this) { m_dtmf = dtmf; DialDTMF(); } };
 						Thread thread = new Thread(callback);
 						thread.Start();
 					}

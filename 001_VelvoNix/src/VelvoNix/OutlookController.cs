@@ -69,7 +69,8 @@ namespace VelvoNix
                             try
                             {
                                 // Key names that do not parse as a number are skipped.
-                                dTemp = Convert.ToDouble(lstVersion[i]);
+                                // Key names such as "16.0" use a period whatever the locale.
+                                dTemp = Convert.ToDouble(lstVersion[i], System.Globalization.CultureInfo.InvariantCulture);
                             }
                             catch { }
 

@@ -333,10 +333,6 @@ namespace VelvoNix
                 if (string.IsNullOrEmpty(m_searchKeyWord))
                 {
                     m_PhoneBookPanel.ShowMessagePanel(PanelState.MessagePanelNoneButton, Resources.MsgPhoneBookEmpty.Replace("\\n", "\n"));
-                    if (PanelHided != null)
-                    {
-                        PanelHided();
-                    }
                 }
                 else
                 {

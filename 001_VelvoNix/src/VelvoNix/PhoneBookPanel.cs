@@ -731,6 +731,8 @@ namespace VelvoNix
         public void ShowCallLogAddContact(string callerName, string number)
         {
             ShowEditPanel(PanelState.ShowAddPanel);
+            // As in ShowAddPanel(string): a contact shown before is not the one being added.
+            ContactNode = new TreeNode();
             this.textBox_Name.Text = callerName;
             this.textBox_TelMobile.Text = number;
         }
@@ -1014,61 +1016,67 @@ namespace VelvoNix
             thread.Start();
         }
 
+        // Rebuilds from any panel run one at a time: they share the voice lists and the files.
+        private static readonly object m_dictionaryLock = new object();
+
         private void BuildPhoneBookDictionary()
         {
-            // Any builder still running from an earlier rebuild is killed before the text file is
-            // rewritten. Kill failures are ignored because the process may already have exited.
-            foreach (Process process in Process.GetProcessesByName(ConstVariable.GetVR_BuildListName()))
+            lock (m_dictionaryLock)
             {
+                // Any builder still running from an earlier rebuild is killed before the text file is
+                // rewritten. Kill failures are ignored because the process may already have exited.
+                foreach (Process process in Process.GetProcessesByName(ConstVariable.GetVR_BuildListName()))
+                {
+                    try
+                    {
+                        process.Kill();
+                    }
+                    catch
+                    {
+                    }
+                }
+
+                // These shared lists are cleared from the worker thread, not the UI thread.
+                lock (ConstVariable.VRNameList)
+                {
+                    ConstVariable.VRNameList.Clear();
+                    ConstVariable.PhoneBookList.Clear();
+                }
+                using (StreamWriter outputFile = new StreamWriter(ConstVariable.GetPhoneBookTxt()))
+                {
+                    // File layout is a header line from resources, one blank line, then one line per
+                    // contact from ConstructStringForVR.
+                    outputFile.WriteLine(BranoRo.Properties.Resources.VRPhoneBookDictionary);
+                    outputFile.WriteLine(string.Empty);
+
+                    List<string> PhoneBookList = MDBController.GetContactList();
+
+                    foreach (string Line in PhoneBookList)
+                    {
+                        outputFile.WriteLine(ConstVariable.ConstructStringForVR(Line));
+                    }
+                }
+
+                ProcessStartInfo startInfo = new ProcessStartInfo(ConstVariable.GetVR_BuildList_ExeFilePath());
+                // Quoted so paths with spaces stay single arguments: first the dictionary path, then
+                // the text file just written.
+                startInfo.Arguments = string.Format("\"{0}\"" + " "
+                                                    + "\"{1}\""
+                                                    , ConstVariable.GetPhoneBookDictionary()
+                                                    , ConstVariable.GetPhoneBookTxt());
+                // With UseShellExecute true, CreateNoWindow is ignored. Only WindowStyle Hidden keeps
+                // the builder window out of sight.
+                startInfo.UseShellExecute = true;
+                startInfo.CreateNoWindow = true;
+                startInfo.WorkingDirectory = ConstVariable.GetDictionaryFolder();
+                startInfo.WindowStyle = ProcessWindowStyle.Hidden;
                 try
                 {
-                    process.Kill();
+                    Process.Start(startInfo);
                 }
                 catch
                 {
                 }
-            }
-
-            // These shared lists are cleared from the worker thread, not the UI thread.
-            lock (ConstVariable.VRNameList)
-            {
-                ConstVariable.VRNameList.Clear();
-                ConstVariable.PhoneBookList.Clear();
-            }
-            using (StreamWriter outputFile = new StreamWriter(ConstVariable.GetPhoneBookTxt()))
-            {
-                // File layout is a header line from resources, one blank line, then one line per
-                // contact from ConstructStringForVR.
-                outputFile.WriteLine(BranoRo.Properties.Resources.VRPhoneBookDictionary);
-                outputFile.WriteLine(string.Empty);
-
-                List<string> PhoneBookList = MDBController.GetContactList();
-
-                foreach (string Line in PhoneBookList)
-                {
-                    outputFile.WriteLine(ConstVariable.ConstructStringForVR(Line));
-                }
-            }
-
-            ProcessStartInfo startInfo = new ProcessStartInfo(ConstVariable.GetVR_BuildList_ExeFilePath());
-            // Quoted so paths with spaces stay single arguments: first the dictionary path, then
-            // the text file just written.
-            startInfo.Arguments = string.Format("\"{0}\"" + " "
-                                                + "\"{1}\""
-                                                , ConstVariable.GetPhoneBookDictionary()
-                                                , ConstVariable.GetPhoneBookTxt());
-            // With UseShellExecute true, CreateNoWindow is ignored. Only WindowStyle Hidden keeps
-            // the builder window out of sight.
-            startInfo.UseShellExecute = true;
-            startInfo.CreateNoWindow = true;
-            startInfo.WorkingDirectory = ConstVariable.GetDictionaryFolder();
-            startInfo.WindowStyle = ProcessWindowStyle.Hidden;
-            try
-            {
-                Process.Start(startInfo);
-            }
-            catch
-            {
             }
         }
         #endregion
@@ -1111,11 +1119,12 @@ namespace VelvoNix
             // question was answered. States not listed in the switch keep the previous button
             // visibility.
             this.PanelState = state;
+            ShowPanel(PanelType.MessagePanel);
+            // Focus is taken once the panel shows: a hidden button cannot take it.
             if (this.button_NO.Visible == true)
             {
                 this.button_NO.Focus();
             }
-            ShowPanel(PanelType.MessagePanel);
         }
 
         public delegate void ButtonNoEventHandler();
@@ -1131,8 +1140,8 @@ namespace VelvoNix
             {
                 ButtonNoClick();
             }
-            // The flag is set only by DeleteAction and cleared only here. Declining that delete
-            // also closes the edit view through CancelContact.
+            // The flag is set only by DeleteAction and cleared by either answer. Declining that
+            // delete also closes the edit view through CancelContact.
             if (m_isDeleteAction)
             {
                 m_isDeleteAction = false;
@@ -1150,6 +1159,7 @@ namespace VelvoNix
 
         private void button_YES_Click(object sender, EventArgs e)
         {
+            m_isDeleteAction = false;
             if (ButtonYesClick != null)
             {
                 ButtonYesClick();

@@ -65,6 +65,18 @@ namespace VelvoNix
             CreateEditButton();
         }
 
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                selectedColor.Dispose();
+                m_headerColor.Dispose();
+                boldFont.Dispose();
+                normalFont.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
         public void HideEditButton()
         {
             m_showEditButton = false;
@@ -240,9 +252,9 @@ namespace VelvoNix
             {
                 if (orangeNode != null)
                 {
-                    // orangeNode is only ever set to a level 1 node from clicks, so Parent is
-                    // expected to be non-null. AutoSelectNode can set any node.
-                    if (orangeNode.Parent.IsExpanded)
+                    // A number clicked or auto-selected has its contact as Parent; a contact node,
+                    // or a number removed since, has none and takes no double-click.
+                    if (orangeNode.Parent != null && orangeNode.Parent.IsExpanded)
                     {
                         base.WndProc(ref m);
                     }                  

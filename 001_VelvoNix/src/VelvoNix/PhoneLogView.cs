@@ -61,6 +61,11 @@ namespace VelvoNix
             {
                 this.components.Dispose();
             }
+            if (disposing)
+            {
+                this.selectedColor.Dispose();
+                this.m_lineNameFont.Dispose();
+            }
             base.Dispose(disposing);
         }
 
@@ -124,6 +129,7 @@ namespace VelvoNix
         {
             container.Add(this);
             this.InitializeComponent();
+            this.m_allowShowEditBtn = true;
             this.m_editBtn.Top = -100;
             this.m_valueSpliter = new string[] { "|" };
             this.m_allList = new List<PhoneLogData>();
@@ -250,6 +256,12 @@ namespace VelvoNix
                 cmd = new OleDbCommand("update InOutLog set IsViewed=1 where " + lineFilter + " and IsMissed=true", conn);
                 cmd.ExecuteNonQuery();
                 this.m_missedCount = 0;
+                // The loaded entries follow the table, so their missed-call icon goes too.
+                foreach (PhoneLogData data in this.m_missedList)
+                {
+                    if (!excludeIdLst.Contains(data.LineId))
+                        data.IsViewed = true;
+                }
             }
             catch
             { }
@@ -520,15 +532,17 @@ namespace VelvoNix
                 {
                     using (OleDbCommand cmd = new OleDbCommand("Update InOutLog set CallerName=@p1 where CallNumber=@p2 or CallNumber=@p3 or CallNumber=@p4 or CallNumber=@p5", conn))
                     {
+                        // An empty number is passed as NULL, which matches no row: calls without
+                        // a number keep their name.
                         OleDbParameter param1 = new OleDbParameter("@p1", name);
                         cmd.Parameters.Add(param1);
-                        OleDbParameter param2 = new OleDbParameter("@p2", mobile);
+                        OleDbParameter param2 = new OleDbParameter("@p2", string.IsNullOrEmpty(mobile) ? (object)DBNull.Value : mobile);
                         cmd.Parameters.Add(param2);
-                        OleDbParameter param3 = new OleDbParameter("@p3", office);
+                        OleDbParameter param3 = new OleDbParameter("@p3", string.IsNullOrEmpty(office) ? (object)DBNull.Value : office);
                         cmd.Parameters.Add(param3);
-                        OleDbParameter param4 = new OleDbParameter("@p4", home);
+                        OleDbParameter param4 = new OleDbParameter("@p4", string.IsNullOrEmpty(home) ? (object)DBNull.Value : home);
                         cmd.Parameters.Add(param4);
-                        OleDbParameter param5 = new OleDbParameter("@p5", other);
+                        OleDbParameter param5 = new OleDbParameter("@p5", string.IsNullOrEmpty(other) ? (object)DBNull.Value : other);
                         cmd.Parameters.Add(param5);
                         cmd.ExecuteNonQuery();
                     }
@@ -549,7 +563,9 @@ namespace VelvoNix
             foreach (PhoneLogData data in m_allList)
             {
                 // Mobile is tested first, so a number shared by several fields gets the mobile
-                // label.
+                // label. A call without a number matches none of the contact's empty fields.
+                if (string.IsNullOrEmpty(data.PhoneNumber))
+                    continue;
                 if (data.PhoneNumber.Equals(mobile, StringComparison.InvariantCultureIgnoreCase))
                 {
                     data.Name = name;
@@ -732,15 +748,21 @@ namespace VelvoNix
 
                     if (data.IsOutgoingCall)
                     {
-                        e.Graphics.DrawImage(Resources.New_Call_Out_Icon, ClientRectangle.Width - Resources.New_Call_Out_Icon.Width - dateTimeSize.Width * 2 / 3, e.Bounds.Y + 4, Resources.New_Call_Out_Icon.Width, Resources.New_Call_Out_Icon.Height);
+                        using (Bitmap icon = Resources.New_Call_Out_Icon)
+                            e.Graphics.DrawImage(icon, ClientRectangle.Width - icon.Width - dateTimeSize.Width * 2 / 3, e.Bounds.Y + 4, icon.Width, icon.Height);
                     }
                     else if (!data.IsViewed && data.IsMissedCall)
                     {
-                        e.Graphics.DrawImage(Resources.New_Call_In_Missed_Icon, ClientRectangle.Width - Resources.New_Call_In_Missed_Icon.Width - dateTimeSize.Width * 2 / 3, e.Bounds.Y + 4, Resources.New_Call_In_Missed_Icon.Width, Resources.New_Call_In_Missed_Icon.Height);
+                        using (Bitmap icon = Resources.New_Call_In_Missed_Icon)
+                            e.Graphics.DrawImage(icon, ClientRectangle.Width - icon.Width - dateTimeSize.Width * 2 / 3, e.Bounds.Y + 4, icon.Width, icon.Height);
                     }
                     else
-                        e.Graphics.DrawImage(Resources.New_Call_In_Icon, ClientRectangle.Width - Resources.New_Call_In_Icon.Width - dateTimeSize.Width * 2 / 3, e.Bounds.Y + 4, Resources.New_Call_In_Icon.Width, Resources.New_Call_In_Icon.Height);
+                        using (Bitmap icon = Resources.New_Call_In_Icon)
+                            e.Graphics.DrawImage(icon, ClientRectangle.Width - icon.Width - dateTimeSize.Width * 2 / 3, e.Bounds.Y + 4, icon.Width, icon.Height);
                     e.DrawFocusRectangle();
+                    // Only the missed-call brush was made for this row; the stock black one stays.
+                    if (data.IsMissedCall)
+                        mainBrush.Dispose();
                 }
             }
         }
@@ -937,7 +959,6 @@ namespace VelvoNix
             }
             
             int i = isMissed ? 1 : 0;            
-            callerName = string.IsNullOrEmpty(callerName) ? Resources.UnknownUserName : callerName;
             PhoneLogData data;
             try
             {
@@ -968,12 +989,24 @@ namespace VelvoNix
                         // old parameters must be removed first.
                         cmd.Parameters.Clear();
 
+                        if (string.IsNullOrEmpty(callerName))
+                        {
+                            // Without a caller name, the contact name found by the insert stays;
+                            // a call without a number, or from one no contact holds, is unknown.
+                            callerName = Resources.UnknownUserName;
+                            cmd.CommandText = "select top 1 IsNewContact from InOutLog order by ID desc";
+                            using (OleDbDataReader dr = cmd.ExecuteReader())
+                            {
+                                if (!string.IsNullOrEmpty(number) && dr.Read() && !(bool)dr[0])
+                                    callerName = string.Empty;
+                            }
+                        }
+
                         if (!string.IsNullOrEmpty(callerName.Trim()))
                         {
                             // Overwrites the looked-up name on the newest row with the name
-                            // supplied by the caller; since a null or empty name was replaced by
-                            // the unknown-user text above, this branch runs for any name that is
-                            // not all spaces.
+                            // supplied by the caller, or with the unknown-user text set above;
+                            // this branch runs for any name that is not all spaces.
                             cmd.CommandText = "update InOutLog set CallerName=@p1 where ID=(select top 1 ID from InOutLog order by ID desc)";
                             cmd.Parameters.Clear();
                             param1 = new OleDbParameter("@p1", callerName);

@@ -134,6 +134,9 @@ namespace VelvoNix
 
         public void PlaySoundFromFileList(List<string> list)
         {
+            // Ignored while a playback thread is still alive: it is still reading m_FileList.
+            if (IsPlaying())
+                return;
             Voice.IsSoundPlayBackRunning = true;
             // Copies the caller's entries so later changes to that list do not reach the playback
             // thread.
@@ -304,13 +307,15 @@ namespace VelvoNix
             start_info.WindowStyle = ProcessWindowStyle.Hidden;
             try
             {
-                Process p_tts = Process.Start(start_info);
-                // The tool gets 3 seconds. On timeout it is killed and the result is false, and
-                // only exit code 0 counts as success.
-                if (p_tts.WaitForExit(3000))
-                    success = (p_tts.ExitCode == 0);
-                else
-                    p_tts.Kill();
+                using (Process p_tts = Process.Start(start_info))
+                {
+                    // The tool gets 3 seconds. On timeout it is killed and the result is false, and
+                    // only exit code 0 counts as success.
+                    if (p_tts.WaitForExit(3000))
+                        success = (p_tts.ExitCode == 0);
+                    else
+                        p_tts.Kill();
+                }
             }
             catch
             { }
@@ -327,8 +332,6 @@ namespace VelvoNix
             list.Add(Voice.SayCommand);
             list.Add(Voice.VRNotify);
             PlaySoundFromFileList(list);
-
-            Voice.IsSoundPlayBackRunning = false;
         }
 
         public void PlayCallFrom(string value, string type)

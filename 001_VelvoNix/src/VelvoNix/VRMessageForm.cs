@@ -142,9 +142,9 @@ namespace VelvoNix
 
         private void VRMessageForm_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // Closing only hides the form, so the same instance and its controls are reused for
-            // the next voice command.
-            e.Cancel = true;
+            // A close by the user only hides the form, so the same instance and its controls are
+            // reused for the next voice command; an application exit or a shutdown closes it.
+            e.Cancel = e.CloseReason == CloseReason.UserClosing;
             Hide();
         }
 

@@ -255,6 +255,7 @@ namespace VelvoNix.VRControl
                             }
                         }
                         catch { }
+                        process.Dispose();
                     }
                 }
                 // Results are dropped if the control was detached while recognizing.
@@ -713,7 +714,8 @@ namespace VelvoNix.VRControl
                     {
                         if (OnPhoneCall != null)
                             OnPhoneCall(m_CurrrentContact, types[0]);
-                     
+                        // The call is placed: the session ends, as for a spoken type.
+                        this.ControlVR(VR_TYPE.Idle);
                     }
                     else
                     {
