@@ -336,9 +336,6 @@ namespace VelvoNix
 
         public void PlayCallFrom(string value, string type)
         {
-            // Ignored while a playback thread is still alive.
-            if (IsPlaying())
-                return;
             List<string> list = new List<string>();
             list.Add(Voice.CallFromVoice);
             list.Add(value);
