@@ -42,13 +42,10 @@ namespace ZenneVio.SmartFolio
 
                     try
                     {
-                        try
-                        {
-                            process = Process.Start(processInfo);
-                        }
-                        catch
-                        {
-                        }
+                        process = Process.Start(processInfo);
+                    }
+                    catch
+                    {
                     }
                     finally
                     {
@@ -92,13 +89,10 @@ namespace ZenneVio.SmartFolio
 
                     try
                     {
-                        try
-                        {
-                            process = Process.Start(processInfo);
-                        }
-                        catch
-                        {
-                        }
+                        process = Process.Start(processInfo);
+                    }
+                    catch
+                    {
                     }
                     finally
                     {
