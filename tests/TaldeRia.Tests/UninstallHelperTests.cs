@@ -38,7 +38,7 @@ namespace TaldeRia.Tests
             Assert.False(File.Exists(log));
 
             Run(dir, "/UNINSTALL {P-1}");
-            for (int i = 0; i < 100 && !File.Exists(log); i++) Thread.Sleep(100);
+            for (int i = 0; i < 100 && (!File.Exists(log) || new FileInfo(log).Length == 0); i++) Thread.Sleep(100);
             Assert.Equal("/removeonly", File.ReadAllText(log).Trim());
         }
     }
