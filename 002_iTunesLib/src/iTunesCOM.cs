@@ -10,7 +10,7 @@ namespace iTunesLib {
     /// and calls the wrong native method. The type library flags mark the interface as dual and
     /// dispatchable.
     /// </summary>
-    [ComImport, Guid("349cbb45-2e5a-4822-8e4a-a75555a186f7"), TypeLibType((short)4176)]
+    [ComImport, Guid("349cbb45-2e5a-4822-8e4a-a75555a186f7"), TypeLibType(4176)]
     public interface IITPlaylistWindow : IITWindow {
         // <summary>
         // Read-only property that returns the name of the window
@@ -122,7 +122,7 @@ IITPlaylist Playlist { [System.Runtime.CompilerServices.MethodImpl(System.Runtim
     /// first, because a ComImport interface does not take its base interface's slots from the base
     /// declaration.
     /// </summary>
-    [ComImport, Guid("aec1c4d3-aef1-4255-b892-3e3d13adfdf9"), TypeLibType((short)4176)]
+    [ComImport, Guid("aec1c4d3-aef1-4255-b892-3e3d13adfdf9"), TypeLibType(4176)]
     public interface IITSource : IITObject {
         /// <summary>
         /// The four out parameters come back in this fixed order: source, playlist, track,
@@ -188,7 +188,7 @@ int Index { [MethodImpl(MethodImplOptions.InternalCall)] get; }
     /// slots, in the order declared. The flags mark it dual and dispatchable without the hidden bit
     /// set on the other two interfaces.
     /// </summary>
-    [ComImport, Guid("2ff6ce20-ff87-4183-b0b3-f323d047af41"), TypeLibType((short)0x1040)]
+    [ComImport, Guid("2ff6ce20-ff87-4183-b0b3-f323d047af41"), TypeLibType(0x1040)]
     public interface IITSourceCollection {
         // <summary>
         // The number of sources in the collection
