@@ -51,9 +51,9 @@ namespace iTunesLib {
         /// <summary>
         /// The reason value is passed through unchanged.
         /// </summary>
-        public void OnCOMCallsDisabledEvent(ITCOMDisabledReason a) {
+        public void OnCOMCallsDisabledEvent(ITCOMDisabledReason reason) {
             if ((this.m_OnCOMCallsDisabledEventDelegate != null)) {
-                this.m_OnCOMCallsDisabledEventDelegate(a);
+                this.m_OnCOMCallsDisabledEventDelegate(reason);
             }
         }
         
@@ -133,10 +133,10 @@ namespace iTunesLib {
         /// helper was removed.
         /// </summary>
         private void Init() {
-            System.Runtime.InteropServices.UCOMIConnectionPoint tmp = null;
+            System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint = null;
             // This is the interface identifier of the outgoing event interface. It must match what
             // the source exposes, or FindConnectionPoint fails.
-            System.Guid tmp0 = new System.Guid(new byte[] {
+            System.Guid iid = new System.Guid(new byte[] {
                         120,
                         235,
                         70,
@@ -155,8 +155,8 @@ namespace iTunesLib {
                         242});
             // A failed lookup surfaces as an exception, leaving m_ConnectionPoint null, so the
             // next add_ calls Init again.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -173,12 +173,10 @@ namespace iTunesLib {
                 // A new helper is made per call, so the same delegate added twice gets two helpers
                 // and two cookies, and is called twice per event.
                 _IiTunesEvents_SinkHelper eventSinkHelper = new _IiTunesEvents_SinkHelper();
-                int cookie = 0;
                 // Advise runs before the delegate is stored, so an event raised in between reaches
                 // a helper whose field is still null and is dropped. If Advise throws, the helper
                 // is never added to the list.
-                this.m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_OnQuittingEventDelegate = eventDelegate;
                 // The list keeps the helper reachable, so its cookie is available for Unadvise
                 // later.
@@ -244,9 +242,7 @@ namespace iTunesLib {
                     this.Init();
                 }
                 _IiTunesEvents_SinkHelper eventSinkHelper = new _IiTunesEvents_SinkHelper();
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_OnCOMCallsEnabledEventDelegate = eventDelegate;
                 this.m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -297,9 +293,7 @@ namespace iTunesLib {
                     this.Init();
                 }
                 _IiTunesEvents_SinkHelper eventSinkHelper = new _IiTunesEvents_SinkHelper();
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_OnCOMCallsDisabledEventDelegate = eventDelegate;
                 this.m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -350,9 +344,7 @@ namespace iTunesLib {
                     this.Init();
                 }
                 _IiTunesEvents_SinkHelper eventSinkHelper = new _IiTunesEvents_SinkHelper();
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_OnUserInterfaceEnabledEventDelegate = eventDelegate;
                 this.m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -404,9 +396,7 @@ namespace iTunesLib {
                     this.Init();
                 }
                 _IiTunesEvents_SinkHelper eventSinkHelper = new _IiTunesEvents_SinkHelper();
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_OnPlayerPlayingTrackChangedEventDelegate = eventDelegate;
                 this.m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -457,9 +447,7 @@ namespace iTunesLib {
                     this.Init();
                 }
                 _IiTunesEvents_SinkHelper eventSinkHelper = new _IiTunesEvents_SinkHelper();
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_OnPlayerStopEventDelegate = eventDelegate;
                 this.m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -510,9 +498,7 @@ namespace iTunesLib {
                     this.Init();
                 }
                 _IiTunesEvents_SinkHelper eventSinkHelper = new _IiTunesEvents_SinkHelper();
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_OnPlayerPlayEventDelegate = eventDelegate;
                 this.m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -563,9 +549,7 @@ namespace iTunesLib {
                     this.Init();
                 }
                 _IiTunesEvents_SinkHelper eventSinkHelper = new _IiTunesEvents_SinkHelper();
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_OnDatabaseChangedEventDelegate = eventDelegate;
                 this.m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -615,11 +599,10 @@ namespace iTunesLib {
         }
         
         /// <summary>
-        /// Finalize is called directly, and SuppressFinalize then keeps the garbage collector from
-        /// running it a second time.
+        /// Unadvises every helper still connected and releases the connection point.
         /// </summary>
         public void Dispose() {
-            this.Finalize();
+            this.UnadviseAll();
             System.GC.SuppressFinalize(this);
         }
     }
@@ -642,9 +625,9 @@ namespace iTunesLib {
         /// The string and both integers are forwarded unchanged, and no range is enforced on them
         /// here.
         /// </summary>
-        public void OnConvertOperationStatusChangedEvent(string a, int b, int c) {
+        public void OnConvertOperationStatusChangedEvent(string trackName, int progressValue, int maxProgressValue) {
             if ((this.m_OnConvertOperationStatusChangedEventDelegate != null)) {
-                this.m_OnConvertOperationStatusChangedEventDelegate(a, b, c);
+                this.m_OnConvertOperationStatusChangedEventDelegate(trackName, progressValue, maxProgressValue);
             }
         }
         
@@ -675,8 +658,8 @@ namespace iTunesLib {
         /// interface.
         /// </summary>
         private void Init() {
-            System.Runtime.InteropServices.UCOMIConnectionPoint tmp = null;
-            System.Guid tmp0 = new System.Guid(new byte[] {
+            System.Runtime.InteropServices.UCOMIConnectionPoint connectionPoint = null;
+            System.Guid iid = new System.Guid(new byte[] {
                         5,
                         167,
                         71,
@@ -694,8 +677,8 @@ namespace iTunesLib {
                         191,
                         96});
             // A failed lookup leaves m_ConnectionPoint null, so the next add_ retries Init.
-            this.m_ConnectionPointContainer.FindConnectionPoint(ref tmp0, out tmp);
-            this.m_ConnectionPoint = ((System.Runtime.InteropServices.UCOMIConnectionPoint)(tmp));
+            this.m_ConnectionPointContainer.FindConnectionPoint(ref iid, out connectionPoint);
+            this.m_ConnectionPoint = connectionPoint;
             this.m_aEventSinkHelpers = new System.Collections.ArrayList();
         }
         
@@ -710,9 +693,7 @@ namespace iTunesLib {
                     this.Init();
                 }
                 _IITConvertOperationStatusEvents_SinkHelper eventSinkHelper = new _IITConvertOperationStatusEvents_SinkHelper();
-                int cookie = 0;
-                this.m_ConnectionPoint.Advise(eventSinkHelper, out cookie);
-                eventSinkHelper.m_dwCookie = cookie;
+                this.m_ConnectionPoint.Advise(eventSinkHelper, out eventSinkHelper.m_dwCookie);
                 eventSinkHelper.m_OnConvertOperationStatusChangedEventDelegate = eventDelegate;
                 this.m_aEventSinkHelpers.Add(eventSinkHelper);
             }
@@ -764,11 +745,10 @@ namespace iTunesLib {
         }
         
         /// <summary>
-        /// Finalize runs here directly, and SuppressFinalize keeps the garbage collector from
-        /// calling it again.
+        /// Same as the _IiTunesEvents provider's Dispose.
         /// </summary>
         public void Dispose() {
-            this.Finalize();
+            this.UnadviseAll();
             System.GC.SuppressFinalize(this);
         }
     }

@@ -36,7 +36,7 @@ namespace iTunesLib
 
         [DispId(6)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        void OnCOMCallsDisabledEvent([In] [ComAliasName("iTunesLib.ITCOMDisabledReason")] ITCOMDisabledReason a);
+        void OnCOMCallsDisabledEvent([In] [ComAliasName("iTunesLib.ITCOMDisabledReason")] ITCOMDisabledReason reason);
 
         [DispId(7)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
@@ -58,7 +58,7 @@ namespace iTunesLib
     {
         [DispId(1)]
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
-        void OnConvertOperationStatusChangedEvent([In] [MarshalAs(UnmanagedType.BStr)] string a, [In] int b, [In] int c);
+        void OnConvertOperationStatusChangedEvent([In] [MarshalAs(UnmanagedType.BStr)] string trackName, [In] int progressValue, [In] int maxProgressValue);
     }
 
     [ComVisible(false)]
@@ -77,7 +77,7 @@ namespace iTunesLib
     public delegate void _IiTunesEvents_OnUserInterfaceEnabledEventEventHandler();
 
     [ComVisible(false)]
-    public delegate void _IiTunesEvents_OnCOMCallsDisabledEventEventHandler(ITCOMDisabledReason a);
+    public delegate void _IiTunesEvents_OnCOMCallsDisabledEventEventHandler(ITCOMDisabledReason reason);
 
     [ComVisible(false)]
     public delegate void _IiTunesEvents_OnCOMCallsEnabledEventEventHandler();
@@ -86,7 +86,7 @@ namespace iTunesLib
     public delegate void _IiTunesEvents_OnQuittingEventEventHandler();
 
     [ComVisible(false)]
-    public delegate void _IITConvertOperationStatusEvents_OnConvertOperationStatusChangedEventEventHandler(string a, int b, int c);
+    public delegate void _IITConvertOperationStatusEvents_OnConvertOperationStatusChangedEventEventHandler(string trackName, int progressValue, int maxProgressValue);
 
     /// <summary>
     /// Event interface the coclass implements. It declares no events: the ComImport coclass would
@@ -112,7 +112,7 @@ namespace iTunesLib
         /// Called by Dispose: unadvises every helper still connected and releases the connection
         /// point, so the next add_ starts again through Init.
         /// </summary>
-        private void Finalize()
+        private void UnadviseAll()
         {
             System.Threading.Monitor.Enter(this);
             try
@@ -138,9 +138,9 @@ namespace iTunesLib
     internal sealed partial class _IITConvertOperationStatusEvents_EventProvider
     {
         /// <summary>
-        /// Same as the _IiTunesEvents provider's Finalize.
+        /// Same as the _IiTunesEvents provider's UnadviseAll.
         /// </summary>
-        private void Finalize()
+        private void UnadviseAll()
         {
             System.Threading.Monitor.Enter(this);
             try
