@@ -7,7 +7,7 @@ namespace CYVOTRA4COMLib
 	/// the other parses text back into the code. Several enums here only have the to-text
 	/// direction, so a caller that stores their text cannot parse it back through this interface.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeLibType(4288)]
+	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	[System.Runtime.InteropServices.Guid("8D82F88A-B307-4074-8ED5-11C3BD213452")]
 	[System.Runtime.InteropServices.ComImport()]
 	public interface IConversion

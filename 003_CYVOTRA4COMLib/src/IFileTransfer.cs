@@ -5,7 +5,7 @@ namespace CYVOTRA4COMLib
 	/// <summary>
 	/// A read-only view of one transfer; every member is a getter.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeLibType(4160)]
+	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	[System.Runtime.InteropServices.Guid("4D36B368-B88C-45FA-B136-3EF77B2EAD39")]
 	[System.Runtime.InteropServices.ComImport()]
 	public interface IFileTransfer

@@ -6,7 +6,7 @@ namespace CYVOTRA4COMLib
 	/// Enumeration goes through the COM enumerator marshaled by EnumeratorToEnumVariantMarshaler,
 	/// so foreach works on the managed side.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeLibType(4160)]
+	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	[System.Runtime.InteropServices.Guid("70A59A25-E823-4C3F-8F33-775008895EE3")]
 	[System.Runtime.InteropServices.ComImport()]
 	public interface IFileTransferCollection : System.Collections.IEnumerable
@@ -38,7 +38,7 @@ namespace CYVOTRA4COMLib
 		/// <summary>
 		/// DispId -4 is the standard COM new-enum identifier, and foreach support depends on it.
 		/// </summary>
-		[System.Runtime.InteropServices.DispId(- 4)]
+		[System.Runtime.InteropServices.DispId(-4)]
 		[return:System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		System.Collections.IEnumerator GetEnumerator();
 	}

@@ -2,7 +2,7 @@ using System;
 
 namespace CYVOTRA4COMLib
 {
-	[System.Runtime.InteropServices.TypeLibType(4288)]
+	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	[System.Runtime.InteropServices.Guid("84513274-9C49-4AAA-B8FC-316EB32CFE95")]
 	[System.Runtime.InteropServices.ComImport()]
 	public interface IGroup

@@ -2,7 +2,7 @@ using System;
 
 namespace CYVOTRA4COMLib
 {
-	[System.Runtime.InteropServices.TypeLibType(4288)]
+	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	[System.Runtime.InteropServices.Guid("F825FE12-9826-4BD2-BF7E-1ED95B8480FE")]
 	[System.Runtime.InteropServices.ComImport()]
 	public interface IParticipantCollection : System.Collections.IEnumerable
@@ -26,7 +26,7 @@ namespace CYVOTRA4COMLib
 		/// <summary>
 		/// DispId -4 is the standard COM new-enum identifier that foreach depends on.
 		/// </summary>
-		[System.Runtime.InteropServices.DispId(- 4)]
+		[System.Runtime.InteropServices.DispId(-4)]
 		[return:System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
 		System.Collections.IEnumerator GetEnumerator();
 	}

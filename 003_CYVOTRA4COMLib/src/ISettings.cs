@@ -6,7 +6,7 @@ namespace CYVOTRA4COMLib
 	/// Property accessors are declared as explicit get_ and set_ methods because each one takes an
 	/// extra Id argument, which a plain C# property cannot do.
 	/// </summary>
-	[System.Runtime.InteropServices.TypeLibType(4288)]
+	[System.Runtime.InteropServices.TypeLibType(System.Runtime.InteropServices.TypeLibTypeFlags.FDual | System.Runtime.InteropServices.TypeLibTypeFlags.FNonExtensible | System.Runtime.InteropServices.TypeLibTypeFlags.FDispatchable)]
 	[System.Runtime.InteropServices.Guid("2BC8C53B-3312-4A77-AC87-31DF18A1EC51")]
 	[System.Runtime.InteropServices.ComImport()]
 	public interface ISettings
