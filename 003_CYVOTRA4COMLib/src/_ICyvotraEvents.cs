@@ -83,7 +83,7 @@ namespace CYVOTRA4COMLib
     public delegate void _ICyvotraEvents_ErrorEventHandler(Command a, int b, string c);
 
     [ComVisible(false)]
-    public delegate void _ICyvotraEvents_AttachmentStatusEventHandler(TAttachmentStatus a);
+    public delegate void _ICyvotraEvents_AttachmentStatusEventHandler(TAttachmentStatus Status);
 
     [ComVisible(false)]
     public delegate void _ICyvotraEvents_ConnectionStatusEventHandler(TConnectionStatus a);
@@ -92,10 +92,10 @@ namespace CYVOTRA4COMLib
     public delegate void _ICyvotraEvents_UserStatusEventHandler(TUserStatus a);
 
     [ComVisible(false)]
-    public delegate void _ICyvotraEvents_OnlineStatusEventHandler(User a, TOnlineStatus b);
+    public delegate void _ICyvotraEvents_OnlineStatusEventHandler(User pUser, TOnlineStatus Status);
 
     [ComVisible(false)]
-    public delegate void _ICyvotraEvents_CallStatusEventHandler(Call a, TCallStatus b);
+    public delegate void _ICyvotraEvents_CallStatusEventHandler(Call pCall, TCallStatus Status);
 
     [ComVisible(false)]
     public delegate void _ICyvotraEvents_CallHistoryEventHandler();

@@ -118,9 +118,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_PluginMenuItemClickedDelegate))
             {
                 this.m_PluginMenuItemClickedDelegate(a, b, c, d);
-                // The return inside the block has no effect on behaviour, because nothing follows
-                // the if statement; every callback in this class uses the same shape.
-                return;
             }
         }
 
@@ -129,7 +126,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_WallpaperChangedDelegate))
             {
                 this.m_WallpaperChangedDelegate(a);
-                return;
             }
         }
 
@@ -138,7 +134,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_FileTransferStatusChangedDelegate))
             {
                 this.m_FileTransferStatusChangedDelegate(a, b);
-                return;
             }
         }
 
@@ -147,7 +142,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_CallTransferStatusChangedDelegate))
             {
                 this.m_CallTransferStatusChangedDelegate(a, b);
-                return;
             }
         }
 
@@ -156,7 +150,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_ChatMembersChangedDelegate))
             {
                 this.m_ChatMembersChangedDelegate(a, b);
-                return;
             }
         }
 
@@ -165,7 +158,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_ChatMemberRoleChangedDelegate))
             {
                 this.m_ChatMemberRoleChangedDelegate(a, b);
-                return;
             }
         }
 
@@ -174,7 +166,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_CallVideoStatusChangedDelegate))
             {
                 this.m_CallVideoStatusChangedDelegate(a, b);
-                return;
             }
         }
 
@@ -183,7 +174,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_CallVideoSendStatusChangedDelegate))
             {
                 this.m_CallVideoSendStatusChangedDelegate(a, b);
-                return;
             }
         }
 
@@ -197,7 +187,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_CallVideoReceiveStatusChangedDelegate))
             {
                 this.m_CallVideoReceiveStatusChangedDelegate(a, b);
-                return;
             }
         }
 
@@ -206,7 +195,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_SilentModeStatusChangedDelegate))
             {
                 this.m_SilentModeStatusChangedDelegate(a);
-                return;
             }
         }
 
@@ -215,7 +203,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_UILanguageChangedDelegate))
             {
                 this.m_UILanguageChangedDelegate(a);
-                return;
             }
         }
 
@@ -224,7 +211,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_UserAuthorizationRequestReceivedDelegate))
             {
                 this.m_UserAuthorizationRequestReceivedDelegate(a);
-                return;
             }
         }
 
@@ -233,7 +219,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_CommandDelegate))
             {
                 this.m_CommandDelegate(a);
-                return;
             }
         }
 
@@ -242,7 +227,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_ReplyDelegate))
             {
                 this.m_ReplyDelegate(a);
-                return;
             }
         }
 
@@ -255,16 +239,14 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_ErrorDelegate))
             {
                 this.m_ErrorDelegate(a, b, c);
-                return;
             }
         }
 
-        public void AttachmentStatus(TAttachmentStatus a)
+        public void AttachmentStatus(TAttachmentStatus Status)
         {
             if ((null != this.m_AttachmentStatusDelegate))
             {
-                this.m_AttachmentStatusDelegate(a);
-                return;
+                this.m_AttachmentStatusDelegate(Status);
             }
         }
 
@@ -273,7 +255,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_ConnectionStatusDelegate))
             {
                 this.m_ConnectionStatusDelegate(a);
-                return;
             }
         }
 
@@ -282,25 +263,22 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_UserStatusDelegate))
             {
                 this.m_UserStatusDelegate(a);
-                return;
             }
         }
 
-        public void OnlineStatus(User a, TOnlineStatus b)
+        public void OnlineStatus(User pUser, TOnlineStatus Status)
         {
             if ((null != this.m_OnlineStatusDelegate))
             {
-                this.m_OnlineStatusDelegate(a, b);
-                return;
+                this.m_OnlineStatusDelegate(pUser, Status);
             }
         }
 
-        public void CallStatus(Call a, TCallStatus b)
+        public void CallStatus(Call pCall, TCallStatus Status)
         {
             if ((null != this.m_CallStatusDelegate))
             {
-                this.m_CallStatusDelegate(a, b);
-                return;
+                this.m_CallStatusDelegate(pCall, Status);
             }
         }
 
@@ -313,7 +291,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_CallHistoryDelegate))
             {
                 this.m_CallHistoryDelegate();
-                return;
             }
         }
 
@@ -322,7 +299,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_MuteDelegate))
             {
                 this.m_MuteDelegate(a);
-                return;
             }
         }
 
@@ -331,7 +307,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_MessageStatusDelegate))
             {
                 this.m_MessageStatusDelegate(a, b);
-                return;
             }
         }
 
@@ -340,7 +315,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_MessageHistoryDelegate))
             {
                 this.m_MessageHistoryDelegate(a);
-                return;
             }
         }
 
@@ -349,7 +323,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_AutoAwayDelegate))
             {
                 this.m_AutoAwayDelegate(a);
-                return;
             }
         }
 
@@ -358,7 +331,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_CallDtmfReceivedDelegate))
             {
                 this.m_CallDtmfReceivedDelegate(a, b);
-                return;
             }
         }
 
@@ -367,7 +339,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_VoicemailStatusDelegate))
             {
                 this.m_VoicemailStatusDelegate(a, b);
-                return;
             }
         }
 
@@ -376,7 +347,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_ApplicationConnectingDelegate))
             {
                 this.m_ApplicationConnectingDelegate(a, b);
-                return;
             }
         }
 
@@ -385,7 +355,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_ApplicationStreamsDelegate))
             {
                 this.m_ApplicationStreamsDelegate(a, b);
-                return;
             }
         }
 
@@ -398,7 +367,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_ApplicationDatagramDelegate))
             {
                 this.m_ApplicationDatagramDelegate(a, b, c);
-                return;
             }
         }
 
@@ -407,7 +375,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_ApplicationSendingDelegate))
             {
                 this.m_ApplicationSendingDelegate(a, b);
-                return;
             }
         }
 
@@ -416,7 +383,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_ApplicationReceivingDelegate))
             {
                 this.m_ApplicationReceivingDelegate(a, b);
-                return;
             }
         }
 
@@ -425,7 +391,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_ContactsFocusedDelegate))
             {
                 this.m_ContactsFocusedDelegate(a);
-                return;
             }
         }
 
@@ -434,7 +399,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_GroupVisibleDelegate))
             {
                 this.m_GroupVisibleDelegate(a, b);
-                return;
             }
         }
 
@@ -443,7 +407,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_GroupExpandedDelegate))
             {
                 this.m_GroupExpandedDelegate(a, b);
-                return;
             }
         }
 
@@ -452,7 +415,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_GroupUsersDelegate))
             {
                 this.m_GroupUsersDelegate(a, b);
-                return;
             }
         }
 
@@ -465,7 +427,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_GroupDeletedDelegate))
             {
                 this.m_GroupDeletedDelegate(a);
-                return;
             }
         }
 
@@ -474,7 +435,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_UserMoodDelegate))
             {
                 this.m_UserMoodDelegate(a, b);
-                return;
             }
         }
 
@@ -483,7 +443,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_SmsMessageStatusChangedDelegate))
             {
                 this.m_SmsMessageStatusChangedDelegate(a, b);
-                return;
             }
         }
 
@@ -492,7 +451,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_SmsTargetStatusChangedDelegate))
             {
                 this.m_SmsTargetStatusChangedDelegate(a, b);
-                return;
             }
         }
 
@@ -501,7 +459,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_CallInputStatusChangedDelegate))
             {
                 this.m_CallInputStatusChangedDelegate(a, b);
-                return;
             }
         }
 
@@ -514,7 +471,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_AsyncSearchUsersFinishedDelegate))
             {
                 this.m_AsyncSearchUsersFinishedDelegate(a, b);
-                return;
             }
         }
 
@@ -523,7 +479,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_CallSeenStatusChangedDelegate))
             {
                 this.m_CallSeenStatusChangedDelegate(a, b);
-                return;
             }
         }
 
@@ -532,7 +487,6 @@ namespace CYVOTRA4COMLib
             if ((null != this.m_PluginEventClickedDelegate))
             {
                 this.m_PluginEventClickedDelegate(a);
-                return;
             }
         }
 
