@@ -6,8 +6,8 @@ namespace CYVOTRA4COMLib
     using System.Runtime.InteropServices;
 
     /// <summary>
-    /// Default interfaces of the coclasses in CYVOTRA4COMLib.cs and CYVOTRA4COMLibClass.cs. Each
-    /// declares the members its coclass implements, with the same DispIds, ordered by DispId.
+    /// Default interfaces of the coclasses in CoClasses.cs. Each declares the members its coclass
+    /// implements, with the same DispIds.
     /// </summary>
     [ComImport, Guid("1E73B7CD-59DE-4DBA-9A59-E076FA4D2347"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
     public interface IChatCollection : IEnumerable
@@ -158,5 +158,84 @@ namespace CYVOTRA4COMLib
         void RemoveAll();
         [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-4)][return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a", MarshalCookie="")]
         IEnumerator GetEnumerator();
+    }
+
+    /// <summary>
+    /// Dual, non-extensible dispatch interface: the member order and DispIds must match the type
+    /// library exactly, because callers may bind through either the vtable or IDispatch.
+    /// </summary>
+    [ComImport, Guid("A2365EF3-4805-4dd3-A9D4-1A8AE3E17D84"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
+    public interface ISmsTargetCollection : IEnumerable
+    {
+        [DispId(2), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Add([In, MarshalAs(UnmanagedType.Interface)] SmsTarget pItem);
+        /// <summary>
+        /// DispId -4 is the standard COM enumerator id; this marshaler turns the returned
+        /// enumerator into an IEnumerator so the interface can satisfy IEnumerable.
+        /// </summary>
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-4)]
+        IEnumerator GetEnumerator();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)]
+        void RemoveAll();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(3)]
+        void Remove([In] int Index);
+    }
+
+    [ComImport, Guid("EC163200-44EB-483b-907F-A8C1CF56B8EE"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
+    public interface IUserCollection : IEnumerable
+    {
+        [DispId(2), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Add([In, MarshalAs(UnmanagedType.Interface)] User pUser);
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(-4)]
+        IEnumerator GetEnumerator();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(4)]
+        void RemoveAll();
+        [DispId(3), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Remove([In] int Index);
+    }
+
+    /// <summary>
+    /// Members are declared in vtable order; inserting or reordering methods here shifts every
+    /// later slot and calls the wrong native method.
+    /// </summary>
+    [ComImport, Guid("120B425E-6313-4924-B5A9-3E9F2E444A00"), TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable)]
+    public interface IVoicemail
+    {
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(10)]
+        void Open();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(11)]
+        void StartPlayback();
+        [DispId(12), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void StopPlayback();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(13)]
+        void Upload();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(14)]
+        void Download();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(15)]
+        void StartRecording();
+        [DispId(0x10), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void StopRecording();
+        [DispId(0x11), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Delete();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x12)]
+        void StartPlaybackInCall();
+        [MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime), DispId(0x13)]
+        void SetUnplayed();
+    }
+
+    [ComImport, TypeLibType(TypeLibTypeFlags.FDual | TypeLibTypeFlags.FNonExtensible | TypeLibTypeFlags.FDispatchable), Guid("21494848-BBD5-4192-BE32-57D1A19D8E94")]
+    public interface IVoicemailCollection : IEnumerable
+    {
+        [DispId(2), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Add([In, MarshalAs(UnmanagedType.Interface)] Voicemail pItem);
+        [return: MarshalAs(UnmanagedType.CustomMarshaler, MarshalType="System.Runtime.InteropServices.CustomMarshalers.EnumeratorToEnumVariantMarshaler, CustomMarshalers, Version=2.0.0.0, Culture=neutral, PublicKeyToken=b03f5f7f11d50a3a")]
+        [DispId(-4), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        IEnumerator GetEnumerator();
+        [DispId(4), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void RemoveAll();
+        [DispId(3), MethodImpl(MethodImplOptions.InternalCall, MethodCodeType=MethodCodeType.Runtime)]
+        void Remove([In] int Index);
     }
 }
