@@ -305,7 +305,7 @@ namespace BranoRo
                 if (muteAvailable)
                     popup.EnableIncomingRingerBtn();
                 else
-                    popup.DisableIncomingRinger();
+                    popup.DisableIncomingRingerBtn();
                 Rectangle area = Screen.PrimaryScreen.WorkingArea;
                 popup.ShowMySelf(Resources.LINE_MSG_INCOMING_CALL, area.Bottom, area.Right - popup.Width);
                 // Last, as the popup must show even where pausing a player throws (no COM under Mono).

@@ -160,7 +160,7 @@ namespace VelvoNix
             this.m_closeBtn.TabIndex = 43;
             this.m_closeBtn.Tag = "0";
             this.m_closeBtn.UseVisualStyleBackColor = false;
-            this.m_closeBtn.Click += new System.EventHandler(this.panel1_Click);
+            this.m_closeBtn.Click += new System.EventHandler(this.m_closeBtn_Click);
             // 
             // m_TakeBtn
             // 

@@ -52,7 +52,7 @@ namespace VelvoNix
             m_muteBtn.Visible = true;
         }
 
-        public void DisableIncomingRinger()
+        public void DisableIncomingRingerBtn()
         {
             m_muteBtn.Visible = false;
         }
@@ -117,9 +117,8 @@ namespace VelvoNix
                 Top = top;
                 Show();
                 Activate();
-                ThreadStart ThreadExecute = new ThreadStart(MoveMySelf);
-                Thread SendingThread = new Thread(ThreadExecute);
-                SendingThread.Start();           
+                Thread slideThread = new Thread(new ThreadStart(MoveMySelf));
+                slideThread.Start();           
               
              }
         }
@@ -179,7 +178,7 @@ namespace VelvoNix
             Close();
         }
 
-        private void panel1_Click(object sender, EventArgs e)
+        private void m_closeBtn_Click(object sender, EventArgs e)
         {
             // Closed by the user: the auto-close timer must not hide the next call's popup.
             m_autoCloseTimer.Enabled = false;
