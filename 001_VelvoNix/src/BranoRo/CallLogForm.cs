@@ -691,7 +691,7 @@ namespace BranoRo
             if (isMissed)
             {
                 // The badge counts unviewed missed calls only on checked lines.
-                int missed_count = m_historyLogView.GetMissedUnViewedCallNumber(GetUnCheckLineList());
+                int missed_count = m_historyLogView.GetMissedUnviewedCallNumber(GetUnCheckLineList());
                 m_missedBadge.Text = missed_count.ToString();
                 m_missedBadge.Visible = true;
             }
@@ -786,7 +786,7 @@ namespace BranoRo
             // if the new search finds nothing.
             HideEmptyLogView();
             if (m_historyLogView.Search(m_SearchTB.Text, GetUnCheckLineList()) <= 0) ShowEmptyLogView();
-            int missed_count = m_historyLogView.GetMissedUnViewedCallNumber(GetUnCheckLineList());
+            int missed_count = m_historyLogView.GetMissedUnviewedCallNumber(GetUnCheckLineList());
             m_missedBadge.Text = missed_count.ToString();
             // Unlike AddIncomingLog, this hides the badge when the count is zero.
             m_missedBadge.Visible = (missed_count > 0);

@@ -11,7 +11,7 @@ namespace VelvoNix
     public partial class LogEditView : UserControl
     {
         public delegate void Update(TreeNode node);
-        public delegate void RemoveLog(object ID);
+        public delegate void RemoveLog(object item);
 
         public Update OnUpdate;
         public RemoveLog RemoveLogEvent;

@@ -4,7 +4,6 @@ namespace VelvoNix
     using System.Collections.Generic;
     using System.ComponentModel;
     using System.Drawing;
-    using System.Runtime.CompilerServices;
     using System.Text;
     using System.Windows.Forms;
     using System.Data.OleDb;
@@ -35,10 +34,10 @@ namespace VelvoNix
 
         public delegate void UpdateBadge(int missedCount);
 
-        public PhoneLogView.UpdateBadge UpdateBadgeEvent;
+        public UpdateBadge UpdateBadgeEvent;
 
-        public PhoneLogView.EmptyLog OnCallLogEmpty;
-        public PhoneLogView.EmptyLog OnCallLogNotEmpty;
+        public EmptyLog OnCallLogEmpty;
+        public EmptyLog OnCallLogNotEmpty;
 
         private string[] m_valueSpliter;
         private int m_itemHeight;
@@ -73,14 +72,14 @@ namespace VelvoNix
         {
             this.m_editBtn = new VButton();
             this.SuspendLayout();
-            this.m_editBtn.BackColor = Color.FromArgb(0x7c, 0xc6, 0xff);
+            this.m_editBtn.BackColor = Color.FromArgb(124, 198, 255);
             this.m_editBtn.BackgroundImage = Resources.New_PhoneBookAdd_Off;
             this.m_editBtn.BackgroundImageLayout = ImageLayout.Stretch;
             this.m_editBtn.Cursor = Cursors.Hand;            
             this.m_editBtn.FlatAppearance.BorderColor = Color.FromArgb(0, 255, 255, 255);
             this.m_editBtn.FlatAppearance.BorderSize = 0;
-            this.m_editBtn.FlatAppearance.MouseDownBackColor = Color.FromArgb(0x7c, 0xc6, 0xff);
-            this.m_editBtn.FlatAppearance.MouseOverBackColor = Color.FromArgb(0x7c, 0xc6, 0xff);
+            this.m_editBtn.FlatAppearance.MouseDownBackColor = Color.FromArgb(124, 198, 255);
+            this.m_editBtn.FlatAppearance.MouseOverBackColor = Color.FromArgb(124, 198, 255);
             this.m_editBtn.FlatStyle = FlatStyle.Flat;
             this.m_editBtn.Font = new Font("Arial", 8.25f, FontStyle.Bold, GraphicsUnit.Point, 0);
             this.m_editBtn.ForeColor = Color.White;
@@ -97,10 +96,10 @@ namespace VelvoNix
             
             this.Controls.Add(this.m_editBtn);
             this.DrawMode = DrawMode.OwnerDrawVariable;
-            this.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 0x86);
+            this.Font = new Font("Arial", 8.25f, FontStyle.Regular, GraphicsUnit.Point, 134);
             this.Margin = new Padding(0);
             this.SelectionMode = SelectionMode.MultiExtended;
-            this.Size = new Size(0x158, 0x108);
+            this.Size = new Size(344, 264);
             this.DrawItem += new DrawItemEventHandler(this.PhoneLogView_DrawItem);
             this.MeasureItem += new MeasureItemEventHandler(this.PhoneLogView_MeasureItem);           
             this.DoubleClick += new EventHandler(this.PhoneLogView_DoubleClick);
@@ -120,7 +119,7 @@ namespace VelvoNix
             this.m_inList = new List<PhoneLogData>();
             this.m_outList = new List<PhoneLogData>();
             this.m_missedList = new List<PhoneLogData>();
-            this.selectedColor = new SolidBrush(Color.FromArgb(0, 0xb0, 240));
+            this.selectedColor = new SolidBrush(Color.FromArgb(0, 176, 240));
             this.m_lineNameFont = new Font("Arial", 10.0f, FontStyle.Regular);
             this.m_lineIdFilterList = new List<int>();
         }
@@ -136,7 +135,7 @@ namespace VelvoNix
             this.m_inList = new List<PhoneLogData>();
             this.m_outList = new List<PhoneLogData>();
             this.m_missedList = new List<PhoneLogData>();
-            this.selectedColor = new SolidBrush(Color.FromArgb(0, 0xb0, 240));
+            this.selectedColor = new SolidBrush(Color.FromArgb(0, 176, 240));
             this.m_lineNameFont = new Font("Arial", 10.0f, FontStyle.Bold);
             this.m_lineIdFilterList = new List<int>();
         }
@@ -185,7 +184,7 @@ namespace VelvoNix
         /// <summary>
         /// Counts missed, not yet viewed calls on every line except the excluded ones.
         /// </summary>
-        public int GetMissedUnViewedCallNumber(List<int> excludeIdLst)
+        public int GetMissedUnviewedCallNumber(List<int> excludeIdLst)
         {
             int number = 0;
 
@@ -337,14 +336,14 @@ namespace VelvoNix
             else
             {
                 List<PhoneLogData> list = new List<PhoneLogData>();
-                foreach (PhoneLogData data2 in this.m_currentList)
+                foreach (PhoneLogData data in this.m_currentList)
                 {
-                    if (this.m_lineIdFilterList.IndexOf(data2.LineId) < 0)
+                    if (this.m_lineIdFilterList.IndexOf(data.LineId) < 0)
                     {
                         // A match on name or number, ignoring case under the current culture.
-                        if ((data2.Name.IndexOf(key, 0, StringComparison.CurrentCultureIgnoreCase) != -1) || (data2.PhoneNumber.IndexOf(key, 0, StringComparison.CurrentCultureIgnoreCase) != -1))
+                        if ((data.Name.IndexOf(key, 0, StringComparison.CurrentCultureIgnoreCase) != -1) || (data.PhoneNumber.IndexOf(key, 0, StringComparison.CurrentCultureIgnoreCase) != -1))
                         {
-                            list.Add(data2);
+                            list.Add(data);
                         }
                     }
                 }
@@ -445,14 +444,14 @@ namespace VelvoNix
                 {
                     // Holds the ID of the last row read; because rows come newest first, this ends
                     // as the smallest ID kept and marks the cut-off for the purge below.
-                    int maxID = 0;
+                    int minID = 0;
                     using (OleDbDataReader dr = cmd.ExecuteReader())
                     {
                         while (dr.Read())
                         {
                             PhoneLogData data = new PhoneLogData();
                             data.ID = (int)dr[7];
-                            maxID = data.ID;
+                            minID = data.ID;
                             data.DateTime = ((DateTime)dr[0]).ToString("hh:mmtt    MM/dd");
                             data.Name = dr[1].ToString();
 
@@ -506,12 +505,12 @@ namespace VelvoNix
                         }
                     }
 
-                    // After reading the newest 500 rows (ID descending), maxID holds the ID of the
+                    // After reading the newest 500 rows (ID descending), minID holds the ID of the
                     // last row read, the oldest kept one; every older row is deleted, so the table
                     // never grows past what was loaded. Example: IDs 1000 down to 501 are read,
-                    // maxID is 501, and rows with ID below 501 are removed. If the table is empty,
-                    // maxID stays 0 and nothing is deleted.
-                    cmd.CommandText = "delete from InOutLog where ID<" + maxID.ToString();
+                    // minID is 501, and rows with ID below 501 are removed. If the table is empty,
+                    // minID stays 0 and nothing is deleted.
+                    cmd.CommandText = "delete from InOutLog where ID<" + minID.ToString();
                     cmd.ExecuteNonQuery();
                 }
             }
@@ -667,16 +666,16 @@ namespace VelvoNix
         {
             string name = value.Name;
             SizeF nameSize = g.MeasureString(name, font); 
-            int nameLen = 0;
+            int cutLen = 0;
             // Trims the name two characters at a time until it fits in 180 pixels, then appends an
-            // ellipsis. Each step cuts from the full name, so nameLen counts the total removed.
+            // ellipsis. Each step cuts from the full name, so cutLen counts the total removed.
             while(nameSize.Width > 180)
             {
-                nameLen += 2;
-                name = value.Name.Substring(0, value.Name.Length - nameLen);
+                cutLen += 2;
+                name = value.Name.Substring(0, value.Name.Length - cutLen);
                 nameSize = g.MeasureString(name, font);
             }
-            name = nameLen > 0 ? name + "..." : name;
+            name = cutLen > 0 ? name + "..." : name;
             g.DrawString(" " + name, font, brush, rec.X, rec.Y + 6);
 
             // Line name and date are right-aligned using the measured date width passed in as
@@ -692,7 +691,7 @@ namespace VelvoNix
                 else
                     phoneNumDisplay = ConstVariable.FormatNumber(value.PhoneNumber);
             }
-            g.DrawString(" " + phoneNumDisplay, font, brush, (float) rec.X, (float) ((rec.Y + this.m_editBtn.Height) + 16));
+            g.DrawString(" " + phoneNumDisplay, font, brush, rec.X, (rec.Y + this.m_editBtn.Height) + 16);
 
             g.DrawString(value.DateTime, m_lineNameFont, brush, rec.Width - size.Width - 2, rec.Y + this.m_editBtn.Height + 18);
         }
@@ -701,16 +700,16 @@ namespace VelvoNix
         {
             if ((e.Index >= 0) && (this.Items.Count > 0))
             {
-                Brush whiteBrush = Brushes.White;
+                Brush rowBrush = Brushes.White;
                 // Even rows get light gray and odd rows white, giving alternate row colors.
                 if (e.Index % 2 == 0)
-                    whiteBrush = Brushes.LightGray;
+                    rowBrush = Brushes.LightGray;
                 
                 PhoneLogData data = this.Items[e.Index] as PhoneLogData;
                 if (data != null)
                 {
                     e.DrawBackground(); 
-                    e.Graphics.FillRectangle(whiteBrush, e.Bounds);
+                    e.Graphics.FillRectangle(rowBrush, e.Bounds);
 
                     // Missed calls are drawn in a dark red; all others in black.
                     Brush mainBrush = data.IsMissedCall ? new SolidBrush(Color.FromArgb(179, 0, 60)) : Brushes.Black;
@@ -772,7 +771,7 @@ namespace VelvoNix
             if ((this.ContactAdded != null) && (Node != null))
             {
                 this.ContactAdded(Node);
-                this.UpdateUnknowLogItems(Node.Text, this.m_currentEditNumber);
+                this.UpdateUnknownLogItems(Node.Text, this.m_currentEditNumber);
             }
         }
 
@@ -832,9 +831,9 @@ namespace VelvoNix
         /// Removes an entry from every list and from the visible items but leaves the table row;
         /// callers delete the rows later in a batch.
         /// </summary>
-        private void RemoveLogWithoutUpdateDatabase(object ID)
+        private void RemoveLogWithoutUpdateDatabase(object item)
         {
-            PhoneLogData data = ID as PhoneLogData;
+            PhoneLogData data = item as PhoneLogData;
             if (data != null)
             {
                 this.m_allList.Remove(data);
@@ -858,9 +857,9 @@ namespace VelvoNix
         /// Removes the entry from memory and its table row; a database error is ignored, so memory
         /// and table can differ afterward.
         /// </summary>
-        public void RemoveLog(object ID)
+        public void RemoveLog(object item)
         {
-            PhoneLogData data = ID as PhoneLogData;
+            PhoneLogData data = item as PhoneLogData;
             if (data != null)
             {
                 this.m_allList.Remove(data);
@@ -904,38 +903,38 @@ namespace VelvoNix
                 PhoneLogData data = this.SelectedItem as PhoneLogData;
                 this.m_currentEditNumber = data.PhoneNumber;
                 LogEditView control = new LogEditView(data.Name, data.PhoneNumber, data.DateTime, data);
-                control.OnUpdate += new LogEditView.Update(this.UpdateUnknowLogItems);                
+                control.OnUpdate += new LogEditView.Update(this.UpdateUnknownLogItems);                
                 control.RemoveLogEvent += new LogEditView.RemoveLog(RemoveLog);
                 control.OnContactChanged += delegate(string old_name, string old_mobile, string old_office, string old_home, string old_other, string name, string mobile, string office, string home, string other)
                 {
                     this.UpdateCallLogInfoBy(name, mobile, office, home, other, string.IsNullOrEmpty(old_name));
                 };
-                control.Top = 0x28;
+                control.Top = 40;
                 control.Left = 2;
                 this.Parent.Controls.Add(control);
                 control.BringToFront();
             }
         }
 
-        private void UpdateUnknowLogItems(TreeNode node)
+        private void UpdateUnknownLogItems(TreeNode node)
         {
-            this.UpdateUnknowLogItems(node.Text, this.m_currentEditNumber);
+            this.UpdateUnknownLogItems(node.Text, this.m_currentEditNumber);
         }
 
         /// <summary>
         /// Sets the name and field label on visible entries with this number, and in the table for
         /// every row with this number, marking them as no longer new contacts.
         /// </summary>
-        private void UpdateUnknowLogItems(string contactName, string number)
+        private void UpdateUnknownLogItems(string contactName, string number)
         {
             string numberType = this.GetNumberTypeFromDB(contactName, number);
-            foreach (PhoneLogData data2 in this.Items)
+            foreach (PhoneLogData data in this.Items)
             {
-                if (data2.PhoneNumber.Equals(number, StringComparison.InvariantCultureIgnoreCase))
+                if (data.PhoneNumber.Equals(number, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    data2.IsNewContact = false;
-                    data2.Name = contactName;
-                    data2.NumberType = numberType;
+                    data.IsNewContact = false;
+                    data.Name = contactName;
+                    data.NumberType = numberType;
                 }
             }
             using (OleDbConnection conn = WidgetDBConnection.CreateDBConnection())
@@ -1103,15 +1102,15 @@ namespace VelvoNix
                         OleDbParameter param3 = new OleDbParameter("@p3", number);
                         OleDbParameter param4 = new OleDbParameter("@p4", number);
                         OleDbParameter param5 = new OleDbParameter("@p5", number);
-                        // Named param7 but bound to @p6; OleDb fills placeholders by the order
-                        // parameters are added, so this order must match the statement.
-                        OleDbParameter param7 = new OleDbParameter("@p6", lineId);
+                        // OleDb fills placeholders by the order parameters are added, so this order
+                        // must match the statement.
+                        OleDbParameter param6 = new OleDbParameter("@p6", lineId);
                         cmd.Parameters.Add(param1);
                         cmd.Parameters.Add(param2);
                         cmd.Parameters.Add(param3);
                         cmd.Parameters.Add(param4);
                         cmd.Parameters.Add(param5);
-                        cmd.Parameters.Add(param7);
+                        cmd.Parameters.Add(param6);
                         cmd.ExecuteNonQuery();
                         cmd.Parameters.Clear();
 
@@ -1159,8 +1158,8 @@ namespace VelvoNix
                         bool isFailed = false;
                         using (OleDbCommand cmd = new OleDbCommand("update ContactRank set Rank=Rank+1 where ContactId = (select top 1 ID from Contact where ContactName=@p1 order by ID desc)", conn))
                         {
-                            OleDbParameter param6 = new OleDbParameter("@p1", name);
-                            cmd.Parameters.Add(param6);
+                            OleDbParameter param = new OleDbParameter("@p1", name);
+                            cmd.Parameters.Add(param);
                             try
                             {
                                 // Zero rows affected means the contact has no rank row yet; an
@@ -1175,8 +1174,8 @@ namespace VelvoNix
                         {
                             using (OleDbCommand cmd = new OleDbCommand("insert into ContactRank(ContactId,Rank) select top 1 ID,1 from Contact where ContactName=@p1 order by ID desc", conn))
                             {
-                                OleDbParameter param7 = new OleDbParameter("@p1", name);
-                                cmd.Parameters.Add(param7);
+                                OleDbParameter param = new OleDbParameter("@p1", name);
+                                cmd.Parameters.Add(param);
                                 try
                                 {
                                     cmd.ExecuteNonQuery();
@@ -1294,8 +1293,8 @@ namespace VelvoNix
                         bool isFailed = false;
                         using (OleDbCommand cmd = new OleDbCommand("update ContactRank set Rank=Rank+1 where ContactId = (select top 1 ID from Contact where ContactName=@p1 order by ID desc)", conn))
                         {
-                            OleDbParameter param6 = new OleDbParameter("@p1", contactName);
-                            cmd.Parameters.Add(param6);
+                            OleDbParameter param = new OleDbParameter("@p1", contactName);
+                            cmd.Parameters.Add(param);
                             try
                             {
                                 isFailed = cmd.ExecuteNonQuery() == 0;
@@ -1308,8 +1307,8 @@ namespace VelvoNix
                         {
                             using (OleDbCommand cmd = new OleDbCommand("insert into ContactRank(ContactId,Rank) select top 1 ID,1 from Contact where ContactName=@p1 order by ID desc", conn))
                             {
-                                OleDbParameter param7 = new OleDbParameter("@p1", contactName);
-                                cmd.Parameters.Add(param7);
+                                OleDbParameter param = new OleDbParameter("@p1", contactName);
+                                cmd.Parameters.Add(param);
                                 try
                                 {
                                     cmd.ExecuteNonQuery();
@@ -1365,7 +1364,7 @@ namespace VelvoNix
         {
             if (e.KeyCode == Keys.Delete)
             {
-                int SelectedIndex = 0;
+                int firstIndex = 0;
                 List<PhoneLogData> ItemList = new List<PhoneLogData>();
                 // Selected items are copied first because removing entries changes SelectedItems
                 // while it is enumerated.
@@ -1378,14 +1377,14 @@ namespace VelvoNix
                     // More than two entries are removed from memory one by one with the control
                     // hidden, then removed from the table in one batched pass at the end; two or
                     // fewer are deleted one row at a time.
-                    if (ItemList.Count > PhoneLogView.MultipleDeleteNumber)
+                    if (ItemList.Count > MultipleDeleteNumber)
                     {
                         this.Visible = false;
                     }                    
-                    SelectedIndex = Items.IndexOf(ItemList[0]);
+                    firstIndex = Items.IndexOf(ItemList[0]);
                     foreach(PhoneLogData p in ItemList)
                     {                        
-                        if (ItemList.Count > PhoneLogView.MultipleDeleteNumber)
+                        if (ItemList.Count > MultipleDeleteNumber)
                         {
                             this.RemoveLogWithoutUpdateDatabase(p);
                         }
@@ -1397,10 +1396,10 @@ namespace VelvoNix
                     this.Visible = true;
                     // Selection stays at the index of the first deleted item when an item still
                     // follows it; otherwise it moves to the last item.
-                    if (this.Items.Count - 1 > SelectedIndex)
+                    if (this.Items.Count - 1 > firstIndex)
                     {
                         this.SelectedItems.Clear();
-                        this.SelectedIndex = SelectedIndex;
+                        this.SelectedIndex = firstIndex;
                     }
                     else if (this.Items.Count > 0)
                     {
@@ -1409,7 +1408,7 @@ namespace VelvoNix
                         this.SelectedIndex = this.Items.Count - 1;
                     }
                 }
-                if (ItemList.Count > PhoneLogView.MultipleDeleteNumber)
+                if (ItemList.Count > MultipleDeleteNumber)
                 {
                     RemoveLogInDatabase(ItemList);
                 }
