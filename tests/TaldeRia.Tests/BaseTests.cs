@@ -347,7 +347,7 @@ namespace TaldeRia.Tests
             Assert.Empty(handled);
             quadarix.HandleReceivedData(new DataRecievedEventArgs(Report(PC_FRAGMENT_FLAG.PC_MSG_NO_FRAGMENT, 1, message, 62)));
             Assert.Equal((ushort)PC_MESSAGE_ID.PC_CALLER_ID_IND, quadarix.CurrentMessageId);
-            PC_CALLER_ID_IND_T got = (PC_CALLER_ID_IND_T)QuadarixController.ArryToStruct(typeof(PC_CALLER_ID_IND_T), handled.Single());
+            PC_CALLER_ID_IND_T got = (PC_CALLER_ID_IND_T)QuadarixController.ArrayToStruct(typeof(PC_CALLER_ID_IND_T), handled.Single());
             Assert.Equal(new[] { "2", "Jean Dupont", "0612345678" }, new[] { got.line_id.ToString(), QuadarixController.ConvertByteAryToString(got.name), QuadarixController.ConvertByteAryToString(got.number) });
             Assert.Equal("Receive [PC_CALLER_ID_IND] line_id=CELLA_LINE, name=Jean Dupont, number=0612345678", log.Single());
 

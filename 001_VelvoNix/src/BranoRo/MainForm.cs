@@ -186,46 +186,46 @@ namespace BranoRo
             switch (id)
             {
                 case PC_MESSAGE_ID.PC_BASE_STATUS_CFM:
-                    PC_BASE_STATUS_CFM_T cfm = (PC_BASE_STATUS_CFM_T)QuadarixController.ArryToStruct(typeof(PC_BASE_STATUS_CFM_T), data);
+                    PC_BASE_STATUS_CFM_T cfm = (PC_BASE_STATUS_CFM_T)QuadarixController.ArrayToStruct(typeof(PC_BASE_STATUS_CFM_T), data);
                     ShowBaseStatus(cfm.bs_status, new LINE_STATUS[] { cfm.pstn1_status, cfm.pstn2_status, cfm.cella_status, cfm.cellb_status });
                     break;
                 case PC_MESSAGE_ID.PC_BASE_STATUS_IND:
-                    PC_BASE_STATUS_IND_T ind = (PC_BASE_STATUS_IND_T)QuadarixController.ArryToStruct(typeof(PC_BASE_STATUS_IND_T), data);
+                    PC_BASE_STATUS_IND_T ind = (PC_BASE_STATUS_IND_T)QuadarixController.ArrayToStruct(typeof(PC_BASE_STATUS_IND_T), data);
                     ShowBaseStatus(ind.bs_status, new LINE_STATUS[] { ind.pstn1_status, ind.pstn2_status, ind.cella_status, ind.cellb_status });
                     break;
                 case PC_MESSAGE_ID.PC_CALL_STATUS_IND:
-                    PC_CALL_STATUS_IND_T callInd = (PC_CALL_STATUS_IND_T)QuadarixController.ArryToStruct(typeof(PC_CALL_STATUS_IND_T), data);
+                    PC_CALL_STATUS_IND_T callInd = (PC_CALL_STATUS_IND_T)QuadarixController.ArrayToStruct(typeof(PC_CALL_STATUS_IND_T), data);
                     SetCallStatus(0, callInd.pstn1_call_status);
                     SetCallStatus(1, callInd.pstn2_call_status);
                     SetCallStatus(2, callInd.cella_call_status);
                     SetCallStatus(3, callInd.cellb_call_status);
                     break;
                 case PC_MESSAGE_ID.PC_CALL_STATUS_CFM:
-                    PC_CALL_STATUS_CFM_T callCfm = (PC_CALL_STATUS_CFM_T)QuadarixController.ArryToStruct(typeof(PC_CALL_STATUS_CFM_T), data);
+                    PC_CALL_STATUS_CFM_T callCfm = (PC_CALL_STATUS_CFM_T)QuadarixController.ArrayToStruct(typeof(PC_CALL_STATUS_CFM_T), data);
                     SetCallStatus(callCfm.line_id, callCfm.status);
                     break;
                 case PC_MESSAGE_ID.PC_CALL_CFM:
-                    PC_CALL_CFM_T callReqCfm = (PC_CALL_CFM_T)QuadarixController.ArryToStruct(typeof(PC_CALL_CFM_T), data);
+                    PC_CALL_CFM_T callReqCfm = (PC_CALL_CFM_T)QuadarixController.ArrayToStruct(typeof(PC_CALL_CFM_T), data);
                     if (callReqCfm.result != BOOL.CMW_TRUE)
                         m_statusLabel.Text = Resources.LINE_MSG_FAIL_MAKE_CALL;
                     break;
                 case PC_MESSAGE_ID.PC_RING_IND:
-                    PC_RING_IND_T ring = (PC_RING_IND_T)QuadarixController.ArryToStruct(typeof(PC_RING_IND_T), data);
+                    PC_RING_IND_T ring = (PC_RING_IND_T)QuadarixController.ArrayToStruct(typeof(PC_RING_IND_T), data);
                     Ring(ring.line_id, ring.status, ring.ringer_mute_available == BOOL.CMW_TRUE);
                     break;
                 case PC_MESSAGE_ID.PC_CALLER_ID_IND:
-                    PC_CALLER_ID_IND_T cid = (PC_CALLER_ID_IND_T)QuadarixController.ArryToStruct(typeof(PC_CALLER_ID_IND_T), data);
+                    PC_CALLER_ID_IND_T cid = (PC_CALLER_ID_IND_T)QuadarixController.ArrayToStruct(typeof(PC_CALLER_ID_IND_T), data);
                     CallerId(cid.line_id, QuadarixController.ConvertByteAryToString(cid.name), QuadarixController.ConvertByteAryToString(cid.number));
                     break;
                 case PC_MESSAGE_ID.PC_CALL_WAITING_IND:
-                    PC_CALL_WAITING_IND_T waiting = (PC_CALL_WAITING_IND_T)QuadarixController.ArryToStruct(typeof(PC_CALL_WAITING_IND_T), data);
+                    PC_CALL_WAITING_IND_T waiting = (PC_CALL_WAITING_IND_T)QuadarixController.ArrayToStruct(typeof(PC_CALL_WAITING_IND_T), data);
                     string waitingName = CallerName(QuadarixController.ConvertByteAryToString(waiting.name), QuadarixController.ConvertByteAryToString(waiting.number));
                     Rectangle area = Screen.PrimaryScreen.WorkingArea;
                     LandlinePopupForm popup = m_popups[waiting.line_id];
                     popup.CallWaiting(waitingName + "\n" + QuadarixController.ConvertByteAryToString(waiting.number), area.Bottom, area.Right - popup.Width);
                     break;
                 case PC_MESSAGE_ID.PC_OUTCALL_DIALINFO_IND:
-                    PC_OUTCALL_DIALINFO_IND_T dial = (PC_OUTCALL_DIALINFO_IND_T)QuadarixController.ArryToStruct(typeof(PC_OUTCALL_DIALINFO_IND_T), data);
+                    PC_OUTCALL_DIALINFO_IND_T dial = (PC_OUTCALL_DIALINFO_IND_T)QuadarixController.ArrayToStruct(typeof(PC_OUTCALL_DIALINFO_IND_T), data);
                     string dialNumber = QuadarixController.ConvertByteAryToString(dial.number);
                     m_callLogForm.AddOutgoingLog(dialNumber, ContactName(dialNumber), dial.line_id);
                     break;
@@ -659,7 +659,7 @@ namespace BranoRo
                     ok = status == IMControl.ControlStatus.IDLE;
                     if (ok)
                     {
-                        PC_SOFTPHONE_CALL_REQ_T call = (PC_SOFTPHONE_CALL_REQ_T)QuadarixController.ArryToStruct(typeof(PC_SOFTPHONE_CALL_REQ_T), data);
+                        PC_SOFTPHONE_CALL_REQ_T call = (PC_SOFTPHONE_CALL_REQ_T)QuadarixController.ArrayToStruct(typeof(PC_SOFTPHONE_CALL_REQ_T), data);
                         CallSoftphone(QuadarixController.ConvertByteAryToString(call.number));
                     }
                     m_quadarix.SEND_PC_SOFTPHONE_CALL_CFM(ok ? BOOL.CMW_TRUE : BOOL.CMW_FALSE);
@@ -686,7 +686,7 @@ namespace BranoRo
                     ok = status == IMControl.ControlStatus.ONCALL;
                     if (ok)
                     {
-                        PC_SOFTPHONE_DTMF_REQ_T dtmf = (PC_SOFTPHONE_DTMF_REQ_T)QuadarixController.ArryToStruct(typeof(PC_SOFTPHONE_DTMF_REQ_T), data);
+                        PC_SOFTPHONE_DTMF_REQ_T dtmf = (PC_SOFTPHONE_DTMF_REQ_T)QuadarixController.ArrayToStruct(typeof(PC_SOFTPHONE_DTMF_REQ_T), data);
                         m_imControl.SendDTMF(QuadarixController.ConvertByteAryToString(dtmf.digit));
                     }
                     m_quadarix.SEND_PC_SOFTPHONE_DTMF_CFM(ok ? BOOL.CMW_TRUE : BOOL.CMW_FALSE);

@@ -68,7 +68,7 @@ namespace BranoRo
         /// bytes, or Marshal.Copy throws ArgumentException. A short message therefore fails here
         /// and not in the switch that calls it.
         /// </summary>
-        public static object ArryToStruct(Type type, byte[] data)
+        public static object ArrayToStruct(Type type, byte[] data)
         {
             int iLen = Marshal.SizeOf(type);
             IntPtr ptr = Marshal.AllocHGlobal(iLen);
@@ -198,12 +198,12 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.ACK:
-                    ACK_T ack_t = (ACK_T)ArryToStruct(typeof(ACK_T), data);
+                    ACK_T ack_t = (ACK_T)ArrayToStruct(typeof(ACK_T), data);
                     m_logger("Receive [ACK]");
                     break;
 
                 case (ushort)PC_MESSAGE_ID.NAK:
-                    NAK_T nak_t = (NAK_T)ArryToStruct(typeof(NAK_T), data);
+                    NAK_T nak_t = (NAK_T)ArrayToStruct(typeof(NAK_T), data);
                     m_logger("Receive [NAK]");
                     break;
 
@@ -212,19 +212,19 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_VERSION_CFM:
-                    PC_VERSION_CFM_T pc_version_cfm_t = (PC_VERSION_CFM_T)ArryToStruct(typeof(PC_VERSION_CFM_T), data);
+                    PC_VERSION_CFM_T pc_version_cfm_t = (PC_VERSION_CFM_T)ArrayToStruct(typeof(PC_VERSION_CFM_T), data);
                     m_logger("Receive [PC_VERSION_CFM] model=" + ConvertByteAryToString(pc_version_cfm_t.model) +
                         ", sw_ver=" + ConvertByteAryToString(pc_version_cfm_t.sw_ver) +
                         ", patch_ver=" + ConvertByteAryToString(pc_version_cfm_t.patch_ver));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_RESET_CFM:
-                    PC_RESET_CFM_T pc_reset_cfm_t = (PC_RESET_CFM_T)ArryToStruct(typeof(PC_RESET_CFM_T), data);
+                    PC_RESET_CFM_T pc_reset_cfm_t = (PC_RESET_CFM_T)ArrayToStruct(typeof(PC_RESET_CFM_T), data);
                     m_logger("Receive [PC_RESET_CFM]");
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_BASE_STATUS_CFM:
-                    PC_BASE_STATUS_CFM_T pc_base_status_cfm_t = (PC_BASE_STATUS_CFM_T)ArryToStruct(typeof(PC_BASE_STATUS_CFM_T), data);
+                    PC_BASE_STATUS_CFM_T pc_base_status_cfm_t = (PC_BASE_STATUS_CFM_T)ArrayToStruct(typeof(PC_BASE_STATUS_CFM_T), data);
                     // Enum.GetName returns null for a byte with no matching enum member. The null
                     // concatenates as an empty string, so an unexpected status shows as a blank
                     // value and does not throw.
@@ -239,7 +239,7 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_BASE_STATUS_IND:
-                    PC_BASE_STATUS_IND_T pc_base_status_ind_t = (PC_BASE_STATUS_IND_T)ArryToStruct(typeof(PC_BASE_STATUS_IND_T), data);
+                    PC_BASE_STATUS_IND_T pc_base_status_ind_t = (PC_BASE_STATUS_IND_T)ArrayToStruct(typeof(PC_BASE_STATUS_IND_T), data);
                     m_logger("Receive [PC_BASE_STATUS_IND] bs_status=" + Enum.GetName(typeof(BASE_STATUS), pc_base_status_ind_t.bs_status) +
                         ", pstn1_status=" + Enum.GetName(typeof(LINE_STATUS), pc_base_status_ind_t.pstn1_status) +
                         ", pstn2_status=" + Enum.GetName(typeof(LINE_STATUS), pc_base_status_ind_t.pstn2_status) +
@@ -251,66 +251,66 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_BS_MIC_VOLUME_CFM:
-                    PC_BS_MIC_VOLUME_CFM_T pc_bs_mic_volume_cfm_t = (PC_BS_MIC_VOLUME_CFM_T)ArryToStruct(typeof(PC_BS_MIC_VOLUME_CFM_T), data);
+                    PC_BS_MIC_VOLUME_CFM_T pc_bs_mic_volume_cfm_t = (PC_BS_MIC_VOLUME_CFM_T)ArrayToStruct(typeof(PC_BS_MIC_VOLUME_CFM_T), data);
                     m_logger("Receive [PC_BS_MIC_VOLUME_CFM] result=" + Enum.GetName(typeof(BOOL), pc_bs_mic_volume_cfm_t.result ));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_BS_SPK_VOLUME_CFM:
-                    PC_BS_SPK_VOLUME_CFM_T pc_bs_spk_volume_cfm_t = (PC_BS_SPK_VOLUME_CFM_T)ArryToStruct(typeof(PC_BS_SPK_VOLUME_CFM_T), data);
+                    PC_BS_SPK_VOLUME_CFM_T pc_bs_spk_volume_cfm_t = (PC_BS_SPK_VOLUME_CFM_T)ArrayToStruct(typeof(PC_BS_SPK_VOLUME_CFM_T), data);
                     m_logger("Receive [PC_BS_SPK_VOLUME_CFM] result=" + Enum.GetName(typeof(BOOL), pc_bs_spk_volume_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_RING_IND:
-                    PC_RING_IND_T pc_ring_ind_t = (PC_RING_IND_T)ArryToStruct(typeof(PC_RING_IND_T), data);
+                    PC_RING_IND_T pc_ring_ind_t = (PC_RING_IND_T)ArrayToStruct(typeof(PC_RING_IND_T), data);
                     m_logger("Receive [PC_RING_IND] line_id=" + GetLineIdNameFromIdNumber(pc_ring_ind_t.line_id) + 
                         ", status=" + Enum.GetName(typeof(RING_STATUS), pc_ring_ind_t.status) +
                         ", ringer_mute_available=" + Enum.GetName(typeof(BOOL), pc_ring_ind_t.ringer_mute_available));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_CALLER_ID_IND:
-                    PC_CALLER_ID_IND_T pc_caller_id_ind_t = (PC_CALLER_ID_IND_T)ArryToStruct(typeof(PC_CALLER_ID_IND_T), data);
+                    PC_CALLER_ID_IND_T pc_caller_id_ind_t = (PC_CALLER_ID_IND_T)ArrayToStruct(typeof(PC_CALLER_ID_IND_T), data);
                     m_logger("Receive [PC_CALLER_ID_IND] line_id=" + GetLineIdNameFromIdNumber(pc_caller_id_ind_t.line_id) +
                         ", name=" + ConvertByteAryToString(pc_caller_id_ind_t.name) +
                         ", number=" + ConvertByteAryToString(pc_caller_id_ind_t.number));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_CALL_WAITING_IND:
-                    PC_CALL_WAITING_IND_T pc_call_waiting_ind_t = (PC_CALL_WAITING_IND_T)ArryToStruct(typeof(PC_CALL_WAITING_IND_T), data);
+                    PC_CALL_WAITING_IND_T pc_call_waiting_ind_t = (PC_CALL_WAITING_IND_T)ArrayToStruct(typeof(PC_CALL_WAITING_IND_T), data);
                     m_logger("Receive [PC_CALL_WAITING_IND] line_id=" + GetLineIdNameFromIdNumber(pc_call_waiting_ind_t.line_id) +
                         ", name=" + ConvertByteAryToString(pc_call_waiting_ind_t.name) +
                         ", number=" + ConvertByteAryToString(pc_call_waiting_ind_t.number));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_CALL_BACK_RING_IND:
-                    PC_CALL_BACK_RING_IND_T pc_call_back_ring_ind_t = (PC_CALL_BACK_RING_IND_T)ArryToStruct(typeof(PC_CALL_BACK_RING_IND_T), data);
+                    PC_CALL_BACK_RING_IND_T pc_call_back_ring_ind_t = (PC_CALL_BACK_RING_IND_T)ArrayToStruct(typeof(PC_CALL_BACK_RING_IND_T), data);
                     m_logger("Receive [PC_CALL_BACK_RING_IND] line_id=" + GetLineIdNameFromIdNumber(pc_call_back_ring_ind_t.line_id) +
                         ", status=" + Enum.GetName(typeof(RING_STATUS), pc_call_back_ring_ind_t.status));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_OUTCALL_DIALINFO_IND:
-                    PC_OUTCALL_DIALINFO_IND_T pc_outcall_dialinfo_ind_t = (PC_OUTCALL_DIALINFO_IND_T)ArryToStruct(typeof(PC_OUTCALL_DIALINFO_IND_T), data);
+                    PC_OUTCALL_DIALINFO_IND_T pc_outcall_dialinfo_ind_t = (PC_OUTCALL_DIALINFO_IND_T)ArrayToStruct(typeof(PC_OUTCALL_DIALINFO_IND_T), data);
                     m_logger("Receive [PC_OUTCALL_DIALINFO_IND] line_id=" + GetLineIdNameFromIdNumber(pc_outcall_dialinfo_ind_t.line_id) +
                         ", name=" + ConvertByteAryToString(pc_outcall_dialinfo_ind_t.name) +
                         ", number=" + ConvertByteAryToString(pc_outcall_dialinfo_ind_t.number));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_CALL_CFM:
-                    PC_CALL_CFM_T pc_call_cfm_t = (PC_CALL_CFM_T)ArryToStruct(typeof(PC_CALL_CFM_T), data);
+                    PC_CALL_CFM_T pc_call_cfm_t = (PC_CALL_CFM_T)ArrayToStruct(typeof(PC_CALL_CFM_T), data);
                     m_logger("Receive [PC_CALL_CFM] result=" + Enum.GetName(typeof(BOOL), pc_call_cfm_t.result) + ",line_id=" + GetLineIdNameFromIdNumber(pc_call_cfm_t.line_id));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_ANSWER_CALL_CFM:
-                    PC_ANSWER_CALL_CFM_T pc_answer_call_cfm_t = (PC_ANSWER_CALL_CFM_T)ArryToStruct(typeof(PC_ANSWER_CALL_CFM_T), data);
+                    PC_ANSWER_CALL_CFM_T pc_answer_call_cfm_t = (PC_ANSWER_CALL_CFM_T)ArrayToStruct(typeof(PC_ANSWER_CALL_CFM_T), data);
                     m_logger("Receive [PC_ANSWER_CALL_CFM] result=" + Enum.GetName(typeof(BOOL), pc_answer_call_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_END_CALL_CFM:
-                    PC_END_CALL_CFM_T pc_end_call_cfm_t = (PC_END_CALL_CFM_T)ArryToStruct(typeof(PC_END_CALL_CFM_T), data);
+                    PC_END_CALL_CFM_T pc_end_call_cfm_t = (PC_END_CALL_CFM_T)ArrayToStruct(typeof(PC_END_CALL_CFM_T), data);
                     m_logger("Receive [PC_END_CALL_CFM] result=" + Enum.GetName(typeof(BOOL), pc_end_call_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_CALL_STATUS_CFM:
-                    PC_CALL_STATUS_CFM_T pc_call_status_cfm_t = (PC_CALL_STATUS_CFM_T)ArryToStruct(typeof(PC_CALL_STATUS_CFM_T), data);
+                    PC_CALL_STATUS_CFM_T pc_call_status_cfm_t = (PC_CALL_STATUS_CFM_T)ArrayToStruct(typeof(PC_CALL_STATUS_CFM_T), data);
                     m_logger("Receive [PC_CALL_STATUS_CFM] line_id=" + GetLineIdNameFromIdNumber(pc_call_status_cfm_t.line_id) + 
                         ", status=" + Enum.GetName(typeof(CALL_STATUS), pc_call_status_cfm_t.status) + 
                         ", call_parties=" + pc_call_status_cfm_t.call_parties.ToString() + 
@@ -321,7 +321,7 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_CALL_STATUS_IND:
-                    PC_CALL_STATUS_IND_T pc_call_status_ind_t = (PC_CALL_STATUS_IND_T)ArryToStruct(typeof(PC_CALL_STATUS_IND_T), data);
+                    PC_CALL_STATUS_IND_T pc_call_status_ind_t = (PC_CALL_STATUS_IND_T)ArrayToStruct(typeof(PC_CALL_STATUS_IND_T), data);
                     m_logger("Receive [PC_CALL_STATUS_IND] pstn1_call_status=" + Enum.GetName(typeof(CALL_STATUS), pc_call_status_ind_t.pstn1_call_status) +
                         ", pstn1_call_parties=" + pc_call_status_ind_t.pstn1_call_parties.ToString() +
                         ", pstn2_call_status=" + Enum.GetName(typeof(CALL_STATUS), pc_call_status_ind_t.pstn2_call_status) +
@@ -341,22 +341,22 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_DTMF_CFM:
-                    PC_DTMF_CFM_T pc_dtmf_cfm_t = (PC_DTMF_CFM_T)ArryToStruct(typeof(PC_DTMF_CFM_T), data);
+                    PC_DTMF_CFM_T pc_dtmf_cfm_t = (PC_DTMF_CFM_T)ArrayToStruct(typeof(PC_DTMF_CFM_T), data);
                     m_logger("Receive [PC_DTMF_CFM] result=" + Enum.GetName(typeof(BOOL), pc_dtmf_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_BS_MUTE_CFM:
-                    PC_BS_MUTE_CFM_T pc_bs_mute_cfm_t = (PC_BS_MUTE_CFM_T)ArryToStruct(typeof(PC_BS_MUTE_CFM_T), data);
+                    PC_BS_MUTE_CFM_T pc_bs_mute_cfm_t = (PC_BS_MUTE_CFM_T)ArrayToStruct(typeof(PC_BS_MUTE_CFM_T), data);
                     m_logger("Receive [PC_BS_MUTE_CFM] result=" + Enum.GetName(typeof(BOOL), pc_bs_mute_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_BS_UNMUTE_CFM:
-                    PC_BS_UNMUTE_CFM_T pc_bs_unmute_cfm_t = (PC_BS_UNMUTE_CFM_T)ArryToStruct(typeof(PC_BS_UNMUTE_CFM_T), data);
+                    PC_BS_UNMUTE_CFM_T pc_bs_unmute_cfm_t = (PC_BS_UNMUTE_CFM_T)ArrayToStruct(typeof(PC_BS_UNMUTE_CFM_T), data);
                     m_logger("Receive [PC_BS_UNMUTE_CFM] result=" + Enum.GetName(typeof(BOOL), pc_bs_unmute_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_RING_IND:
-                    PC_SOFTPHONE_RING_IND_T pc_softphone_ring_ind = (PC_SOFTPHONE_RING_IND_T)ArryToStruct(typeof(PC_SOFTPHONE_RING_IND_T), data);
+                    PC_SOFTPHONE_RING_IND_T pc_softphone_ring_ind = (PC_SOFTPHONE_RING_IND_T)ArrayToStruct(typeof(PC_SOFTPHONE_RING_IND_T), data);
                     // Softphone messages carry an SP_TYPE value, not the shared line id. They are
                     // therefore named with Enum.GetName and not with GetLineIdNameFromIdNumber.
                     m_logger("Receive [PC_SOFTPHONE_RING_IND] softphone_line_id=" + Enum.GetName(typeof(SP_TYPE), pc_softphone_ring_ind.softphone_line_id) +
@@ -364,79 +364,79 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_CALLER_ID_IND:
-                    PC_SOFTPHONE_CALLER_ID_IND_T pc_softphone_caller_id_ind = (PC_SOFTPHONE_CALLER_ID_IND_T)ArryToStruct(typeof(PC_SOFTPHONE_CALLER_ID_IND_T), data);
+                    PC_SOFTPHONE_CALLER_ID_IND_T pc_softphone_caller_id_ind = (PC_SOFTPHONE_CALLER_ID_IND_T)ArrayToStruct(typeof(PC_SOFTPHONE_CALLER_ID_IND_T), data);
                     m_logger("Receive [PC_SOFTPHONE_CALLER_ID_IND] softphone_line_id=" + Enum.GetName(typeof(SP_TYPE), pc_softphone_caller_id_ind.softphone_line_id) +
                         ", name=" + ConvertByteAryToString(pc_softphone_caller_id_ind.name) +
                         ", number=" + ConvertByteAryToString(pc_softphone_caller_id_ind.number));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_CALL_WAITING_IND:
-                    PC_SOFTPHONE_CALL_WAITING_IND_T pc_softphone_call_waiting_ind = (PC_SOFTPHONE_CALL_WAITING_IND_T)ArryToStruct(typeof(PC_SOFTPHONE_CALL_WAITING_IND_T), data);
+                    PC_SOFTPHONE_CALL_WAITING_IND_T pc_softphone_call_waiting_ind = (PC_SOFTPHONE_CALL_WAITING_IND_T)ArrayToStruct(typeof(PC_SOFTPHONE_CALL_WAITING_IND_T), data);
                     m_logger("Receive [PC_SOFTPHONE_CALL_WAITING_IND] softphone_line_id=" + Enum.GetName(typeof(SP_TYPE), pc_softphone_call_waiting_ind.softphone_line_id) +
                         ", name=" + ConvertByteAryToString(pc_softphone_call_waiting_ind.name) +
                         ", number=" + ConvertByteAryToString(pc_softphone_call_waiting_ind.number));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_CALL_CFM:
-                    PC_SOFTPHONE_CALL_CFM_T pc_softphone_call_cfm_t = (PC_SOFTPHONE_CALL_CFM_T)ArryToStruct(typeof(PC_SOFTPHONE_CALL_CFM_T), data);
+                    PC_SOFTPHONE_CALL_CFM_T pc_softphone_call_cfm_t = (PC_SOFTPHONE_CALL_CFM_T)ArrayToStruct(typeof(PC_SOFTPHONE_CALL_CFM_T), data);
                     m_logger("Receive [PC_SOFTPHONE_CALL_CFM] result=" + Enum.GetName(typeof(BOOL), pc_softphone_call_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_ANSWER_CALL_CFM:
-                    PC_SOFTPHONE_ANSWER_CALL_CFM_T pc_softphone_answer_call_cfm_t = (PC_SOFTPHONE_ANSWER_CALL_CFM_T)ArryToStruct(typeof(PC_SOFTPHONE_ANSWER_CALL_CFM_T), data);
+                    PC_SOFTPHONE_ANSWER_CALL_CFM_T pc_softphone_answer_call_cfm_t = (PC_SOFTPHONE_ANSWER_CALL_CFM_T)ArrayToStruct(typeof(PC_SOFTPHONE_ANSWER_CALL_CFM_T), data);
                     m_logger("Receive [PC_SOFTPHONE_ANSWER_CALL_CFM] result=" + Enum.GetName(typeof(BOOL), pc_softphone_answer_call_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_END_CALL_CFM:
-                    PC_SOFTPHONE_END_CALL_CFM_T pc_softphone_end_call_cfm_t = (PC_SOFTPHONE_END_CALL_CFM_T)ArryToStruct(typeof(PC_SOFTPHONE_END_CALL_CFM_T), data);
+                    PC_SOFTPHONE_END_CALL_CFM_T pc_softphone_end_call_cfm_t = (PC_SOFTPHONE_END_CALL_CFM_T)ArrayToStruct(typeof(PC_SOFTPHONE_END_CALL_CFM_T), data);
                     m_logger("Receive [PC_SOFTPHONE_END_CALL_CFM] result=" + Enum.GetName(typeof(BOOL), pc_softphone_end_call_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_SWAP_CALL_CFM:
-                    PC_SOFTPHONE_SWAP_CALL_CFM_T pc_softphone_swap_call_cfm_t = (PC_SOFTPHONE_SWAP_CALL_CFM_T)ArryToStruct(typeof(PC_SOFTPHONE_SWAP_CALL_CFM_T), data);
+                    PC_SOFTPHONE_SWAP_CALL_CFM_T pc_softphone_swap_call_cfm_t = (PC_SOFTPHONE_SWAP_CALL_CFM_T)ArrayToStruct(typeof(PC_SOFTPHONE_SWAP_CALL_CFM_T), data);
                     m_logger("Receive [PC_SOFTPHONE_SWAP_CALL_CFM] result=" + Enum.GetName(typeof(BOOL), pc_softphone_swap_call_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_HOLD_LINE_CFM:
-                    PC_SOFTPHONE_HOLD_LINE_CFM_T pc_softphone_hold_line_cfm_t = (PC_SOFTPHONE_HOLD_LINE_CFM_T)ArryToStruct(typeof(PC_SOFTPHONE_HOLD_LINE_CFM_T), data);
+                    PC_SOFTPHONE_HOLD_LINE_CFM_T pc_softphone_hold_line_cfm_t = (PC_SOFTPHONE_HOLD_LINE_CFM_T)ArrayToStruct(typeof(PC_SOFTPHONE_HOLD_LINE_CFM_T), data);
                     m_logger("Receive [PC_SOFTPHONE_HOLD_LINE_CFM] result=" + Enum.GetName(typeof(BOOL), pc_softphone_hold_line_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_UNHOLD_LINE_CFM:
-                    PC_SOFTPHONE_UNHOLD_LINE_CFM_T pc_softphone_unhold_line_cfm_t = (PC_SOFTPHONE_UNHOLD_LINE_CFM_T)ArryToStruct(typeof(PC_SOFTPHONE_UNHOLD_LINE_CFM_T), data);
+                    PC_SOFTPHONE_UNHOLD_LINE_CFM_T pc_softphone_unhold_line_cfm_t = (PC_SOFTPHONE_UNHOLD_LINE_CFM_T)ArrayToStruct(typeof(PC_SOFTPHONE_UNHOLD_LINE_CFM_T), data);
                     m_logger("Receive [PC_SOFTPHONE_UNHOLD_LINE_CFM] result=" + Enum.GetName(typeof(BOOL), pc_softphone_unhold_line_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_REJECT_CALL_CFM:
-                    PC_SOFTPHONE_REJECT_CALL_CFM_T pc_softphone_reject_call_cfm_t = (PC_SOFTPHONE_REJECT_CALL_CFM_T)ArryToStruct(typeof(PC_SOFTPHONE_REJECT_CALL_CFM_T), data);
+                    PC_SOFTPHONE_REJECT_CALL_CFM_T pc_softphone_reject_call_cfm_t = (PC_SOFTPHONE_REJECT_CALL_CFM_T)ArrayToStruct(typeof(PC_SOFTPHONE_REJECT_CALL_CFM_T), data);
                     m_logger("Receive [PC_SOFTPHONE_REJECT_CALL_CFM] result=" + Enum.GetName(typeof(BOOL), pc_softphone_reject_call_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_REJECT_CALL_CFM:
-                    PC_REJECT_CALL_CFM_T pc_reject_call_cfm_t = (PC_REJECT_CALL_CFM_T)ArryToStruct(typeof(PC_REJECT_CALL_CFM_T), data);
+                    PC_REJECT_CALL_CFM_T pc_reject_call_cfm_t = (PC_REJECT_CALL_CFM_T)ArrayToStruct(typeof(PC_REJECT_CALL_CFM_T), data);
                     m_logger("Receive [PC_REJECT_CALL_CFM] result=" + Enum.GetName(typeof(BOOL), pc_reject_call_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_SWAP_CALL_IND:
-                    PC_SOFTPHONE_SWAP_CALL_IND_T pc_softphone_swap_call_ind_t = (PC_SOFTPHONE_SWAP_CALL_IND_T)ArryToStruct(typeof(PC_SOFTPHONE_SWAP_CALL_IND_T), data);
+                    PC_SOFTPHONE_SWAP_CALL_IND_T pc_softphone_swap_call_ind_t = (PC_SOFTPHONE_SWAP_CALL_IND_T)ArrayToStruct(typeof(PC_SOFTPHONE_SWAP_CALL_IND_T), data);
                     m_logger("Receive [PC_SOFTPHONE_SWAP_CALL_IND]");
                     break;
 
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_CALL_STATUS_IND:
-                    PC_SOFTPHONE_CALL_STATUS_IND_T pc_softphone_call_status_ind_t = (PC_SOFTPHONE_CALL_STATUS_IND_T)ArryToStruct(typeof(PC_SOFTPHONE_CALL_STATUS_IND_T), data);
+                    PC_SOFTPHONE_CALL_STATUS_IND_T pc_softphone_call_status_ind_t = (PC_SOFTPHONE_CALL_STATUS_IND_T)ArrayToStruct(typeof(PC_SOFTPHONE_CALL_STATUS_IND_T), data);
                     m_logger("Receive [PC_SOFTPHONE_CALL_STATUS_IND] softphone_line_id=" + Enum.GetName(typeof(SP_TYPE), pc_softphone_call_status_ind_t.softphone_line_id) +
                         ", status=" + Enum.GetName(typeof(CALL_STATUS), pc_softphone_call_status_ind_t.status));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_STATUS_IND:
-                    PC_SOFTPHONE_STATUS_IND_T pc_softphone_status_ind_t = (PC_SOFTPHONE_STATUS_IND_T)ArryToStruct(typeof(PC_SOFTPHONE_STATUS_IND_T), data);
+                    PC_SOFTPHONE_STATUS_IND_T pc_softphone_status_ind_t = (PC_SOFTPHONE_STATUS_IND_T)ArrayToStruct(typeof(PC_SOFTPHONE_STATUS_IND_T), data);
                     m_logger("Receive [PC_SOFTPHONE_STATUS_IND] softphone_status=" + Enum.GetName(typeof(SP_AVAIL), pc_softphone_status_ind_t.softphone_status) +
                         ", softphone_line_id=" + Enum.GetName(typeof(SP_TYPE), pc_softphone_status_ind_t.softphone_line_id));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_DROP_LINE_CFM:
-                    PC_DROP_LINE_CFM_T pc_drop_line_cfm_t = (PC_DROP_LINE_CFM_T)ArryToStruct(typeof(PC_DROP_LINE_CFM_T), data);
+                    PC_DROP_LINE_CFM_T pc_drop_line_cfm_t = (PC_DROP_LINE_CFM_T)ArrayToStruct(typeof(PC_DROP_LINE_CFM_T), data);
                     m_logger("Receive [PC_DROP_LINE_CFM] result=" + Enum.GetName(typeof(BOOL), pc_drop_line_cfm_t.result) +
                         ", pstn1_call_status=" + Enum.GetName(typeof(CALL_STATUS), pc_drop_line_cfm_t.pstn1_call_status) +
                         ", pstn1_call_parties=" + pc_drop_line_cfm_t.pstn1_call_parties.ToString() +
@@ -458,7 +458,7 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_JOIN_CONFERENCE_CFM:
-                    PC_JOIN_CONFERENCE_CFM_T pc_join_conference_cfm_t = (PC_JOIN_CONFERENCE_CFM_T)ArryToStruct(typeof(PC_JOIN_CONFERENCE_CFM_T), data);
+                    PC_JOIN_CONFERENCE_CFM_T pc_join_conference_cfm_t = (PC_JOIN_CONFERENCE_CFM_T)ArrayToStruct(typeof(PC_JOIN_CONFERENCE_CFM_T), data);
                     m_logger("Receive [PC_JOIN_CONFERENCE_CFM] result=" + Enum.GetName(typeof(BOOL), pc_join_conference_cfm_t.result) +
                         ", pstn1_call_status=" + Enum.GetName(typeof(CALL_STATUS), pc_join_conference_cfm_t.pstn1_call_status) +
                         ", pstn1_call_parties=" + pc_join_conference_cfm_t.pstn1_call_parties.ToString() +
@@ -480,39 +480,39 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_PATCH_CFM:
-                    PC_PATCH_CFM_T pc_patch_cfm_t = (PC_PATCH_CFM_T)ArryToStruct(typeof(PC_PATCH_CFM_T), data);
+                    PC_PATCH_CFM_T pc_patch_cfm_t = (PC_PATCH_CFM_T)ArrayToStruct(typeof(PC_PATCH_CFM_T), data);
                     m_logger("Receive [PC_PATCH_CFM] result=" + Enum.GetName(typeof(BOOL), pc_patch_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_PATCH_IND:
-                    PC_PATCH_IND_T pc_patch_ind_t = (PC_PATCH_IND_T)ArryToStruct(typeof(PC_PATCH_IND_T), data);
+                    PC_PATCH_IND_T pc_patch_ind_t = (PC_PATCH_IND_T)ArrayToStruct(typeof(PC_PATCH_IND_T), data);
                     m_logger("Receive [PC_PATCH_IND] block_id=" + pc_patch_ind_t.block_id.ToString() );
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_PATCH_RES:
-                    PC_PATCH_RES_T pc_patch_res_t = (PC_PATCH_RES_T)ArryToStruct(typeof(PC_PATCH_RES_T), data);
+                    PC_PATCH_RES_T pc_patch_res_t = (PC_PATCH_RES_T)ArrayToStruct(typeof(PC_PATCH_RES_T), data);
                     m_logger("Receive [PC_PATCH_RES] block_id=" + pc_patch_res_t.block_id.ToString() +
                         ", result=" + Enum.GetName(typeof(BOOL), pc_patch_res_t.result)
                         );
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_PATCH_FINISH_IND:
-                    PC_PATCH_FINISH_IND_T pc_patch_finish_ind_t = (PC_PATCH_FINISH_IND_T)ArryToStruct(typeof(PC_PATCH_FINISH_IND_T), data);
+                    PC_PATCH_FINISH_IND_T pc_patch_finish_ind_t = (PC_PATCH_FINISH_IND_T)ArrayToStruct(typeof(PC_PATCH_FINISH_IND_T), data);
                     m_logger("Receive [PC_PATCH_FINISH_IND] result=" + Enum.GetName(typeof(BOOL), pc_patch_finish_ind_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_VOICE_RECOG_CFM:
-                    PC_VOICE_RECOG_CFM_T pc_voice_recog_cfm_t = (PC_VOICE_RECOG_CFM_T)ArryToStruct(typeof(PC_VOICE_RECOG_CFM_T), data);
+                    PC_VOICE_RECOG_CFM_T pc_voice_recog_cfm_t = (PC_VOICE_RECOG_CFM_T)ArrayToStruct(typeof(PC_VOICE_RECOG_CFM_T), data);
                     m_logger("Receive [PC_VOICE_RECOG_CFM] result=" + Enum.GetName(typeof(BOOL), pc_voice_recog_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_VOICE_RECOG_START_IND:
-                    PC_VOICE_RECOG_START_IND_T pc_voice_recog_start_ind_t = (PC_VOICE_RECOG_START_IND_T)ArryToStruct(typeof(PC_VOICE_RECOG_START_IND_T), data);
+                    PC_VOICE_RECOG_START_IND_T pc_voice_recog_start_ind_t = (PC_VOICE_RECOG_START_IND_T)ArrayToStruct(typeof(PC_VOICE_RECOG_START_IND_T), data);
                     m_logger("Receive [PC_VOICE_RECOG_START_IND_T]");
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_VOICE_RECOG_STOP_IND:
-                    PC_VOICE_RECOG_STOP_IND_T pc_voice_recog_stop_ind_t = (PC_VOICE_RECOG_STOP_IND_T)ArryToStruct(typeof(PC_VOICE_RECOG_STOP_IND_T), data);
+                    PC_VOICE_RECOG_STOP_IND_T pc_voice_recog_stop_ind_t = (PC_VOICE_RECOG_STOP_IND_T)ArrayToStruct(typeof(PC_VOICE_RECOG_STOP_IND_T), data);
                     // The line id is printed here, but SEND_PC_VOICE_RECOG_STOP_IND leaves it out
                     // of its own log line. Sent and received lines for this message are formatted
                     // differently.
@@ -524,7 +524,7 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_HOLD_LINE_CFM:
-                    PC_HOLD_LINE_CFM_T pc_hold_line_cfm_t = (PC_HOLD_LINE_CFM_T)ArryToStruct(typeof(PC_HOLD_LINE_CFM_T), data);
+                    PC_HOLD_LINE_CFM_T pc_hold_line_cfm_t = (PC_HOLD_LINE_CFM_T)ArrayToStruct(typeof(PC_HOLD_LINE_CFM_T), data);
                     m_logger("Receive [PC_HOLD_LINE_CFM] result=" + Enum.GetName(typeof(BOOL), pc_hold_line_cfm_t.result) +
                         ", status=" + Enum.GetName(typeof(CALL_STATUS), pc_hold_line_cfm_t.status) +
                         ", call_parties=" + pc_hold_line_cfm_t.call_parties.ToString() +
@@ -536,17 +536,17 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SWAP_CALL_IND:
-                    PC_SWAP_CALL_IND_T pc_swap_call_ind_t = (PC_SWAP_CALL_IND_T)ArryToStruct(typeof(PC_SWAP_CALL_IND_T), data);
+                    PC_SWAP_CALL_IND_T pc_swap_call_ind_t = (PC_SWAP_CALL_IND_T)ArrayToStruct(typeof(PC_SWAP_CALL_IND_T), data);
                     m_logger("Receive [PC_SWAP_CALL_IND] line_id=" + GetLineIdNameFromIdNumber(pc_swap_call_ind_t.line_id));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SWAP_CALL_CFM:
-                    PC_SWAP_CALL_CFM_T pc_swap_call_cfm_t = (PC_SWAP_CALL_CFM_T)ArryToStruct(typeof(PC_SWAP_CALL_CFM_T), data);
+                    PC_SWAP_CALL_CFM_T pc_swap_call_cfm_t = (PC_SWAP_CALL_CFM_T)ArrayToStruct(typeof(PC_SWAP_CALL_CFM_T), data);
                     m_logger("Receive [PC_SWAP_CALL_CFM] result=" + Enum.GetName(typeof(BOOL), pc_swap_call_cfm_t.result) );
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_UNHOLD_LINE_CFM:
-                    PC_UNHOLD_LINE_CFM_T pc_unhold_line_cfm_t = (PC_UNHOLD_LINE_CFM_T)ArryToStruct(typeof(PC_UNHOLD_LINE_CFM_T), data);
+                    PC_UNHOLD_LINE_CFM_T pc_unhold_line_cfm_t = (PC_UNHOLD_LINE_CFM_T)ArrayToStruct(typeof(PC_UNHOLD_LINE_CFM_T), data);
                     m_logger("Receive [PC_UNHOLD_LINE_CFM] result=" + Enum.GetName(typeof(BOOL), pc_unhold_line_cfm_t.result) +
                         ", status=" + Enum.GetName(typeof(CALL_STATUS), pc_unhold_line_cfm_t.status) +
                         ", call_parties=" + pc_unhold_line_cfm_t.call_parties.ToString() +
@@ -558,18 +558,18 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_RINGER_MUTE_CFM:
-                    PC_RINGER_MUTE_CFM_T pc_ringer_mute_cfm_t = (PC_RINGER_MUTE_CFM_T)ArryToStruct(typeof(PC_RINGER_MUTE_CFM_T), data);
+                    PC_RINGER_MUTE_CFM_T pc_ringer_mute_cfm_t = (PC_RINGER_MUTE_CFM_T)ArrayToStruct(typeof(PC_RINGER_MUTE_CFM_T), data);
                     m_logger("Receive [PC_RINGER_MUTE_CFM] result=" + Enum.GetName(typeof(BOOL), pc_ringer_mute_cfm_t.result));
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_KEY_IND:
-                    PC_KEY_IND_T pc_key_ind_t = (PC_KEY_IND_T)ArryToStruct(typeof(PC_KEY_IND_T), data);
+                    PC_KEY_IND_T pc_key_ind_t = (PC_KEY_IND_T)ArrayToStruct(typeof(PC_KEY_IND_T), data);
                     m_logger("Receive [PC_KEY_IND] key=" + pc_key_ind_t.key.ToString() 
                         );
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_GET_BS_SETTINGS_CFM:
-                    PC_GET_BS_SETTINGS_CFM_T pc_get_bs_settings_cfm_t = (PC_GET_BS_SETTINGS_CFM_T)ArryToStruct(typeof(PC_GET_BS_SETTINGS_CFM_T), data);
+                    PC_GET_BS_SETTINGS_CFM_T pc_get_bs_settings_cfm_t = (PC_GET_BS_SETTINGS_CFM_T)ArrayToStruct(typeof(PC_GET_BS_SETTINGS_CFM_T), data);
                     // The settings fields print as raw numbers with no enum names. The remote
                     // codes are text, passed through ConvertByteAryToString.
                     m_logger("Receive [PC_GET_BS_SETTINGS_CFM] pstn1_call_screening=" + pc_get_bs_settings_cfm_t.pstn1_call_screening.ToString() +
@@ -586,13 +586,13 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_BS_SETTINGS_CFM:
-                    PC_BS_SETTINGS_CFM_T pc_bs_settings_cfm_t = (PC_BS_SETTINGS_CFM_T)ArryToStruct(typeof(PC_BS_SETTINGS_CFM_T), data);
+                    PC_BS_SETTINGS_CFM_T pc_bs_settings_cfm_t = (PC_BS_SETTINGS_CFM_T)ArrayToStruct(typeof(PC_BS_SETTINGS_CFM_T), data);
                     m_logger("Receive [PC_BS_SETTINGS_CFM] result=" + Enum.GetName(typeof(BOOL), pc_bs_settings_cfm_t.result)
                         );
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_BS_SETTINGS_IND:
-                    PC_BS_SETTINGS_IND_T pc_bs_settings_ind_t = (PC_BS_SETTINGS_IND_T)ArryToStruct(typeof(PC_BS_SETTINGS_IND_T), data);
+                    PC_BS_SETTINGS_IND_T pc_bs_settings_ind_t = (PC_BS_SETTINGS_IND_T)ArrayToStruct(typeof(PC_BS_SETTINGS_IND_T), data);
                     m_logger("Receive [PC_BS_SETTINGS_IND] pstn1_call_screening=" + pc_bs_settings_ind_t.pstn1_call_screening.ToString() +
                         ", pstn1_no_rings=" + pc_bs_settings_ind_t.pstn1_no_rings.ToString() +
                         ", pstn1_remote_code=" + ConvertByteAryToString(pc_bs_settings_ind_t.pstn1_remote_code) +
@@ -607,33 +607,33 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_VOICE_RECOG_SESSION_START_CFM:
-                    PC_VOICE_RECOG_SESSION_START_CFM_T pc_voice_recog_session_start_cfm_t = (PC_VOICE_RECOG_SESSION_START_CFM_T)ArryToStruct(typeof(PC_VOICE_RECOG_SESSION_START_CFM_T), data);
+                    PC_VOICE_RECOG_SESSION_START_CFM_T pc_voice_recog_session_start_cfm_t = (PC_VOICE_RECOG_SESSION_START_CFM_T)ArrayToStruct(typeof(PC_VOICE_RECOG_SESSION_START_CFM_T), data);
                     m_logger("Receive [PC_VOICE_RECOG_SESSION_START_CFM] result=" + Enum.GetName(typeof(BOOL), pc_voice_recog_session_start_cfm_t.result)
                         );
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_VOICE_RECOG_SESSION_STOP_CFM:
-                    PC_VOICE_RECOG_SESSION_STOP_CFM_T pc_voice_recog_session_stop_cfm_t = (PC_VOICE_RECOG_SESSION_STOP_CFM_T)ArryToStruct(typeof(PC_VOICE_RECOG_SESSION_STOP_CFM_T), data);
+                    PC_VOICE_RECOG_SESSION_STOP_CFM_T pc_voice_recog_session_stop_cfm_t = (PC_VOICE_RECOG_SESSION_STOP_CFM_T)ArrayToStruct(typeof(PC_VOICE_RECOG_SESSION_STOP_CFM_T), data);
                     m_logger("Receive [PC_VOICE_RECOG_SESSION_STOP_CFM] result=" + Enum.GetName(typeof(BOOL), pc_voice_recog_session_stop_cfm_t.result)
                         );
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_VOICE_RECOG_SESSION_STOP_IND:
-                    PC_VOICE_RECOG_SESSION_STOP_IND_T pc_voice_recog_session_stop_ind_t = (PC_VOICE_RECOG_SESSION_STOP_IND_T)ArryToStruct(typeof(PC_VOICE_RECOG_SESSION_STOP_IND_T), data);
+                    PC_VOICE_RECOG_SESSION_STOP_IND_T pc_voice_recog_session_stop_ind_t = (PC_VOICE_RECOG_SESSION_STOP_IND_T)ArrayToStruct(typeof(PC_VOICE_RECOG_SESSION_STOP_IND_T), data);
                     m_logger("Receive [PC_VOICE_RECOG_SESSION_STOP_IND]");
                     break;
 
                 // The base can also send request messages to the PC. They are logged here like any
                 // other message; any reply has to come from the DataHandler side.
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_CALL_REQ:
-                    PC_SOFTPHONE_CALL_REQ_T pc_softphone_call_req_t = (PC_SOFTPHONE_CALL_REQ_T)ArryToStruct(typeof(PC_SOFTPHONE_CALL_REQ_T), data);
+                    PC_SOFTPHONE_CALL_REQ_T pc_softphone_call_req_t = (PC_SOFTPHONE_CALL_REQ_T)ArrayToStruct(typeof(PC_SOFTPHONE_CALL_REQ_T), data);
                     m_logger("Receive [PC_SOFTPHONE_CALL_REQ] softphone_line_id=" + Enum.GetName(typeof(SP_TYPE), pc_softphone_call_req_t.softphone_line_id) +
                         ", number=" + ConvertByteAryToString(pc_softphone_call_req_t.number)
                         );
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_END_CALL_REQ:
-                    PC_SOFTPHONE_END_CALL_REQ_T pc_softphone_end_call_req_t = (PC_SOFTPHONE_END_CALL_REQ_T)ArryToStruct(typeof(PC_SOFTPHONE_END_CALL_REQ_T), data);
+                    PC_SOFTPHONE_END_CALL_REQ_T pc_softphone_end_call_req_t = (PC_SOFTPHONE_END_CALL_REQ_T)ArrayToStruct(typeof(PC_SOFTPHONE_END_CALL_REQ_T), data);
                     m_logger("Receive [PC_SOFTPHONE_END_CALL_REQ]" );
                     break;
 
@@ -646,12 +646,12 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_VOICE_RECOG_SESSION_START_REQ:
-                    PC_VOICE_RECOG_SESSION_START_REQ_T pc_voice_recog_session_start_req_t = (PC_VOICE_RECOG_SESSION_START_REQ_T)ArryToStruct(typeof(PC_VOICE_RECOG_SESSION_START_REQ_T), data);
+                    PC_VOICE_RECOG_SESSION_START_REQ_T pc_voice_recog_session_start_req_t = (PC_VOICE_RECOG_SESSION_START_REQ_T)ArrayToStruct(typeof(PC_VOICE_RECOG_SESSION_START_REQ_T), data);
                     m_logger("Receive [PC_VOICE_RECOG_SESSION_START_REQ] call_parties=" + pc_voice_recog_session_start_req_t.call_parties.ToString());
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_VOICE_RECOG_SESSION_STOP_REQ:
-                    PC_VOICE_RECOG_SESSION_STOP_REQ_T pc_voice_recog_session_stop_req_t = (PC_VOICE_RECOG_SESSION_STOP_REQ_T)ArryToStruct(typeof(PC_VOICE_RECOG_SESSION_STOP_REQ_T), data);
+                    PC_VOICE_RECOG_SESSION_STOP_REQ_T pc_voice_recog_session_stop_req_t = (PC_VOICE_RECOG_SESSION_STOP_REQ_T)ArrayToStruct(typeof(PC_VOICE_RECOG_SESSION_STOP_REQ_T), data);
                     m_logger("Receive [PC_VOICE_RECOG_SESSION_STOP_REQ] call_parties=" + pc_voice_recog_session_stop_req_t.call_parties.ToString());
                     break;
 
@@ -660,7 +660,7 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_DTMF_REQ:
-                    PC_SOFTPHONE_DTMF_REQ_T pc_softphone_dtmf_rew_t = (PC_SOFTPHONE_DTMF_REQ_T)ArryToStruct(typeof(PC_SOFTPHONE_DTMF_REQ_T), data);
+                    PC_SOFTPHONE_DTMF_REQ_T pc_softphone_dtmf_rew_t = (PC_SOFTPHONE_DTMF_REQ_T)ArrayToStruct(typeof(PC_SOFTPHONE_DTMF_REQ_T), data);
                     m_logger("Receive [PC_SOFTPHONE_DTMF_REQ] digit=" + ConvertByteAryToString(pc_softphone_dtmf_rew_t.digit));
                     break;
 
