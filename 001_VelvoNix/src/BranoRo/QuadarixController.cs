@@ -20,13 +20,13 @@ namespace BranoRo
         /// message has been logged.
         /// </summary>
         private HandleData m_handleData ;
-        private UsbHidPort m_usbHidePort;
+        private UsbHidPort m_usbHidPort;
         private List<byte[]> m_fragmentList;
         private bool isFirstElement;
         private ushort m_currentMessageId;
         public QuadarixController(UsbHidPort usbHidPort)
         {
-            m_usbHidePort = usbHidPort;
+            m_usbHidPort = usbHidPort;
             m_fragmentList = new List<byte[]>();
             isFirstElement = true;
             m_logger = Log;
@@ -660,8 +660,8 @@ namespace BranoRo
                     break;
 
                 case (ushort)PC_MESSAGE_ID.PC_SOFTPHONE_DTMF_REQ:
-                    PC_SOFTPHONE_DTMF_REQ_T pc_softphone_dtmf_rew_t = (PC_SOFTPHONE_DTMF_REQ_T)ArrayToStruct(typeof(PC_SOFTPHONE_DTMF_REQ_T), data);
-                    m_logger("Receive [PC_SOFTPHONE_DTMF_REQ] digit=" + ConvertByteAryToString(pc_softphone_dtmf_rew_t.digit));
+                    PC_SOFTPHONE_DTMF_REQ_T pc_softphone_dtmf_req_t = (PC_SOFTPHONE_DTMF_REQ_T)ArrayToStruct(typeof(PC_SOFTPHONE_DTMF_REQ_T), data);
+                    m_logger("Receive [PC_SOFTPHONE_DTMF_REQ] digit=" + ConvertByteAryToString(pc_softphone_dtmf_req_t.digit));
                     break;
 
                 default:
@@ -716,19 +716,19 @@ namespace BranoRo
         {
             List<byte[]> result = new List<byte[]>();
             //the data length is greater than the payload space of one output report
-            if (originalData.Length > m_usbHidePort.SpecifiedDevice.OutputReportLength - 2)
+            if (originalData.Length > m_usbHidPort.SpecifiedDevice.OutputReportLength - 2)
             {
                 int offset = 0;
                 // A byte, so after 256 fragments it wraps back to 0 without error.
                 byte sequence = 0;
                 while (offset < originalData.Length)
                 {
-                    byte[] fragment = new byte[m_usbHidePort.SpecifiedDevice.OutputReportLength];
+                    byte[] fragment = new byte[m_usbHidPort.SpecifiedDevice.OutputReportLength];
                     // Example with a 64-byte report and a 100-byte message. The first pass has 0 +
                     // 62 < 100, so it copies 62 bytes flagged PC_MSG_FRAGMENT with sequence 0. The
                     // second pass has 62 + 62 >= 100, so it copies the last 38 bytes flagged
                     // PC_MSG_NO_FRAGMENT with sequence 1.
-                    if (offset + m_usbHidePort.SpecifiedDevice.OutputReportLength - 2 >= originalData.Length)
+                    if (offset + m_usbHidPort.SpecifiedDevice.OutputReportLength - 2 >= originalData.Length)
                     {
                         //last fragment
                         fragment[0] = (byte)PC_FRAGMENT_FLAG.PC_MSG_NO_FRAGMENT;
@@ -740,19 +740,19 @@ namespace BranoRo
                         //not last fragment yet
                         fragment[0] = (byte)PC_FRAGMENT_FLAG.PC_MSG_FRAGMENT;
                         fragment[1] = sequence;
-                        Array.Copy(originalData, offset, fragment, 2, m_usbHidePort.SpecifiedDevice.OutputReportLength - 2);
+                        Array.Copy(originalData, offset, fragment, 2, m_usbHidPort.SpecifiedDevice.OutputReportLength - 2);
                     }
                     result.Add(fragment);
                     sequence++;
                     // Moves ahead by the payload space. The loop ends once offset reaches or
                     // passes the message length, so no empty report is ever added.
-                    offset += m_usbHidePort.SpecifiedDevice.OutputReportLength - 2;
+                    offset += m_usbHidPort.SpecifiedDevice.OutputReportLength - 2;
                 }
             }
             else
             {
                 //only one output report
-                byte[] newData = new byte[m_usbHidePort.SpecifiedDevice.OutputReportLength];
+                byte[] newData = new byte[m_usbHidPort.SpecifiedDevice.OutputReportLength];
                 newData[0] = (byte)PC_FRAGMENT_FLAG.PC_MSG_NO_FRAGMENT;
                 // The sequence is 0 when the message fits in one report.
                 newData[1] = 0;
@@ -770,7 +770,7 @@ namespace BranoRo
         /// </summary>
         public static string ConvertByteAryToString(byte[] data)
         {
-            return UTF8Encoding.ASCII.GetString(data).Replace("\0",string.Empty);
+            return Encoding.ASCII.GetString(data).Replace("\0",string.Empty);
         }
 
         /// <summary>
@@ -779,13 +779,13 @@ namespace BranoRo
         /// </summary>
         private void SendOutputData(byte[] originalData)
         {
-            if (m_usbHidePort.SpecifiedDevice != null)
+            if (m_usbHidPort.SpecifiedDevice != null)
             {
                 // PrepareOutputData reads OutputReportLength, so it runs only after the device
                 // check.
                 foreach (byte[] bytes in PrepareOutputData(originalData))
                 {
-                    m_usbHidePort.SpecifiedDevice.SendData(bytes);
+                    m_usbHidPort.SpecifiedDevice.SendData(bytes);
                 }
             }
         }
@@ -812,7 +812,7 @@ namespace BranoRo
             // reaches the caller.
             try
             {
-                if (m_usbHidePort.SpecifiedDevice != null)
+                if (m_usbHidPort.SpecifiedDevice != null)
                 {
                     int size = Marshal.SizeOf(typeof(PC_PING_CFM_T));
                     PC_PING_CFM_T data = new PC_PING_CFM_T();
