@@ -114,7 +114,7 @@ namespace BranoRo
         /// distinct files.
         /// </summary>
         public static string Say_Call_One_For => Path.Combine(VoiceLocation, "F_a26_say 1 to call.wav");
-        public static string Say_Call_Tow_For => Path.Combine(VoiceLocation, "F_a27_say 2 to call.wav");
+        public static string Say_Call_Two_For => Path.Combine(VoiceLocation, "F_a27_say 2 to call.wav");
         public static string Say_Call_Three => Path.Combine(VoiceLocation, "F_a28_say 3 to call.wav");
 
         public static string PhoneCall => Path.Combine(VoiceLocation, "F_a7_phone_call.wav");
@@ -127,7 +127,7 @@ namespace BranoRo
         public static string CancelVoiceCommand => Path.Combine(VoiceLocation, "F_a63_cancelled voice command.wav");
 
 
-        public static string Say_Call_Tow => Path.Combine(VoiceLocation, "F_a27_say call 2.wav");
+        public static string Say_Call_Two => Path.Combine(VoiceLocation, "F_a27_say call 2.wav");
         public static string Two => Path.Combine(VoiceLocation, "F_Two.wav");
         public static string TwoMultipleNames => Path.Combine(VoiceLocation, "F_two multiple names.wav");
         public static string ThreeMultipleNames => Path.Combine(VoiceLocation, "F_three multiple names.wav");

@@ -631,7 +631,7 @@ namespace VelvoNix.VRControl
                     {
                         tempString = Voice.ThreeMultipleNames
                             + "\n" + Voice.Say_Call_One_For + "\n" + ConstVariable.ToVRName(m_contactList[0].Name)
-                            + "\n" + Voice.Say_Call_Tow_For + "\n" + ConstVariable.ToVRName(m_contactList[1].Name)
+                            + "\n" + Voice.Say_Call_Two_For + "\n" + ConstVariable.ToVRName(m_contactList[1].Name)
                             + "\n" + Voice.Say_Call_Three + "\n" + ConstVariable.ToVRName(m_contactList[2].Name);
                         this.m_whatcanisayTips = Voice.One + "\n!\n" + Voice.Two + "\n!\n" + Voice.Three;
                     }
@@ -639,7 +639,7 @@ namespace VelvoNix.VRControl
                     {
                         tempString = Voice.TwoMultipleNames
                         + "\n" + Voice.Say_Call_One_For + "\n" + ConstVariable.ToVRName(m_contactList[0].Name)
-                        + "\n" + Voice.Say_Call_Tow + "\n" + ConstVariable.ToVRName(m_contactList[1].Name) ;
+                        + "\n" + Voice.Say_Call_Two + "\n" + ConstVariable.ToVRName(m_contactList[1].Name) ;
                         this.m_whatcanisayTips = Voice.One + "\n!\n" + Voice.Two;
                     }
  
