@@ -339,7 +339,7 @@ namespace TaldeRia.Tests
             lucas.Nodes.Add(Resources.PhoneNodeMobile, "0612");
             // A number clicked in the list, then replaced by the call log's update, takes no double-click.
             Call(m_tree, "OnNodeMouseClick", new TreeNodeMouseClickEventArgs(luc.Nodes[0], MouseButtons.Left, 1, 0, 0));
-            log.GlobalMethodOfUpdaateContact(lucas, luc);
+            log.GlobalMethodOfUpdateContact(lucas, luc);
             Call(m_tree, "WndProc", System.Windows.Forms.Message.Create(m_tree.Handle, 0x203, IntPtr.Zero, IntPtr.Zero));
             Assert.Equal("Lucas Bernard", luc.Text);
             Assert.Equal("0612", m_form.GetPhoneContactNumber("Lucas Bernard", Resources.PhoneNodeMobile));

@@ -18,14 +18,14 @@ namespace BranoRo
         #region Variale Declaration
         public delegate void GlobalMethodOfAddContactMethod(TreeNode node);
         public delegate TreeNode GlobalMethodOfGetContactTreeNodeMethod(string userName, string phoneNumber);
-        public delegate void GlobalMethodOfUpdaateContactMethod(TreeNode node, TreeNode original);
+        public delegate void GlobalMethodOfUpdateContactMethod(TreeNode node, TreeNode original);
         public delegate void OnContactSelectedMethod(string name, string number);
         public delegate void NotificationMethod(object sender);
         public OnContactSelectedMethod OnContactSelected;
         public NotificationMethod OnWindowHide;
         public NotificationMethod OnMissedCallViewed;
         public GlobalMethodOfGetContactTreeNodeMethod GlobalMethodOfGetContactTreeNode;
-        public GlobalMethodOfUpdaateContactMethod GlobalMethodOfUpdaateContact;
+        public GlobalMethodOfUpdateContactMethod GlobalMethodOfUpdateContact;
         public GlobalMethodOfAddContactMethod GlobalMethodOfAddContact;
 
         /// <summary>
@@ -35,7 +35,7 @@ namespace BranoRo
         private const int WM_ACTIVEWINDOW = 4000;
         public const int WM_NCLBUTTONDOWN = 0xA1;
         public const int HT_CAPTION = 0x2;
-        public const int WM_NCAPTION = 0x0201;
+        public const int WM_LBUTTONDOWN = 0x0201;
         private const int VOLUMESTEP = 12;
         private bool isSuspended;
 

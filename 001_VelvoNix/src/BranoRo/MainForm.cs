@@ -64,7 +64,7 @@ namespace BranoRo
             m_callLogForm.OnContactSelected = ContactSelected;
             m_phoneBookForm.OnContactChanged = PhoneBookContactChanged;
             m_callLogForm.GlobalMethodOfGetContactTreeNode = m_phoneBookForm.GetContactTreeNode;
-            m_callLogForm.GlobalMethodOfUpdaateContact = m_phoneBookForm.UpdateContact;
+            m_callLogForm.GlobalMethodOfUpdateContact = m_phoneBookForm.UpdateContact;
             m_callLogForm.GlobalMethodOfAddContact = m_phoneBookForm.AddContact;
             m_callLogForm.OnMissedCallViewed = delegate { UpdateMissedCalls(); };
 

@@ -20,7 +20,7 @@ namespace BranoRo
 
         public const int WM_NCLBUTTONDOWN = 0xA1;
         public const int HT_CAPTION = 0x2;
-        public const int WM_NCAPTION = 0x0201;
+        public const int WM_LBUTTONDOWN = 0x0201;
 
         public PhoneBookForm()
         {
@@ -112,7 +112,7 @@ namespace BranoRo
             (sender as Control).Capture = false;
             // Releasing capture and sending a caption hit makes Windows drag the frameless window
             // as if its title bar were pressed.
-            Message m = Message.Create(this.Handle, PhoneBookForm.WM_NCLBUTTONDOWN, (IntPtr)HT_CAPTION, IntPtr.Zero);
+            Message m = Message.Create(this.Handle, WM_NCLBUTTONDOWN, (IntPtr)HT_CAPTION, IntPtr.Zero);
             this.WndProc(ref m);
         }
 

@@ -20,7 +20,7 @@ namespace VelvoNix
 
         public const Int32 WM_NCLBUTTONDOWN = 0xA1;
         public const int HT_CAPTION = 0x2;
-        public const int WM_NCAPTION = 0x201;
+        public const int WM_LBUTTONDOWN = 0x201;
 
         public VRMessageForm()
         {
