@@ -181,7 +181,6 @@ namespace VelvoNix
         public static int GetCallRank(string contactName)
         { 
             int rankNum = 0;
-            DataTable retData = new DataTable();
 
             try
             {
@@ -271,7 +270,7 @@ namespace VelvoNix
         public static bool DeleteBookData(string contactID)
         {
             string comString = string.Format("Delete from {0} where  ID =@p1", tableName);
-            return MDBController.ExecuteMDBCommond(comString, new OleDbParameter("@p1", contactID)); 
+            return MDBController.ExecuteMDBCommand(comString, new OleDbParameter("@p1", contactID)); 
         }
 
         public static void DeleteAllOutlookData()
@@ -279,12 +278,12 @@ namespace VelvoNix
             // Other1 marks the origin of each row; Outlook imports carry '2' and CSV imports carry
             // '3'. Failures are ignored.
             string comString = string.Format("Delete * from {0} Where (Other1 = '2')", tableName);
-            ExecuteMDBCommond(comString);
+            ExecuteMDBCommand(comString);
         }
         public static void DeleteAllCSVData()
         {
             string comString = string.Format("Delete * from {0} Where (Other1 = '3')", tableName);
-            ExecuteMDBCommond(comString);
+            ExecuteMDBCommand(comString);
         }
 
         /// <summary>
@@ -296,12 +295,11 @@ namespace VelvoNix
         {
             // The clearing step's result is not checked; if the insert fails, the target table can
             // be left empty.
-            string comString = string.Empty;
-            comString = string.Format("Delete from {0}", tmpTableNmae);
-            ExecuteMDBCommond(comString);
+            string comString = string.Format("Delete from {0}", tmpTableName);
+            ExecuteMDBCommand(comString);
             // "select *" requires both tables to have the same columns in the same order.
-            comString = string.Format("insert into {0} select * from {1}", tmpTableNmae, tableName);
-            return ExecuteMDBCommond(comString);
+            comString = string.Format("insert into {0} select * from {1}", tmpTableName, tableName);
+            return ExecuteMDBCommand(comString);
         }
         /// <summary>
         /// Copy Data from Contact_TMP to Contact
@@ -310,11 +308,10 @@ namespace VelvoNix
 
         public static bool CopyPhoneBookFromTempTableToContactTable()
         {
-            string comString = string.Empty;
-            comString = string.Format("Delete from {0}", tableName);
-            ExecuteMDBCommond(comString);
-            comString = string.Format("insert into {0} select * from {1}", tableName, tmpTableNmae);
-            return ExecuteMDBCommond(comString);
+            string comString = string.Format("Delete from {0}", tableName);
+            ExecuteMDBCommand(comString);
+            comString = string.Format("insert into {0} select * from {1}", tableName, tmpTableName);
+            return ExecuteMDBCommand(comString);
         }
 
         /// <summary>
@@ -388,7 +385,7 @@ namespace VelvoNix
         /// </summary>
         public static int GetMaxContactId()
         {
-            int conctactId = -1;
+            int contactId = -1;
             string comString = string.Format("select top 1 ID from Contact order by ID desc", tableName);
 
             try
@@ -406,7 +403,7 @@ namespace VelvoNix
                         {
                             if (reader.Read())
                             {
-                                conctactId = (int)reader[0];
+                                contactId = (int)reader[0];
                             }
                         }
                     }
@@ -415,7 +412,7 @@ namespace VelvoNix
             }
             catch { }
 
-            return conctactId;
+            return contactId;
         }
 
    
@@ -423,7 +420,7 @@ namespace VelvoNix
         /// Opens a connection for each call. Errors are only written to the console and reported as
         /// false.
         /// </summary>
-        private static bool ExecuteMDBCommond(string commandText, params OleDbParameter[] parameters)
+        private static bool ExecuteMDBCommand(string commandText, params OleDbParameter[] parameters)
         {
             bool IsExecuteSuccessed = false;
             try
@@ -457,6 +454,6 @@ namespace VelvoNix
 
         private static string mdbPath = string.Empty;
         private static string tableName = "Contact";
-        private static string tmpTableNmae = "Contact_TMP";
+        private static string tmpTableName = "Contact_TMP";
     }
 }

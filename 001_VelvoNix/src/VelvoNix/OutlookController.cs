@@ -25,7 +25,7 @@ namespace VelvoNix
             {
                 Outlook.Application appOutLook = new Outlook.Application();
                 //use contact
-                Outlook.MAPIFolder mf = appOutLook.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts) as Outlook.MAPIFolder;
+                Outlook.MAPIFolder mf = appOutLook.Session.GetDefaultFolder(Outlook.OlDefaultFolders.olFolderContacts);
                 Outlook.Items olItems = mf.Items;
 
                 olItems = olItems.Restrict(
@@ -101,7 +101,7 @@ namespace VelvoNix
                 }
             }
 
-            return !(outlookAppType == null);           
+            return outlookAppType != null;           
         }
     }
 }
