@@ -31,7 +31,7 @@ namespace BranoRo
 
             // Handlers are attached after the load, so events raised during loading are not
             // forwarded.
-            m_phoneBook.PanelHided += new PhoneBook.BookPanelHideEventHndler(m_phoneBook_PanelHided);
+            m_phoneBook.PanelHided += new PhoneBook.BookPanelHideEventHandler(m_phoneBook_PanelHided);
             m_phoneBook.PanelShowed += new PhoneBook.BookPanelShowEventHandler(m_phoneBook_PanelShowed);
             m_phoneBook.GetPhoneNumber += new PhoneBook.GetPhoneNumberEventHandler(m_phoneBook_GetPhoneNumber);
             m_phoneBook.OnUpdatePhoneBookEntry += new PhoneBook.UpdatePhoneBookEntry(m_phoneBook_OnUpdatePhoneBookEntry);

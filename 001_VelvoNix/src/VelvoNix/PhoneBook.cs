@@ -32,12 +32,12 @@ namespace VelvoNix
 
         public delegate void GetPhoneNumberEventHandler(string phoneNumber, string contactName);
 
-        public event BookPanelHideEventHndler PanelHided;
+        public event BookPanelHideEventHandler PanelHided;
 
         /// <summary>
         /// 可能需要刷新model tree和最近通话列表
         /// </summary>
-        public delegate void BookPanelHideEventHndler();
+        public delegate void BookPanelHideEventHandler();
 
         public event BookPanelShowEventHandler PanelShowed;
 
@@ -230,10 +230,10 @@ namespace VelvoNix
                     if (deleteFinish && OnContactChanged != null)
                     {
                         //below is to find if the contact being deleted contain a mobile number, office number, home number, or other number
-                        string phonenumber = string.Empty;
+                        string mobilenumber = string.Empty;
                         if (deleteNode.Nodes.ContainsKey(Resources.PhoneNodeMobile))
                         {
-                            phonenumber = deleteNode.Nodes[Resources.PhoneNodeMobile].Text;
+                            mobilenumber = deleteNode.Nodes[Resources.PhoneNodeMobile].Text;
                         }
 
                         string officenumber = string.Empty;
@@ -257,7 +257,7 @@ namespace VelvoNix
                         // A deletion is reported as empty old values, with the deleted contact
                         // passed in the new-value parameters. The child nodes are read here, while
                         // the node is still intact.
-                        OnContactChanged(string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, deleteNode.Text, phonenumber, officenumber, homenumber, othernumber);
+                        OnContactChanged(string.Empty, string.Empty, string.Empty, string.Empty, string.Empty, deleteNode.Text, mobilenumber, officenumber, homenumber, othernumber);
                     }
 
                     if (deleteFinish)
@@ -513,15 +513,15 @@ namespace VelvoNix
             {
                 #region import from outlook
 
-                bool flag = true;
+                bool isGetContactSuccessful = true;
                 //before get data from outlook. ask if cover conflict model or not.
 
                 isAskedUser = false;
 
-                Microsoft.Office.Interop.Outlook.Items importedList = m_OutlookController.GetContacts(ref flag);
-                // GetContacts clears flag on failure, and the method returns before any database
+                Microsoft.Office.Interop.Outlook.Items importedList = m_OutlookController.GetContacts(ref isGetContactSuccessful);
+                // GetContacts clears isGetContactSuccessful on failure, and the method returns before any database
                 // change.
-                if (!flag)
+                if (!isGetContactSuccessful)
                 {
                     this.Invoke(new MethodInvoker(() =>
                     {
@@ -974,11 +974,11 @@ namespace VelvoNix
             {
                 if (node.Text.Equals(contactName, StringComparison.InvariantCultureIgnoreCase))
                 {
-                    foreach (TreeNode node2 in node.Nodes)
+                    foreach (TreeNode numberNode in node.Nodes)
                     {
-                        if (node2.Name.Equals(numberType, StringComparison.InvariantCultureIgnoreCase))
+                        if (numberNode.Name.Equals(numberType, StringComparison.InvariantCultureIgnoreCase))
                         {
-                            result = node2.Text;
+                            result = numberNode.Text;
                             break;
                         }
                     }
@@ -1183,7 +1183,7 @@ namespace VelvoNix
                 // The sentinel of 9999 is longer than any real number, so the first match always
                 // replaces it. The comparison is strict, so on equal lengths the earlier contact
                 // in m_totalNodes wins.
-                int compairLength = 9999;
+                int shortestLength = 9999;
                 string matchStr = string.Empty;
                 foreach (TreeNode contactNode in m_totalNodes)
                 {
@@ -1205,9 +1205,9 @@ namespace VelvoNix
                             // "5551234", and both match an incoming "14155551234". The 7-character
                             // one wins because the shortest stored number is kept.
                             if (phoneNumber.EndsWith(matchStr, StringComparison.InvariantCultureIgnoreCase)
-                                && numberNode.Text.Length < compairLength)
+                                && numberNode.Text.Length < shortestLength)
                             {
-                                compairLength = numberNode.Text.Length;
+                                shortestLength = numberNode.Text.Length;
                                 contactName = contactNode.Text;
                             }
                         }
@@ -1233,7 +1233,7 @@ namespace VelvoNix
             // match the end of the phone number is returned.
             if (!string.IsNullOrEmpty(phoneNumber))
             {
-                int compairLength = 9999;
+                int shortestLength = 9999;
                 string matchStr = string.Empty;
                 foreach (TreeNode contactNode in m_totalNodes)
                 {
@@ -1253,9 +1253,9 @@ namespace VelvoNix
                             // To ignore long digit string for local match to improve performance.
                             matchStr = numberNode.Text.Length > 7 ? numberNode.Text.Substring(numberNode.Text.Length - 7, 7) : numberNode.Text;
                             if (phoneNumber.EndsWith(matchStr, StringComparison.InvariantCultureIgnoreCase)
-                                && numberNode.Text.Length < compairLength)
+                                && numberNode.Text.Length < shortestLength)
                             {
-                                compairLength = numberNode.Text.Length;
+                                shortestLength = numberNode.Text.Length;
                                 contactName = contactNode.Text;
                                 realNumber = numberNode.Text;
                             }
@@ -1327,7 +1327,7 @@ namespace VelvoNix
             string result = phoneNumber;
             if (!string.IsNullOrEmpty(phoneNumber))
             {
-                int lenPhoneNly = 9999;
+                int shortestLength = 9999;
                 foreach (TreeNode contactNode in m_totalNodes)
                 {   
                     if (contactNode.Text.Equals(contactName, StringComparison.InvariantCultureIgnoreCase))
@@ -1343,9 +1343,9 @@ namespace VelvoNix
                             if (numberNode.Text.Equals(phoneNumber, StringComparison.InvariantCultureIgnoreCase) ||
                                 ((numberNode.Text.EndsWith(phoneNumber, StringComparison.InvariantCultureIgnoreCase) || phoneNumber.EndsWith(numberNode.Text, StringComparison.InvariantCultureIgnoreCase)) && numberNode.Text.Length >= 7 && phoneNumber.Length >= 3))
                             {
-                                if (numberNode.Text.Length < lenPhoneNly)
+                                if (numberNode.Text.Length < shortestLength)
                                 {
-                                    lenPhoneNly = numberNode.Text.Length;
+                                    shortestLength = numberNode.Text.Length;
                                     result = numberNode.Name;
                                 }
                             }
@@ -1363,7 +1363,7 @@ namespace VelvoNix
             string result = phoneNumber;
             if(!string.IsNullOrEmpty(phoneNumber))
             {
-                int lenPhoneNly = 9999;
+                int shortestLength = 9999;
                 foreach (TreeNode contactNode in m_totalNodes)
                 {
                     foreach (TreeNode numberNode in contactNode.Nodes)
@@ -1371,9 +1371,9 @@ namespace VelvoNix
                         if (numberNode.Text.Equals(phoneNumber, StringComparison.InvariantCultureIgnoreCase) ||
                         ((numberNode.Text.EndsWith(phoneNumber, StringComparison.InvariantCultureIgnoreCase) || phoneNumber.EndsWith(numberNode.Text, StringComparison.InvariantCultureIgnoreCase)) && numberNode.Text.Length >= 7 && phoneNumber.Length >= 3))
                         {
-                            if (numberNode.Text.Length < lenPhoneNly)
+                            if (numberNode.Text.Length < shortestLength)
                             {
-                                lenPhoneNly = numberNode.Text.Length;
+                                shortestLength = numberNode.Text.Length;
                                 result = numberNode.Name;
                             }
                         }
@@ -1392,8 +1392,8 @@ namespace VelvoNix
         {
             TreeNode node = null;
 
-            TreeNode firstEqualContact = null;
-            int lenPhoneNly = 9999;
+            TreeNode lastEqualContact = null;
+            int shortestLength = 9999;
             foreach (TreeNode contactNode in m_totalNodes)
             {
                 if (contactNode.Text.Equals(userName, StringComparison.InvariantCultureIgnoreCase))
@@ -1401,15 +1401,15 @@ namespace VelvoNix
                     // This is overwritten on every name match, so it ends up holding the last
                     // contact with that name. That contact is returned when none of the matching
                     // contacts has a matching number.
-                    firstEqualContact = contactNode; 
+                    lastEqualContact = contactNode; 
                     foreach (TreeNode numberNode in contactNode.Nodes)
                     {
                         if (numberNode.Text.Equals(phoneNumber, StringComparison.InvariantCultureIgnoreCase) ||
                         ((numberNode.Text.EndsWith(phoneNumber, StringComparison.InvariantCultureIgnoreCase) || phoneNumber.EndsWith(numberNode.Text, StringComparison.InvariantCultureIgnoreCase)) && numberNode.Text.Length >= 7 && phoneNumber.Length >= 3))
                         {
-                            if (numberNode.Text.Length < lenPhoneNly)
+                            if (numberNode.Text.Length < shortestLength)
                             {
-                                lenPhoneNly = numberNode.Text.Length;
+                                shortestLength = numberNode.Text.Length;
                                 node = contactNode;
                             }
                         }
@@ -1420,7 +1420,7 @@ namespace VelvoNix
             // A name match alone is enough. The result is null only when no contact has this name.
             if (node == null)
             {
-                node = firstEqualContact;
+                node = lastEqualContact;
             }
 
             return node;
@@ -1432,39 +1432,39 @@ namespace VelvoNix
         /// <summary>
         /// Get a legal phone number from outlook number.
         /// </summary>
-        /// <param name="outlookNomberString"></param>
+        /// <param name="numberString"></param>
         /// <returns></returns>
-        private string GetLegalPhoneNumber(string outlookNomberString)
+        private string GetLegalPhoneNumber(string numberString)
         {
             string LegalPhoneNumber = string.Empty;
             
-            if (!string.IsNullOrEmpty(outlookNomberString))
+            if (!string.IsNullOrEmpty(numberString))
             {
-                if (outlookNomberString.StartsWith("+"))
+                if (numberString.StartsWith("+"))
                 {
                     //国内电话
-                    if (outlookNomberString.StartsWith("+1"))
+                    if (numberString.StartsWith("+1"))
                     {
                         //删除Terex中不兼容的+,怕出现的域名和回车符号
-                        outlookNomberString = outlookNomberString.Substring(1);
+                        numberString = numberString.Substring(1);
                     }
                     else
                     {
                         //外国电话转成通用格式
-                        outlookNomberString = "011" + outlookNomberString.Substring(1);
+                        numberString = "011" + numberString.Substring(1);
                     }
                 }
                 //美国区号以011开头 中国区域以0开头
-                else if (outlookNomberString.StartsWith("0111"))
+                else if (numberString.StartsWith("0111"))
                 {
-                    outlookNomberString = outlookNomberString.Substring(3);
+                    numberString = numberString.Substring(3);
                 }
 
                 // The number is cut down to digits and the characters + * # P p. Examples: "+1
                 // (415) 555-1234" gives "14155551234", and "+44 20 7946 0000" gives
                 // "011442079460000". A "0111" prefix loses its first three characters, so
                 // "01114155551234" becomes "14155551234".
-                LegalPhoneNumber = Regex.Replace(outlookNomberString, @"[^0123456789+*#Pp]", "");
+                LegalPhoneNumber = Regex.Replace(numberString, "[^" + PhoneBookPanel.AllowedCharacter + "]", "");
             
                 // The 32-character cap is applied after filtering, so only kept characters count
                 // toward it.
@@ -1511,10 +1511,10 @@ namespace VelvoNix
             // A duplicate name is then inserted at that contact's index, ahead of it. Otherwise
             // the node goes before the first contact whose name sorts after it, ignoring case, or
             // at the end.
-            TreeNode firstEqualNode = GetContactTreeNode(node.Text,string.Empty);
-            if (firstEqualNode != null)
+            TreeNode sameNameNode = GetContactTreeNode(node.Text,string.Empty);
+            if (sameNameNode != null)
             {
-               return m_totalNodes.IndexOf(firstEqualNode);
+               return m_totalNodes.IndexOf(sameNameNode);
             }
 
             foreach (TreeNode item in m_totalNodes)
@@ -1529,8 +1529,7 @@ namespace VelvoNix
         #endregion
         private void treeView_PhoneBook_KeyUp(object sender, KeyEventArgs e)
         {
-            Keys k = e.KeyCode;
-            switch (k)
+            switch (e.KeyCode)
             {
                 case Keys.Delete:
                     
@@ -1564,8 +1563,7 @@ namespace VelvoNix
         #region Up and Down Key
         private void treeView_PhoneBook_KeyDown(object sender, KeyEventArgs e)
         {
-            Keys k = e.KeyCode;
-            switch (k)
+            switch (e.KeyCode)
             {
                 case Keys.Down:
                     if (treeView_PhoneBook.Nodes.Count > 0)

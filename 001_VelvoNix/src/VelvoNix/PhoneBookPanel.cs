@@ -931,8 +931,7 @@ namespace VelvoNix
                     // differs.
                     string old_string = old_name + "|" + old_mobile + "|" + old_office + "|" + old_home + "|" + old_other;
                     string new_string = name + "|" + telMobile + "|" + telWork + "|" + telHome + "|" + telOther;
-                    bool isEquals = old_string.Equals(new_string);
-                    if (isEquals == false)
+                    if (!old_string.Equals(new_string))
                     {
                         OnContactChanged(old_name, old_mobile, old_office, old_home, old_other,
                                           name, telMobile, telWork, telHome, telOther);
@@ -954,7 +953,7 @@ namespace VelvoNix
         {
             if (string.IsNullOrEmpty(contactName))
             {
-                this.m_FormatToolTip.Show(BranoRo.Properties.Resources.ToolTipContactNameIsNull, (IWin32Window)this.textBox_Name, 2000);
+                this.m_FormatToolTip.Show(BranoRo.Properties.Resources.ToolTipContactNameIsNull, this.textBox_Name, 2000);
                 return false;
             }
             // The concatenation is empty only when all four numbers are blank. The checks run in
@@ -962,27 +961,27 @@ namespace VelvoNix
             string information = string.Format("{0}{1}{2}{3}", telHome, telMobile, telOther, telWork);
             if (string.IsNullOrEmpty(information))
             {
-                this.m_FormatToolTip.Show(BranoRo.Properties.Resources.ToolTipPhoneNumberIsNull, (IWin32Window)this.textBox_TelMobile, 2000);
+                this.m_FormatToolTip.Show(BranoRo.Properties.Resources.ToolTipPhoneNumberIsNull, this.textBox_TelMobile, 2000);
                 return false;
             }
             if (!isPhoneNumber(telMobile))
             {
-                this.m_FormatToolTip.Show(BranoRo.Properties.Resources.ToolTipPhoneNumberIsError, (IWin32Window)this.textBox_TelMobile, 2000);
+                this.m_FormatToolTip.Show(BranoRo.Properties.Resources.ToolTipPhoneNumberIsError, this.textBox_TelMobile, 2000);
                 return false;
             }
             if (!isPhoneNumber(telHome))
             {
-                this.m_FormatToolTip.Show(BranoRo.Properties.Resources.ToolTipPhoneNumberIsError, (IWin32Window)this.textBox_TelHome, 2000);
+                this.m_FormatToolTip.Show(BranoRo.Properties.Resources.ToolTipPhoneNumberIsError, this.textBox_TelHome, 2000);
                 return false;
             }
             if (!isPhoneNumber(telWork))
             {
-                this.m_FormatToolTip.Show(BranoRo.Properties.Resources.ToolTipPhoneNumberIsError, (IWin32Window)this.textBox_TelWork, 2000);
+                this.m_FormatToolTip.Show(BranoRo.Properties.Resources.ToolTipPhoneNumberIsError, this.textBox_TelWork, 2000);
                 return false;
             }
             if (!isPhoneNumber(telOther))
             {
-                this.m_FormatToolTip.Show(BranoRo.Properties.Resources.ToolTipPhoneNumberIsError, (IWin32Window)this.textBox_TelOther, 2000);
+                this.m_FormatToolTip.Show(BranoRo.Properties.Resources.ToolTipPhoneNumberIsError, this.textBox_TelOther, 2000);
                 return false;
             }
             return true;
@@ -1009,10 +1008,9 @@ namespace VelvoNix
 
         public void UpdatePhoneBookDictionary()
         {
-            ThreadStart BuildPhoneBookList = new ThreadStart(this.BuildPhoneBookDictionary);
             // This runs on a new foreground thread, so application exit waits for it. The caller
             // returns at once and the panel hides before the rebuild is done.
-            Thread thread = new Thread(BuildPhoneBookList);
+            Thread thread = new Thread(new ThreadStart(this.BuildPhoneBookDictionary));
             thread.Start();
         }
 
@@ -1121,7 +1119,7 @@ namespace VelvoNix
             this.PanelState = state;
             ShowPanel(PanelType.MessagePanel);
             // Focus is taken once the panel shows: a hidden button cannot take it.
-            if (this.button_NO.Visible == true)
+            if (this.button_NO.Visible)
             {
                 this.button_NO.Focus();
             }
@@ -1208,7 +1206,7 @@ namespace VelvoNix
             // The template is written only when absent, so a copy the user has edited on the
             // desktop is never overwritten. A failed write is ignored and the open is still
             // attempted.
-            if (File.Exists(templatecsv) == false)
+            if (!File.Exists(templatecsv))
             {
                 try
                 {

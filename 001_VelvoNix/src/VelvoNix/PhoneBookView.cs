@@ -17,8 +17,8 @@ namespace VelvoNix
         private const int WM_LBUTTONDOWN = 0x0201;
         private const int WM_HSCROLL=0x0114;
 
-        //save this seletedItem when refresh treeview
-        private TreeNode orangeNode = null;
+        //save this selected item when refresh treeview
+        private TreeNode highlightedNode = null;
         private SolidBrush selectedColor;
         private Font boldFont;
         private Font normalFont;
@@ -27,8 +27,7 @@ namespace VelvoNix
         public delegate void ClickEditButtonEventHandler();
         private ClickEditButtonEventHandler ClickEditButtonEvent;       
         /// <summary>
-        /// Names are right-aligned against x = 76 and numbers start at x = 80; OnDrawNode uses
-        /// these literals directly rather than the constants.
+        /// Names are right-aligned against x = 76 and numbers start at x = 80.
         /// </summary>
         private const int PhoneKeyIndentation = 76;
         private const int PhoneNumIndentation = 4;
@@ -88,7 +87,7 @@ namespace VelvoNix
         /// </summary>
         public void AutoSelectNode(TreeNode node)
         {
-            orangeNode = node;
+            highlightedNode = node;
         }
 
         /// <summary>
@@ -100,7 +99,7 @@ namespace VelvoNix
             base.OnNodeMouseClick(e);
             if (e.Node.Level != 0)
             {
-                orangeNode=e.Node;
+                highlightedNode=e.Node;
                 this.Refresh();
             }
         }
@@ -151,7 +150,7 @@ namespace VelvoNix
                         Brushes.Black, e.Bounds.X, e.Bounds.Y + (e.Bounds.Height - boldSizeF.Height) / 2);
                 }
             }
-            else if (e.Node == orangeNode)
+            else if (e.Node == highlightedNode)
             {
                 // A number node's Text holds the raw number and its Name holds the label; the
                 // label is right-aligned so that it ends at x = 76.
@@ -163,10 +162,10 @@ namespace VelvoNix
                 SizeF normalSizeF = e.Graphics.MeasureString(e.Node.Name, normalFont);
 
                 e.Graphics.DrawString(e.Node.Name, normalFont, Brushes.Black,
-                        76 - normalSizeF.Width, e.Bounds.Y + (e.Bounds.Height - normalSizeF.Height) / 2);
+                        PhoneKeyIndentation - normalSizeF.Width, e.Bounds.Y + (e.Bounds.Height - normalSizeF.Height) / 2);
 
                 e.Graphics.DrawString(formatedText, normalFont, Brushes.Black,
-                    80, e.Bounds.Y + (e.Bounds.Height - normalSizeF.Height) / 2);
+                    PhoneKeyIndentation + PhoneNumIndentation, e.Bounds.Y + (e.Bounds.Height - normalSizeF.Height) / 2);
             }
             else//normal nodes
             {
@@ -187,10 +186,10 @@ namespace VelvoNix
                         SizeF normalSizeF = e.Graphics.MeasureString(e.Node.Name, normalFont);
 
                         e.Graphics.DrawString(e.Node.Name, normalFont, Brushes.Red,
-                            76 - normalSizeF.Width, e.Bounds.Y + (e.Bounds.Height - normalSizeF.Height) / 2);
+                            PhoneKeyIndentation - normalSizeF.Width, e.Bounds.Y + (e.Bounds.Height - normalSizeF.Height) / 2);
 
                         e.Graphics.DrawString(formatedText, normalFont, Brushes.Red,
-                            80, e.Bounds.Y + (e.Bounds.Height - normalSizeF.Height) / 2);
+                            PhoneKeyIndentation + PhoneNumIndentation, e.Bounds.Y + (e.Bounds.Height - normalSizeF.Height) / 2);
                     }
                 }
                 else
@@ -209,10 +208,10 @@ namespace VelvoNix
                         SizeF normalSizeF = e.Graphics.MeasureString(e.Node.Name, normalFont);
 
                         e.Graphics.DrawString(e.Node.Name, normalFont, Brushes.Black,
-                         76 - normalSizeF.Width, e.Bounds.Y + (e.Bounds.Height - normalSizeF.Height) / 2);
+                         PhoneKeyIndentation - normalSizeF.Width, e.Bounds.Y + (e.Bounds.Height - normalSizeF.Height) / 2);
 
                         e.Graphics.DrawString(formatedText, normalFont, Brushes.Black,
-                            80, e.Bounds.Y + (e.Bounds.Height - normalSizeF.Height) / 2);
+                            PhoneKeyIndentation + PhoneNumIndentation, e.Bounds.Y + (e.Bounds.Height - normalSizeF.Height) / 2);
                     }
                 }
             }
@@ -225,16 +224,16 @@ namespace VelvoNix
         /// </summary>
         private string TruncateDisplayName(string name, System.Drawing.Graphics g,float nameWidth)
         {
-            bool showElipses = false;
+            bool showEllipsis = false;
             while (nameWidth > 250)
             {
-                showElipses = true;
+                showEllipsis = true;
                 name = name.Substring(0, name.Length - 1);
 
                 nameWidth =  g.MeasureString(name, boldFont).Width;
             }
 
-            if (showElipses)
+            if (showEllipsis)
             {
                 name = name + "...";
             }
@@ -250,11 +249,11 @@ namespace VelvoNix
         {
             if (m.Msg == WM_LBUTTONDBLCLK)
             {
-                if (orangeNode != null)
+                if (highlightedNode != null)
                 {
                     // A number clicked or auto-selected has its contact as Parent; a contact node,
                     // or a number removed since, has none and takes no double-click.
-                    if (orangeNode.Parent != null && orangeNode.Parent.IsExpanded)
+                    if (highlightedNode.Parent != null && highlightedNode.Parent.IsExpanded)
                     {
                         base.WndProc(ref m);
                     }                  
@@ -349,9 +348,9 @@ namespace VelvoNix
         protected override void OnAfterSelect(TreeViewEventArgs e)
         { 
             base.OnAfterSelect(e);
-            if (!e.Node.Nodes.Contains(orangeNode))
+            if (!e.Node.Nodes.Contains(highlightedNode))
             {
-                orangeNode = null;
+                highlightedNode = null;
             }
             this.Refresh();
         }
