@@ -42,15 +42,15 @@ namespace VelvoNix
         /// </summary>
         private int m_currentCallId = 0;
 
-        private Call curentCall;
+        private Call currentCall;
 
-        //class for an mutex call
-        internal class MutexCall
+        //class for the last call status
+        internal class LastCallStatus
         {
             public Call LastCall;
             public TCallStatus LastStatus;
         }
-        //end class for an mutex call
+        //end class for the last call status
 
         //make a simple class to hold phone number
         internal class CallPhoneNumberClass
@@ -96,7 +96,7 @@ namespace VelvoNix
         }
         //end
 
-        private MutexCall m_mutexCall = new MutexCall();
+        private LastCallStatus m_lastCallStatus = new LastCallStatus();
 
         private CallPhoneNumberClass CurrentCallPhoneNumber
         {
@@ -114,17 +114,17 @@ namespace VelvoNix
         {
             get
             {
-                return curentCall;
+                return currentCall;
             }
             set
             {
-                curentCall = value;
+                currentCall = value;
             }
         }
 
         public object CurrentObject
         {
-            get { return curentCall; }
+            get { return currentCall; }
         }
 
         /// <summary>
@@ -135,11 +135,11 @@ namespace VelvoNix
         {
             base.SendDTMF(number);
             number = number.Trim();
-            if (!string.IsNullOrEmpty(number) && curentCall != null && curentCall.Status == TCallStatus.clsInProgress)
+            if (!string.IsNullOrEmpty(number) && currentCall != null && currentCall.Status == TCallStatus.clsInProgress)
             {
                 for (int i = 0; i < number.Length; i++)
                 {
-                    curentCall.DTMF = number.Trim().Substring(i, 1);
+                    currentCall.DTMF = number.Trim().Substring(i, 1);
                 }
             }
         }
@@ -342,21 +342,21 @@ namespace VelvoNix
 
             // Duplicate filter: the same status for the same call id is seen at most once in a
             // row. A different status or a different call replaces the remembered pair.
-            if (m_mutexCall.LastCall == null)
+            if (m_lastCallStatus.LastCall == null)
             {
-                m_mutexCall.LastCall = pCall;
-                m_mutexCall.LastStatus = Status;
+                m_lastCallStatus.LastCall = pCall;
+                m_lastCallStatus.LastStatus = Status;
             }
-            else if ((m_mutexCall.LastCall != null)
-                && (Status == m_mutexCall.LastStatus)
-                && (m_mutexCall.LastCall.Id == pCall.Id))
+            else if ((m_lastCallStatus.LastCall != null)
+                && (Status == m_lastCallStatus.LastStatus)
+                && (m_lastCallStatus.LastCall.Id == pCall.Id))
             {
                 return;
             }
             else
             {
-                m_mutexCall.LastCall = pCall;
-                m_mutexCall.LastStatus = Status;
+                m_lastCallStatus.LastCall = pCall;
+                m_lastCallStatus.LastStatus = Status;
             }
 
             // Tag carries the partner display name to event handlers and is cleared first so a
@@ -737,14 +737,13 @@ namespace VelvoNix
         public override void StartIM()
         {
             string cyvotraPath = string.Empty;
-            bool check = IsCyvotraInstalled(ref cyvotraPath);
-            if (!check)
+            if (!IsCyvotraInstalled(ref cyvotraPath))
             {
                 return;
             }
 
-            Process[] cyvotra = Process.GetProcessesByName("Cyvotra");
-            if (cyvotra.Length > 0)
+            Process[] cyvotraProcesses = Process.GetProcessesByName("Cyvotra");
+            if (cyvotraProcesses.Length > 0)
             {
                 try
                 {
@@ -759,7 +758,7 @@ namespace VelvoNix
                         IntPtr hwnd = IntPtr.Zero;
                         // The loop always breaks after the first process, so only that process's
                         // window is tried.
-                        foreach (Process p in cyvotra)
+                        foreach (Process p in cyvotraProcesses)
                         {
                             hwnd = FindWindow(null, p.MainWindowTitle);
                             if (hwnd != IntPtr.Zero)
@@ -1044,8 +1043,8 @@ namespace VelvoNix
             int callidx = 0;
             for (int i = 1; i <= cyvotra.ActiveCalls.Count; i++)
             {
-                string partnerID = cyvotra.ActiveCalls[i].PartnerDisplayName;
-                if (partnerID == call.PartnerDisplayName)
+                string partnerName = cyvotra.ActiveCalls[i].PartnerDisplayName;
+                if (partnerName == call.PartnerDisplayName)
                 {
                     callidx = i;
                     break;

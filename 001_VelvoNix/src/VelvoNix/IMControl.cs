@@ -213,16 +213,16 @@ namespace VelvoNix
 
         public static void StopWindowMediaPlayer()
         {
-            IntPtr counterPartyWindow = IntPtr.Zero;
+            IntPtr playerWindow = IntPtr.Zero;
 
             Process[] current = Process.GetProcessesByName("wmplayer");
             foreach (Process instance in current)
             {
-                counterPartyWindow = instance.MainWindowHandle;
+                playerWindow = instance.MainWindowHandle;
                 // 0x0319 is WM_APPCOMMAND, with the command in the high word of lParam: 0x002F0000
                 // >> 16 = 0x2F, APPCOMMAND_MEDIA_PAUSE. SendMessage waits for each player window
                 // to handle it before the next is sent.
-                SendMessage(counterPartyWindow, 0x0319, 0, 0x002F0000);
+                SendMessage(playerWindow, 0x0319, 0, 0x002F0000);
             }
         }
 
@@ -288,9 +288,8 @@ namespace VelvoNix
         /// </summary>
         public bool IsCyvotraInstalled(ref string cyvotraPath)
         {
-            bool isSfbInstalled = false;
-            RegistryKey key = null;
-            key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Cyvotra\\Phone");
+            bool isCyvotraInstalled = false;
+            RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Cyvotra\\Phone");
             if (key != null)
             {
                 String value = key.GetValue("CyvotraPath") as String;
@@ -298,11 +297,11 @@ namespace VelvoNix
                 if (!String.IsNullOrEmpty(value))
                 {
                     cyvotraPath = value;
-                    isSfbInstalled = true;
+                    isCyvotraInstalled = true;
                 }
             }
 
-            if (!isSfbInstalled)
+            if (!isCyvotraInstalled)
             {
                 RegistryKey wow64Key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\Wow6432Node\\Cyvotra\\Phone");
                 if (wow64Key != null)
@@ -312,12 +311,12 @@ namespace VelvoNix
                     if (!String.IsNullOrEmpty(wow64Value))
                     {
                         cyvotraPath = wow64Value;
-                        isSfbInstalled = true;
+                        isCyvotraInstalled = true;
                     }
                 }
             }
 
-            return isSfbInstalled;
+            return isCyvotraInstalled;
         }
 
         /// <summary>
@@ -329,8 +328,7 @@ namespace VelvoNix
         {
             bool isLyncInstalled = false;
 
-            RegistryKey key = null;
-            key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\IM Providers\\Communicator");
+            RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\IM Providers\\Communicator");
             if (key != null)
             {
                 String value = key.GetValue("ProcessName") as String;
@@ -420,8 +418,7 @@ namespace VelvoNix
             bool lyncIsInstalled = false;
             bool oldVersionIsInstalled = false;
 
-            RegistryKey key = null;
-            key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\IM Providers\\Communicator");
+            RegistryKey key = Registry.LocalMachine.OpenSubKey("SOFTWARE\\IM Providers\\Communicator");
             if (key != null)
             {
                 String value = key.GetValue("ProcessName") as String;

@@ -418,7 +418,7 @@ namespace VelvoNix
 				// until that action becomes available again; SetControl then shows it as on hold.
 				if (conversation.State == ConversationState.Active && e.Action == ConversationAction.AddParticipants)
 				{
-					if (e.IsAvailable == false)
+					if (!e.IsAvailable)
 					{
 						if (!remoteHoldConversationList.Contains(conversation))
 						{
@@ -434,7 +434,7 @@ namespace VelvoNix
 				// A terminated, disconnected conversation whose AddParticipants turns available is
 				// reported as an expired incoming call, but only when no other call is still in
 				// progress.
-				if (conversation.Modalities[ModalityTypes.AudioVideo].State == ModalityState.Disconnected && conversation.State == ConversationState.Terminated && e.Action == ConversationAction.AddParticipants && e.IsAvailable == true)
+				if (conversation.Modalities[ModalityTypes.AudioVideo].State == ModalityState.Disconnected && conversation.State == ConversationState.Terminated && e.Action == ConversationAction.AddParticipants && e.IsAvailable)
 				{
 					List<Conversation> callList = GetCallList();
 					if (OnIncomingCallExpired != null && callList.Count == 0)
@@ -862,7 +862,7 @@ namespace VelvoNix
 						// current and is marked on hold with an empty name.
 						if (callList.Count > 0)
 						{
-							bool isFound = true;
+							bool noneFound = true;
 							foreach (Conversation conversation in callList)
 							{
                                 ModalityState state = conversation.Modalities[ModalityTypes.AudioVideo].State;
@@ -873,14 +873,14 @@ namespace VelvoNix
 									{
 										string msg = anotherEnd.GetContactInformation(ContactInformationType.DisplayName).ToString();
 										UpdateMessage(string.Format("{0}\n{1}", BranoRo.Properties.Resources.LINE_MSG_ON_CALL, msg));
-										isFound = false;
+										noneFound = false;
 										m_CurrentConversation = conversation;
 										break;
 									}
 								}
 							}
 
-							if (isFound)
+							if (noneFound)
 							{
 								UpdateMessage(string.Format("\n{0}\n{1}", BranoRo.Properties.Resources.LINE_MSG_ON_CALL, ""));
 								m_CurrentConversation = callList[0];
@@ -981,8 +981,8 @@ namespace VelvoNix
 				{
                     if (m_CurrentConversation.Modalities[ModalityTypes.AudioVideo].State == ModalityState.Connected)
 					{
-						object[] OBJ = new object[] { m_CurrentConversation.Modalities[ModalityTypes.AudioVideo], "HOLD" };
-                        m_CurrentConversation.Modalities[ModalityTypes.AudioVideo].BeginHold(new AsyncCallback(ModalityCallback), OBJ);
+						object[] asyncState = new object[] { m_CurrentConversation.Modalities[ModalityTypes.AudioVideo], "HOLD" };
+                        m_CurrentConversation.Modalities[ModalityTypes.AudioVideo].BeginHold(new AsyncCallback(ModalityCallback), asyncState);
 					}
 
 				}
@@ -1006,8 +1006,8 @@ namespace VelvoNix
 				{
                     if (m_CurrentConversation.Modalities[ModalityTypes.AudioVideo].State == ModalityState.OnHold)
 					{
-						object[] OBJ = new object[] { m_CurrentConversation.Modalities[ModalityTypes.AudioVideo], "RETRIEVE" };
-                        m_CurrentConversation.Modalities[ModalityTypes.AudioVideo].BeginRetrieve(new AsyncCallback(ModalityCallback), OBJ);
+						object[] asyncState = new object[] { m_CurrentConversation.Modalities[ModalityTypes.AudioVideo], "RETRIEVE" };
+                        m_CurrentConversation.Modalities[ModalityTypes.AudioVideo].BeginRetrieve(new AsyncCallback(ModalityCallback), asyncState);
 					}
 
 				}
@@ -1023,13 +1023,13 @@ namespace VelvoNix
 		public override void ReTriggerPlayBack()
 		{
 			base.ReTriggerPlayBack();
-			string DEVICE_NAME = m_LyncClient.DeviceManager.ActiveAudioDevice.Name;
+			string activeDeviceName = m_LyncClient.DeviceManager.ActiveAudioDevice.Name;
 			AudioDevice activeDevice = m_LyncClient.DeviceManager.ActiveAudioDevice;
 			// Switches to the first device with a different name and then back to the original.
 			// With only one device, the same device is set again.
 			foreach (AudioDevice device in m_LyncClient.DeviceManager.AudioDevices)
 			{
-				if (!device.Name.Equals(DEVICE_NAME))
+				if (!device.Name.Equals(activeDeviceName))
 				{
 					m_LyncClient.DeviceManager.ActiveAudioDevice = device;
 					break;
@@ -1082,8 +1082,8 @@ namespace VelvoNix
                             }
                             else
                             {
-                                object[] OBJ = new object[] { call.Modalities[ModalityTypes.AudioVideo], "DISCONNECT" };
-                                call.Modalities[ModalityTypes.AudioVideo].BeginDisconnect(ModalityDisconnectReason.None, new AsyncCallback(ModalityCallback), OBJ);
+                                object[] asyncState = new object[] { call.Modalities[ModalityTypes.AudioVideo], "DISCONNECT" };
+                                call.Modalities[ModalityTypes.AudioVideo].BeginDisconnect(ModalityDisconnectReason.None, new AsyncCallback(ModalityCallback), asyncState);
                             }
                         }
                         catch
@@ -1137,15 +1137,14 @@ namespace VelvoNix
 				// The dialed name, number and type are kept in CurrentCallPhoneNumber so
 				// SetControl can show them in place of the contact name.
 				m_Automation = LyncClient.GetAutomation();
-				m_Automation.BeginStartConversation(AutomationModalities.Audio, list, callSettings, new AsyncCallback(callbackVideo), null);
-				CallPhoneNumberClass objCurrnet = new CallPhoneNumberClass();
-				objCurrnet.Name = username;
-				objCurrnet.Number = number;
-				objCurrnet.Type = type;
-				CurrentCallPhoneNumber = objCurrnet;
+				m_Automation.BeginStartConversation(AutomationModalities.Audio, list, callSettings, new AsyncCallback(StartConversationCallback), null);
+				CallPhoneNumberClass callInfo = new CallPhoneNumberClass();
+				callInfo.Name = username;
+				callInfo.Number = number;
+				callInfo.Type = type;
+				CurrentCallPhoneNumber = callInfo;
 
-				string text = string.Empty;
-				text = string.Format("{0}\n{1}", CurrentCallPhoneNumber.Name, CurrentCallPhoneNumber.Type);
+				string text = string.Format("{0}\n{1}", CurrentCallPhoneNumber.Name, CurrentCallPhoneNumber.Type);
 				UpdateMessage(string.Format("{0}\n{1}", BranoRo.Properties.Resources.LINE_MSG_CALLING, text));
 			}
 			catch (Exception)
@@ -1155,7 +1154,7 @@ namespace VelvoNix
 
 		}
 
-		private void callbackVideo(IAsyncResult result)
+		private void StartConversationCallback(IAsyncResult result)
 		{
 			try
 			{
@@ -1441,11 +1440,11 @@ namespace VelvoNix
 		{
 			// The last connected call in the list becomes current; with none connected, the first
 			// call is current. Always returns true.
-			List<Conversation> callList3 = GetCallList();
-			if (callList3.Count != 0)
+			List<Conversation> callList = GetCallList();
+			if (callList.Count != 0)
 			{
-				m_CurrentConversation = callList3[0];
-				foreach (Conversation item in callList3)
+				m_CurrentConversation = callList[0];
+				foreach (Conversation item in callList)
 				{
                     if (item.Modalities[ModalityTypes.AudioVideo].State == ModalityState.Connected)
 					{
