@@ -193,16 +193,16 @@ namespace VelvoNix
             int sleep_m = -1;
             try
             {
-                foreach (string i in m_FileList)
+                foreach (string entry in m_FileList)
                 {
                     if (m_stopPlayThread)
                         break;
 
                     m_currentFile = String.Empty;
                     // An entry that is not an existing file is treated as text to synthesize.
-                    if (File.Exists(i))
+                    if (File.Exists(entry))
                     {
-                        m_currentFile = i;
+                        m_currentFile = entry;
                         // Entries that already exist as files get a fixed 200 ms gap before they
                         // play.
                         sleep_m = 200;
@@ -210,7 +210,7 @@ namespace VelvoNix
                     else
                     {
                         DateTime before = DateTime.Now;
-                        if (TranslateToWaveFileFromString(i) == true)
+                        if (TranslateToWaveFileFromString(entry))
                             m_currentFile = ConstVariable.GetTTS_WaveFilePath();
 
                         DateTime after = DateTime.Now;
@@ -363,10 +363,10 @@ namespace VelvoNix
             if (IsPlaying())
                 return;
             // Each non-empty line becomes one queue entry, either a file path or text to speak.
-            string[] phoneKey = value.Split(new string[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
+            string[] lines = value.Split(new string[] { "\n" }, StringSplitOptions.RemoveEmptyEntries);
 
             List<string> list = new List<string>();
-            foreach (string ele in phoneKey)
+            foreach (string ele in lines)
             {
                 list.Add(ele);
             }

@@ -241,7 +241,7 @@ namespace VelvoNix
             vButton1.TabIndex = 67;
             vButton1.Tag = "0";
             vButton1.UseVisualStyleBackColor = false;
-            vButton1.Click += new EventHandler(panel2_Click);
+            vButton1.Click += new EventHandler(m_closeBtn_Click);
             // 
             // m_closeBtn
             // 
@@ -264,7 +264,7 @@ namespace VelvoNix
             m_closeBtn.TabIndex = 65;
             m_closeBtn.Tag = "0";
             m_closeBtn.UseVisualStyleBackColor = false;
-            m_closeBtn.Click += new EventHandler(panel2_Click);
+            m_closeBtn.Click += new EventHandler(m_closeBtn_Click);
             // 
             // m_cancelDialing
             // 

@@ -168,7 +168,7 @@ namespace VelvoNix
             }
         }
 
-        private void panel2_Click(object sender, EventArgs e)
+        private void m_closeBtn_Click(object sender, EventArgs e)
         {
             Hide();
         }

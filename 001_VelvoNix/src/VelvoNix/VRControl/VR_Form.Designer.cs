@@ -37,7 +37,7 @@ namespace VelvoNix.VRControl
             this.button2.TabIndex = 6;
             this.button2.Text = "Test outgoing Call";
             this.button2.UseVisualStyleBackColor = true;
-            this.button2.Click += new System.EventHandler(this.pictureBox_MicroPhone_Click);
+            this.button2.Click += new System.EventHandler(this.button2_Click);
             // 
             // VR_Form
             // 

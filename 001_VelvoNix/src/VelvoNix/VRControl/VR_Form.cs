@@ -39,7 +39,7 @@ namespace VelvoNix.VRControl
         /// <summary>
         /// This is the contact chosen by name or item choice, and the type-choice step reads it.
         /// </summary>
-        private string m_CurrrentContact = String.Empty;
+        private string m_CurrentContact = String.Empty;
         private string m_whatcanisayTips = String.Empty;
         public VR_Form()
         {
@@ -47,7 +47,7 @@ namespace VelvoNix.VRControl
             m_voiceDataList = new List<VoiceData>();
             m_waitTime = 0;
             m_CurrentType = VR_TYPE.Idle;
-            m_CurrrentContact = String.Empty;
+            m_CurrentContact = String.Empty;
             m_contactList.Clear();
             string path = Path.Combine(ConstVariable.GetWorkFolder(),"VR_Score.xml");
             if (!File.Exists(path))
@@ -190,7 +190,6 @@ namespace VelvoNix.VRControl
             {
                 Thread.Sleep(200);
             }
-            MethodInvoker methodCallback = null;
             // With the control detached, no recognizer runs and no callback follows; the state set
             // by ControlVR stays in place.
             if (this.Parent == null) return ;
@@ -263,16 +262,9 @@ namespace VelvoNix.VRControl
                 {
                     try
                     {
-                        if (methodCallback == null)
-                        {
-                            methodCallback = () =>
-                            {
-                                this.VoiceCallBack();
-                            };
-                        }
                         // Invoke runs the result handling on the UI thread and blocks this worker
                         // until it returns.
-                        this.Invoke(methodCallback);
+                        this.Invoke(new MethodInvoker(this.VoiceCallBack));
                     }
                     catch
                     {
@@ -427,10 +419,10 @@ namespace VelvoNix.VRControl
             public IdleMethod OnCancelNotRecognized;
             public IdleMethod OnSayCallerName;
        
-            public delegate void ImcomingcallMethod();
-            public ImcomingcallMethod OnAnswer; 
-            public ImcomingcallMethod OnMute;
-            public ImcomingcallMethod OnReject;
+            public delegate void IncomingCallMethod();
+            public IncomingCallMethod OnAnswer; 
+            public IncomingCallMethod OnMute;
+            public IncomingCallMethod OnReject;
             
             public delegate void PhoneCallMethod(String contactName, String numberType);
             public PhoneCallMethod OnPhoneCall;
@@ -504,8 +496,8 @@ namespace VelvoNix.VRControl
             }
             if (index < m_contactList.Count)
             {
-                m_CurrrentContact = m_contactList[index].Name;
-                this.HandleNumberTypeViaContactName(m_CurrrentContact);
+                m_CurrentContact = m_contactList[index].Name;
+                this.HandleNumberTypeViaContactName(m_CurrentContact);
             }
             else
             {
@@ -514,11 +506,10 @@ namespace VelvoNix.VRControl
         }
         void HandleTypeChoiceData()
         {
-            string numberType = String.Empty ;
-            numberType = m_voiceDataList[0].VoiceValue;
+            string numberType = m_voiceDataList[0].VoiceValue;
             // The spoken type must equal one of the contact's types, ignoring case; otherwise it
             // counts as not recognized.
-            List<string> types = GetTypesFromContactName(m_CurrrentContact);
+            List<string> types = GetTypesFromContactName(m_CurrentContact);
             bool haveType = false;
             for (int i = 0; i < types.Count; i++)
             {
@@ -531,7 +522,7 @@ namespace VelvoNix.VRControl
             {
                
                     if (OnPhoneCall != null)
-                        OnPhoneCall(m_CurrrentContact, numberType);
+                        OnPhoneCall(m_CurrentContact, numberType);
                     this.ControlVR(VR_TYPE.Idle);
                
             }
@@ -590,13 +581,13 @@ namespace VelvoNix.VRControl
                 StringBuilder othernames = new StringBuilder();
                 // Results whose value occurs in this command string are left out of the name
                 // choices.
-                String IgonreString = "*nota redial_last_number p_c_mode phone_mode what_can_i_say cancel";
+                String ignoreString = "*nota redial_last_number p_c_mode phone_mode what_can_i_say cancel";
                 foreach (VoiceData voicedata in m_voiceDataList)
                 {
-                    if (IgonreString.IndexOf(voicedata.VoiceValue,StringComparison.InvariantCultureIgnoreCase) < 0 )
+                    if (ignoreString.IndexOf(voicedata.VoiceValue,StringComparison.InvariantCultureIgnoreCase) < 0 )
                     {
-                        String name44 = string.Empty ;
-                        string name = this.GetNameFromPhoneCallVoiceValue(voicedata.VoiceValue,ref name44);
+                        String numberType = string.Empty ;
+                        string name = this.GetNameFromPhoneCallVoiceValue(voicedata.VoiceValue,ref numberType);
                         // Duplicates are detected by substring against the concatenated names
                         // already accepted, so a name contained in an earlier one is skipped too.
                         if (!name.Equals(Properties.Resources.VRStrWhatCanISay.Replace("_", " ")) && !othernames.ToString().Contains(name))
@@ -611,8 +602,8 @@ namespace VelvoNix.VRControl
                 // When only one distinct name remains, it is used without prompting.
                 if (m_contactList.Count == 1)
                 {
-                    m_CurrrentContact = m_contactList[0].Name;
-                    this.HandleNumberTypeViaContactName(m_CurrrentContact);
+                    m_CurrentContact = m_contactList[0].Name;
+                    this.HandleNumberTypeViaContactName(m_CurrentContact);
                 }
                 else
                 {
@@ -660,18 +651,18 @@ namespace VelvoNix.VRControl
         private void ChooseTypesFromCallerName(string voiceValue)
         {
             string numberType = string.Empty ;
-            m_CurrrentContact = GetNameFromPhoneCallVoiceValue(voiceValue,ref numberType);
+            m_CurrentContact = GetNameFromPhoneCallVoiceValue(voiceValue,ref numberType);
 
             // When no number type was spoken, the type is taken from the contact's own types, with
             // a prompt if there are several.
             if (String.IsNullOrEmpty(numberType))
             {
-                this.HandleNumberTypeViaContactName(m_CurrrentContact);
+                this.HandleNumberTypeViaContactName(m_CurrentContact);
             }
             else
             {
             if (OnPhoneCall  != null)
-                OnPhoneCall(m_CurrrentContact, numberType);
+                OnPhoneCall(m_CurrentContact, numberType);
             this.ControlVR(VR_TYPE.Idle);
             }
         }
@@ -703,9 +694,9 @@ namespace VelvoNix.VRControl
         {
             if (GetTypesFromContactName !=null)
             {
-                // This queries m_CurrrentContact, not contactName; every caller sets the two to
+                // This queries m_CurrentContact, not contactName; every caller sets the two to
                 // the same value first.
-                List<string> types = GetTypesFromContactName(m_CurrrentContact);
+                List<string> types = GetTypesFromContactName(m_CurrentContact);
                 if (types.Count > 0)
                 {
                     if(OnNamesReturnFromVREngine != null)
@@ -713,7 +704,7 @@ namespace VelvoNix.VRControl
                     if (types.Count == 1)
                     {
                         if (OnPhoneCall != null)
-                            OnPhoneCall(m_CurrrentContact, types[0]);
+                            OnPhoneCall(m_CurrentContact, types[0]);
                         // The call is placed: the session ends, as for a spoken type.
                         this.ControlVR(VR_TYPE.Idle);
                     }
@@ -761,7 +752,7 @@ namespace VelvoNix.VRControl
                             }
                         }
 
-                        String playString = ConstVariable.ToVRName(m_CurrrentContact)
+                        String playString = ConstVariable.ToVRName(m_CurrentContact)
                             + "\n" + Voice.ChooseItem
                             + "\n" + sb.ToString();
                         this.PlaySoundAndStartVR(playString, VR_TYPE.PhoneBookTypeCommand );
@@ -771,7 +762,7 @@ namespace VelvoNix.VRControl
                 else
                 {
                     if ( NoPhoneRecord != null )
-                        NoPhoneRecord(m_CurrrentContact);
+                        NoPhoneRecord(m_CurrentContact);
                     this.ControlVR(VR_TYPE.Idle);
                 }
             }
@@ -782,8 +773,7 @@ namespace VelvoNix.VRControl
         private static int SortContact(Contact Contact1, Contact Contact2)
         {
 
-           int temp = Contact2.CallRank;
-           if (temp.CompareTo(Contact1.CallRank) != 0)
+           if (Contact2.CallRank.CompareTo(Contact1.CallRank) != 0)
            {
                // from big to smaller
                return Contact2.CallRank.CompareTo(Contact1.CallRank);
@@ -869,7 +859,7 @@ namespace VelvoNix.VRControl
                 }
             }
         }
-        private void pictureBox_MicroPhone_Click(object sender, EventArgs e)
+        private void button2_Click(object sender, EventArgs e)
         {
 
         }
