@@ -519,8 +519,8 @@ namespace VelvoNix
                 isAskedUser = false;
 
                 Microsoft.Office.Interop.Outlook.Items importedList = m_OutlookController.GetContacts(ref isGetContactSuccessful);
-                // GetContacts clears isGetContactSuccessful on failure, and the method returns before any database
-                // change.
+                // GetContacts clears isGetContactSuccessful on failure, and the method returns
+                // before any database change.
                 if (!isGetContactSuccessful)
                 {
                     this.Invoke(new MethodInvoker(() =>
